@@ -1,0 +1,18 @@
+using System;
+
+namespace Core.EventSystem.Args
+{
+    [Serializable]
+    internal sealed class LevelFinishEventArgs : LevelTraceEventArgs
+    {
+        public LevelFinishEventArgs()
+        {
+            // Set in the constructor so every finish event carries the FinishLevel type.
+            Type = LevelTraceType.FinishLevel;
+        }
+
+        public int              Rank      { get; set; }
+        public Result           Result    { get; set; }
+        public float            Time      { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class EnhanceBoostZoneSkill : Skill
+{
+    public float addTime = 0;
+
+    public SKILL_ADD_FUN skillAddFun;
+
+    /// <summary>
+    /// addTime starts from the copied skill's duration, and addfunc is reinterpreted as
+    /// SKILL_ADD_FUN.
+    /// </summary>
+    public EnhanceBoostZoneSkill(Skill skill)
+    {
+		InitSkill(skill); 
+        skillAddFun = (SKILL_ADD_FUN)addfunc;
+        addTime = duration;
+    }
+}

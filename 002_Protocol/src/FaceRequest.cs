@@ -1,0 +1,35 @@
+using SelriRex;
+
+/// <summary>
+/// Sends a Protocol.FaceReq under id 0x506.
+/// </summary>
+class FaceRequest : AbstrGameRequest
+{
+	Protocol.FaceReq packet;
+
+	public FaceRequest()
+		:base(0x506)
+	{
+	}
+
+    /// <summary>
+    /// Packet must be assigned before the write.
+    /// </summary>
+    protected override void WriteToEntity(SelriRex.DataStreamWriter writer)
+    {
+		packet.Write(writer);
+    }
+
+	public Protocol.FaceReq Packet
+	{
+		get
+		{
+			return packet;
+		}
+
+		set
+		{
+			packet = value;
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using SelriRex;
+
+public class FriendAgreeRepProtocol : AbstrGameResponse
+{
+	private string senderID = null;
+    
+	private Protocol.FriendAgreeReq packet = null;
+    
+    public FriendAgreeRepProtocol() : base(2561)
+    { 
+    }
+
+    override protected void ReadFromEntity(DataStreamReader reader) 
+    {
+        this.packet = new Protocol.FriendAgreeReq();
+        this.packet.Read(reader);
+    }	
+
+    /// <summary>
+    /// 패킷 바디
+    /// </summary>
+	public Protocol.FriendAgreeReq Packet {
+		
+		set {
+			this.packet = value;
+		}
+		
+		get {
+			return this.packet;
+		}
+	}
+
+	public string SenderID {
+		
+		set {
+			this.senderID = value;
+		}
+		
+		get {
+			return this.senderID;
+		}
+	}
+    
+    /// <summary>
+    /// 패킷 로그시 출력내용
+    /// </summary>
+    /// <returns></returns>
+    public override string ToString()
+    {
+        return this.packet.ToString();
+    }	
+}

@@ -1,0 +1,52 @@
+using SelriRex;
+
+public class FriendAskRepProtocol : AbstrGameResponse
+{
+	private string senderID = null;
+    
+	private Protocol.FriendAskReq packet = null;
+    
+    public FriendAskRepProtocol() : base(2563)
+    { 
+    }
+
+    override protected void ReadFromEntity(DataStreamReader reader) 
+    {
+        this.packet = new Protocol.FriendAskReq();
+        this.packet.Read(reader);
+    }	
+
+    /// <summary>
+    /// 패킷 바디
+    /// </summary>
+	public Protocol.FriendAskReq Packet {
+		
+		set {
+			this.packet = value;
+		}
+		
+		get {
+			return this.packet;
+		}
+	}
+
+	public string SenderID {
+		
+		set {
+			this.senderID = value;
+		}
+		
+		get {
+			return this.senderID;
+		}
+	}
+    
+    /// <summary>
+    /// 패킷 로그시 출력내용
+    /// </summary>
+    /// <returns></returns>
+    public override string ToString()
+    {
+        return this.packet.ToString();
+    }	
+}

@@ -1,0 +1,34 @@
+using SelriRex;
+using Logger;
+using Protocol;
+/// <summary>
+/// Sends KARTPORT_REQ (1536), the first code of the kart module.
+/// </summary>
+public class KartPortRequest : AbstrGameRequest
+{
+	private KartPortReq packet;
+
+	public KartPortRequest() : base(1536)
+	{
+	}
+
+	/// <summary>
+	/// Packet must be set before sending, or this throws NullReferenceException.
+	/// </summary>
+	protected override void WriteToEntity(DataStreamWriter writer)
+	{
+		this.packet.Write(writer);
+	}
+
+	public KartPortReq Packet
+	{
+		get
+		{
+			return this.packet;
+		}
+		set
+		{
+			this.packet = value;
+		}
+	}
+}

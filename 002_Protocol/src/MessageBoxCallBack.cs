@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public interface MessageBoxCallBack
+{
+    void OkcallBack();
+
+    void CancelcallBack();
+
+    void TickCallBack();
+}

@@ -1,0 +1,33 @@
+using SelriRex;
+using Protocol;
+/// <summary>
+/// Sends PVEUNLOCK_REQ (4368); the reply comes back as 4369.
+/// </summary>
+public class PveUnlockRequest : AbstrGameRequest
+{
+	private PveUnlockReq packet;
+
+	public PveUnlockRequest() : base(4368)
+	{
+	}
+
+	/// <summary>
+	/// Packet must be set before sending, or this throws NullReferenceException.
+	/// </summary>
+	protected override void WriteToEntity(DataStreamWriter writer)
+	{
+		this.packet.Write(writer);
+	}
+
+	public PveUnlockReq Packet
+	{
+		get
+		{
+			return this.packet;
+		}
+		set
+		{
+			this.packet = value;
+		}
+	}
+}

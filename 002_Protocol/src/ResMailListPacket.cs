@@ -1,0 +1,6 @@
+/// <summary>
+/// Carries no fields of its own.
+/// </summary>
+public class ResMailListPacket : RushPacket
+{
+}

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using SelriRex;
+
+/// <summary>
+/// gateway node
+/// 该节点接入服务器上的gw，并完成重定向功能
+/// </summary>
+internal class ServerNodeGateway : AbstrServerNode
+{
+	private static ServerNodeGateway instance;
+	public ServerNodeGateway()
+	{
+	}
+
+	/// <summary>
+	/// Each session gets a fresh decoder, encoder and dispatcher, unlike the CONN node, which
+	/// reuses one set.
+	/// </summary>
+	public override ISession CreateSession(string address, int port) {
+		ISession session = new DefaultTcpSession (address, port);
+		IProtocolDispatcher dispatcher = new ServerNodeGateway.Dispatcher();
+		ISessionDecoder decoder = new ServerNodeGateway.Decoder(dispatcher);
+		session.SetDecoder (decoder);
+		ISessionEncoder encoder = new ServerNodeGateway.Encoder ();
+		session.SetEncoder (encoder);
+		session.SetService (this);
+		return session;
+	}
+
+	public override void SessionOpened (ISession session)
+	{
+		Log.Logger.Info("{0}", "GATEWAY SESSION OPENED");
+	}
+
+	public override void SessionClosed (ISession session)
+	{
+		Log.Logger.Info("{0}", "GATEWAY SESSION CLOSED");
+	}
+
+	public override void SessionException (ISession session, Exception e)
+	{
+
+		Log.Logger.Error("{0}", "GATEWAY SESSION EXCEPTION" +  e.ToString ());
+		RushServer.Inst.State = RushServerState.NOT_AVAILABLE;
+		RushNetworkManager.Inst.NetworkProcess = RushNetworkManager.NetProcType.NET_PROC_NOT_AVAILABLE;
+	}
+
+	public class Encoder : ISessionEncoder
+	{
+		public Encoder()
+		{
+		}
+
+		/// <summary>
+		/// Always returns null, so this encoder never produces bytes for the gateway.
+		/// </summary>
+		public byte[] Encode(AbstrProtocol message) 
+		{
+			return null;
+		}
+	}
+
+	public class Decoder : AbstrTcpDecoder
+	{
+		public Decoder(IProtocolDispatcher dispatcher) : base(dispatcher)
+		{
+		}
+
+		protected override AbstrProtocol Deserialize(byte[] data) 
+		{
+			using (MemoryStream inBuffer = new MemoryStream(data))
+			using (DataStreamReader reader = new DataStreamReader(inBuffer, true))
+			{
+				try {
+					Log.Logger.Info("{0}", "=============================FROM GATEWAY");
+					inBuffer.Seek (4, SeekOrigin.Begin);
+					// Only frames whose byte after the length prefix is 255 are redirects.
+					// Anything else yields null.
+					byte redirect = reader.ReadByte ();
+					if (redirect != 255) {
+						return null;
+					}
+					// Rewind so RedirectProtocol reads from the marker byte.
+					inBuffer.Seek (4, SeekOrigin.Begin);
+					RedirectProtocol proto = new RedirectProtocol ();
+					proto.ReadFrom (reader);
+					return proto;
+				} catch (Exception e) {
+					Log.Logger.Error("{0}", "ERROR : " + e.ToString ());
+					return null;
+				}
+			}
+		}
+	}
+
+	public class Dispatcher : IProtocolDispatcher
+	{
+		public Dispatcher()
+		{
+		}
+
+		/// <summary>
+		/// gateway session的解析dispatcher，只知道收到一个重定向信令
+		/// </summary>
+		/// <param name="packet">Packet.</param>
+		public void Dispatch(AbstrProtocol packet) 
+		{	
+			RedirectProtocol proto = packet as RedirectProtocol;
+			String address = proto.Address;
+			int port = proto.Port;
+
+			Log.Logger.Info("{0}", "Redirect Server[address:" + address + ",port:" + port + "]");
+			// Drops the gateway link, then opens the CONN session at the redirected address.
+			// Opening that session sends the system login.
+			ServerNodeGateway.instance.Close();
+			ServerNodeMgr.Instance.Connect(ServerNode.CONN, address, port);
+		}
+
+	}
+
+
+	public override ServerNode Type() {
+		return ServerNode.GATEWAY;
+	}
+
+	public static ServerNodeGateway Instance {
+		get { 
+			if (instance == null) {
+				instance = new ServerNodeGateway ();
+			}
+			return instance;
+		}
+	}
+}

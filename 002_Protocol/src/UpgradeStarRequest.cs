@@ -1,0 +1,33 @@
+using SelriRex;
+using Protocol;
+/// <summary>
+/// Sends UPGRADESTAR_REQ (1544); the reply comes back as 1545.
+/// </summary>
+public class UpgradeStarRequest : AbstrGameRequest
+{
+	private UpgradeStarReq packet;
+
+	public UpgradeStarRequest() : base(1544)
+	{
+	}
+
+	/// <summary>
+	/// Packet must be set before sending, or this throws NullReferenceException.
+	/// </summary>
+	protected override void WriteToEntity(DataStreamWriter writer)
+	{
+		this.packet.Write(writer);
+	}
+
+	public UpgradeStarReq Packet
+	{
+		get
+		{
+			return this.packet;
+		}
+		set
+		{
+			this.packet = value;
+		}
+	}
+}

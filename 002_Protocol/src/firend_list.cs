@@ -1,0 +1,21 @@
+using UnityEngine;
+using Protocol;
+using Kart;
+using Log;
+using ProtoBuf;
+using Common;
+using Core;
+using Common.ProtoData;
+using Weight;
+
+public class firend_list : MonoBehaviour {
+    public GameObject back;
+	// Use this for initialization
+	void Start () {
+        // Assigns with = rather than +=, replacing any other click handler on the back button.
+        UIEventListener.Get(back).onClick = to_back;
+	}
+    void to_back(GameObject obj) {
+        EventSystem.RaiseShowMainMenu();
+    }
+}
