@@ -1,5 +1,5 @@
 using SelriRex;
-using LOG;
+using Log;
 
 /// <summary>
 /// Singleton for broadcast replies. Only BroadCastRequest.ID is acted on; every other message ID is

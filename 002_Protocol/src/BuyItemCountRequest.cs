@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Sends BUYITEMCOUNT_REQ (4360); the server answers with 4361, read by BuyItemCountResponse.

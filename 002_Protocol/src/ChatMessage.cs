@@ -1,7 +1,6 @@
 using UnityEngine;
 using Protocol;
 using System;
-using KartSDK;
 
 /// <summary>
 /// One chat row; rows are pooled and reinitialized by ChatDialog rather than recreated.

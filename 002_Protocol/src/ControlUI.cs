@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using Core;
-using Fensania;
 
 /// <summary>
 /// Race touch controls. They write steering and drift into InputController and drive the drift

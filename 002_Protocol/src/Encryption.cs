@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Security.Cryptography;
 using UnityEngine;
-using Logger;
+using Log;
 
 public class Encryption
 {

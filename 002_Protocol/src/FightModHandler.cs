@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using SelriRex;
-using LOG;
+using Log;
 using Core;
 using Protocol;
 using Pvp;

@@ -5,7 +5,6 @@ using Log;
 using System.Text;
 using Common;
 using Core;
-using Kart;
 
 /// <summary>
 /// Binds one friend entry to its widgets and routes its clicks; listeners are added in Start and

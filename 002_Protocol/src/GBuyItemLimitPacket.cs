@@ -1,8 +1,7 @@
-using Rush;
 using System;
 using System.IO;
 
-using Logger;
+using Log;
 
 public class GBuyItemLimitPacket : RushPacket
 {

@@ -1,6 +1,5 @@
-using Rush;
 using System.IO;
-using Logger;
+using Log;
 
 public class GChangeCurrentPower : RushPacket
 {

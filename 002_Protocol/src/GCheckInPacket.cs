@@ -1,9 +1,8 @@
-using Rush;
 using System;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using Logger;
+using Log;
 
 public class GCheckInPacket : RushPacket
 {

@@ -1,10 +1,9 @@
-using Rush;
 using System;
 using System.IO;
 using System.Text;
 using UnityEngine;
 
-using Logger;
+using Log;
 
 public class GFriendAddPacket : RushPacket
 {

@@ -1,4 +1,3 @@
-using Rush;
 using System;
 using System.IO;
 using System.Text;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using telvimex.game;
 using KartPurchase;
-using Logger;
+using Log;
 
 /// <summary>
 /// Lazy singleton holding the owned items keyed by unique id, plus checks of whether kart bodies

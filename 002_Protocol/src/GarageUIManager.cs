@@ -2,7 +2,6 @@ using Core;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Rush;
 
 public class GarageUIManager : ItemListUIManager
 {

@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Sends GETPARTNERLIST_REQ (4354) in the career module, whose base is 4352.

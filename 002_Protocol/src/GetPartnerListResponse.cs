@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Reads GETPARTNERLIST_RESP (4355). The body is parsed with the GetPartnerListReq type.

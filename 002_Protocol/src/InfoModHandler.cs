@@ -1,6 +1,6 @@
 using System;
 using SelriRex;
-using LOG;
+using Log;
 using Core;
 using Protocol;
 using kartRush.Core;

@@ -1,7 +1,6 @@
 using System;
 using Common;
 using Core;
-using Kart;
 using Log;
 using Protocol;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Kart;
 using UnityEngine;
 using Protocol;
 using Common;

@@ -1,4 +1,3 @@
-using LTLib.Settings;
 using System.Collections.Generic;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using Common;
-using Kart;
 
 /// <summary>
 /// 赛车元素攻击组件，挂在iskart上

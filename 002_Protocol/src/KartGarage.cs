@@ -3,8 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using Core;
-using Dependency.LitJson;
-using Core.Script.CommandButtonHelper;
 
 #pragma warning disable 169
 #pragma warning disable 649

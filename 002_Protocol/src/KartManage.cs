@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using Photon;
 using System;
 using Random = UnityEngine.Random;
 using UnityEngine;
-using Coral;
 
 public class KartDefinition
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Logger;
+using Log;
 using UnityEngine;
 using SelriRex;
 using Core;
-using MSGID;
 using Protocol;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Sends KARTPORT_REQ (1536), the first code of the kart module.

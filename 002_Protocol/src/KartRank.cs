@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Protocol;
-using Logic;
-using Logger;
+using Log;
 
 /// <summary>
 /// Ranking screen: pages the cached ranking list four rows at a time, shows the selected row's

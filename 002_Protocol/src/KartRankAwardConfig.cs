@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Protocol;
-using ConfigPacket;
+using static ConfigPacket;
 
 public class KartRankAwardConfig
 {

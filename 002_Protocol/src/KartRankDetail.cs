@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Protocol;
-using Logic;
 
 /// <summary>
 /// One ranking row; Init fills it from the entry whose key is rankidx and records the list position

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CEGUI;
 using Protocol;
 
 // 一个单一的道具购买

@@ -1,7 +1,7 @@
 using System.Text;
 using UnityEngine;
 using Common;
-using Logger;
+using Log;
 
 /// <summary>
 /// 赛车相关的包

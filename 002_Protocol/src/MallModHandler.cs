@@ -1,5 +1,5 @@
 using SelriRex;
-using LOG;
+using Log;
 using Core;
 using Protocol;
 using kartRush.Core;

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Script.Common;
-using UI.KartLogIn;
-using HappyOpenSource.SocialGaming;
 
 /// <summary>
 /// Menu scene controller. It keeps a static instance, routes main-menu and shop events, and drives

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Common;
-using SkillSystem.Actions;
 
 /// <summary>
 /// 运行时渲染纹理

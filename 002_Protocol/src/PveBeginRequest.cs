@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Sends PVEBEGIN_REQ (4356); the reply comes back as 4357.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Logger;
+using Log;
 
 public class PveBotItemApply : MonoBehaviour {
     PveBotController  ctrl;

@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Reads PVEEND_RESP (4359), parsing the body as a PveEndReq.

@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Reads PVERANKING_RESP (4353). The body is parsed with the PveRankingReq type.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Protocol;
 using System;
-using KartSDK;
 
 /// <summary>
 /// In-room picker that sends one of the saved quick phrases and then closes.

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.ClientConfig;
-using Common.Utils;
 using Core;
 using Protocol;
 using Pvp;

@@ -1,11 +1,9 @@
 using Core;
-using Logger;
+using Log;
 using Protocol;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using telvimex.widget;
-using telvimex.sound; 
 
 /// <summary>
 /// Search-result panel: shows the result list STEP (4) rows per page, pages by buttons or a

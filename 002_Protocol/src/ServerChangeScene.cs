@@ -1,4 +1,3 @@
-using SelriRex.Prot;
 using UnityEngine;
 
 public class ServerChangeScene : MonoBehaviour

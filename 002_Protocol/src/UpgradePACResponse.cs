@@ -1,5 +1,5 @@
 using SelriRex;
-using Logger;
+using Log;
 using Protocol;
 /// <summary>
 /// Reads UPGRADEPAC_RESP (1543), parsing the body as an UpgradePACReq.

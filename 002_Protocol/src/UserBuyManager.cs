@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using ConfigPacket;
+using static ConfigPacket;
 
 public class UserBuyManager
 {

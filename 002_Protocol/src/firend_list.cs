@@ -1,12 +1,8 @@
 using UnityEngine;
 using Protocol;
-using Kart;
 using Log;
-using ProtoBuf;
 using Common;
 using Core;
-using Common.ProtoData;
-using Weight;
 
 public class firend_list : MonoBehaviour {
     public GameObject back;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Core;
-using WellFired.Shared;
 using Pvp;
 using Log;
 

@@ -1,4 +1,3 @@
-using KartSDK;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;

@@ -6,7 +6,7 @@ namespace Invar {
     /// This can be applied only to methods, and at most once per method. A method can therefore
     /// carry a single type and short-name pair.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Field, AllowMultiple = false)]
     public class InvarRule : System.Attribute {
         private string _invarType;
         private string _shortName;

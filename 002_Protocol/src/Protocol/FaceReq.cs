@@ -1,4 +1,4 @@
-using Logger;
+using Log;
 using System;
 using System.IO;
 using System.Runtime;

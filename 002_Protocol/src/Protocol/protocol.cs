@@ -6,7 +6,6 @@ namespace Protocol
 	using System.Text;
 	using SelriRex;
 	using Invar;
-	using ProtocolHandler;
 
 	/// <summary>
 	/// A promotional event record with up to three reward slots. Each slot is a type, count, idx

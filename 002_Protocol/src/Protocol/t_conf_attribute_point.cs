@@ -1,6 +1,5 @@
 using System.Text;
 using System.IO;
-using Rush;
 using SelriRex;
 using Invar;
 namespace Protocol

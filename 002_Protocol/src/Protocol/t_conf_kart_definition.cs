@@ -1,10 +1,6 @@
 using System.IO;
 using System.Text;
 
-using BestHTTP;
-using LitJson;
-using ZenvaLor.Protocol;
-using Quatenor;
 
 namespace Protocol
 {

@@ -1,4 +1,3 @@
-using SelriRex.IO;
 
 namespace SelriRex
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Core.EventSystem.Args
+namespace Core
 {
     [Serializable]
     internal sealed class LevelFinishEventArgs : LevelTraceEventArgs
@@ -12,7 +12,7 @@ namespace Core.EventSystem.Args
         }
 
         public int              Rank      { get; set; }
-        public Result           Result    { get; set; }
+        public EventSystem.Result Result    { get; set; }
         public float            Time      { get; set; }
     }
 }
