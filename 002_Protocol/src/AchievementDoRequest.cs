@@ -6,6 +6,7 @@ using SelriRex;
 /// </summary>
 public class AchievementDoRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.ACHIEVEMENTDO_REP; // the reply's id, which the handlers switch on
     private Protocol.AchievementDoReq packet;
 
     public AchievementDoRequest ()

@@ -6,6 +6,7 @@ using SelriRex;
 /// </summary>
 public class AchievementRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.ACHIEVEMENT_REP; // the reply's id, which the handlers switch on
     private Protocol.AchievementReq packet;
 
     public AchievementRequest ()

@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 public class BuyItemCountRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.BUYITEMCOUNT_RESP; // the reply's id, which the handlers switch on
 	private BuyItemCountReq packet;
 
 	public BuyItemCountRequest() : base(4360)

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class ChangeKartRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.CHANGEKART_RESP; // the reply's id, which the handlers switch on
 	private ChangeKartReq packet;
 
 	public ChangeKartRequest() : base(1538)

@@ -6,6 +6,7 @@ using System;
 /// </summary>
 public class ChatNLoginChatProtocolReq : AbstrGameRequest
 {
+    public const int ID = ProtocolList.CHAT_LOGIN_RECEIVE; // the reply's id, which the handlers switch on
     private string senderID;
     private NLoginChat packet;
 

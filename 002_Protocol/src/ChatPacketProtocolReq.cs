@@ -6,6 +6,7 @@ using System;
 /// </summary>
 public class ChatPacketProtocolReq : AbstrGameRequest
 {
+    public const int ID = ProtocolList.CHAT_SEND_RECIVE; // the reply's id, which the handlers switch on
     private string senderID;
     private ChatPacket packet;
 

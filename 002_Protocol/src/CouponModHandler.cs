@@ -2,10 +2,6 @@ using SelriRex;
 using Log;
 using Core;
 using Protocol;
-using kartRush.Core;
-using kartRush.Packets;
-using kartRush.Data;
-using kartRush.Ui;
 
 /// <summary>
 /// Singleton for coupon replies.

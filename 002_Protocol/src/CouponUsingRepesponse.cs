@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class CouponUsingRepesponse : AbstrGameResponse
 {
+	public const int ID = ProtocolList.SET_CDKEY_RESP; // the reply's id, which the handlers switch on
 	/// <summary>
 	/// Result codes; only 0 is named as success.
 	/// </summary>

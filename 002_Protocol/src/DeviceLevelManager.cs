@@ -1,5 +1,5 @@
 using UnityEngine;
-using iOSEvent;
+using static iOSEvent;
 public class DeviceLevelManager : MonoBehaviour
 {
 		private const float RATE = 1000.0f; //单位数值

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class ExchangeKartRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.EXCHANGEKART_RESP; // the reply's id, which the handlers switch on
 	private ExchangeKartReq packet;
 
 	public ExchangeKartRequest() : base(1540)

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class FaceRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.FACE_RESP; // the reply's id, which the handlers switch on
 	Protocol.FaceReq packet;
 
 	public FaceRequest()

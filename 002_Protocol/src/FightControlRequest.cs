@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class FightControlRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.FIGHTCONTROL_RESP; // the reply's id, which the handlers switch on
     private RushGameControlPacket packet;
 
     public FightControlRequest()

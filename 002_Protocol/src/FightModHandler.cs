@@ -5,10 +5,6 @@ using Log;
 using Core;
 using Protocol;
 using Pvp;
-using kartRush.Core;
-using kartRush.Packets;
-using kartRush.Data;
-using kartRush.Ui;
 
 /// <summary>
 /// Singleton for multiplayer race replies: controls, item use, shields, guards and end-of-race

@@ -6,6 +6,7 @@ using SelriRex;
 /// </summary>
 class FightPvpEventRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.FIGHTPVPEVT_RESP; // the reply's id, which the handlers switch on
 
     private RushPVPEventPacket packet;
     public FightPvpEventRequest() : base((int)ProtocolToServer.RUSHP_FIGHT_PVP_EVENT_REQ)

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class FightSynRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.FIGHTSYN_RESP; // the reply's id, which the handlers switch on
     private RushGameKartPacket packet;
 
     public FightSynRequest()

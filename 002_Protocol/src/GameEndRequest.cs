@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class GameEndRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.GAMEEND_RESP; // the reply's id, which the handlers switch on
     private GameEndPacket packet;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using telvimex.game;
-using KartPurchase;
 using Log;
 
 /// <summary>

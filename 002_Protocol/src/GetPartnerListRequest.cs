@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 public class GetPartnerListRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.GETPARTNERLIST_RESP; // the reply's id, which the handlers switch on
 	private GetPartnerListReq packet;
 
 	public GetPartnerListRequest() : base(4354)

@@ -3,10 +3,6 @@ using SelriRex;
 using Log;
 using Core;
 using Protocol;
-using kartRush.Core;
-using kartRush.Packets;
-using kartRush.Data;
-using kartRush.Ui;
 
 /// <summary>
 /// Singleton for info replies.

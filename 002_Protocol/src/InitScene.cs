@@ -420,7 +420,7 @@ public class InitScene : MonoBehaviour
                 asertCount = 1;
             }
 
-            string content = string.Format(SysTextManager.Inst.GetText("INIT_ASSETBUNDLE_DOWNLOAD"), asertCount);
+            string content = string.Format(AssetSysTextManager.Inst.GetText("INIT_ASSETBUNDLE_DOWNLOAD"), asertCount);
         }
     }
 	

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class ItemRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.ITEM_RESP; // the reply's id, which the handlers switch on
     private Protocol.ItemReq packet;
 
     public ItemRequest()

@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 public class KartPortRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.KARTPORT_RESP; // the reply's id, which the handlers switch on
 	private KartPortReq packet;
 
 	public KartPortRequest() : base(1536)

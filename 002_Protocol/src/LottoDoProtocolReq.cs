@@ -6,6 +6,7 @@ using SelriRex;
 /// </summary>
 public class LottoDoProtocolReq : AbstrGameRequest
 {
+    public const int ID = ProtocolList.LOTTO_LOTTODOREP; // the reply's id, which the handlers switch on
     private string senderID;
     private Protocol.LottoDoReq packet;
 

@@ -8,6 +8,7 @@ using SelriRex;
 /// </summary>
 public class LottoProtocolReq : AbstrGameRequest
 {
+    public const int ID = ProtocolList.LOTTO_LOTTOREP; // the reply's id, which the handlers switch on
     private string senderID;
     private Protocol.LottoReq packet;
 

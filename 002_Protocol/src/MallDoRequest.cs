@@ -7,6 +7,7 @@ using SelriRex;
     /// </summary>
     public class MallDoRequest : AbstrGameRequest
     {
+       public const int ID = ProtocolList.MALLDO_REP; // the reply's id, which the handlers switch on
        private Protocol.MallDoReq packet;
 
         public MallDoRequest()

@@ -7,6 +7,7 @@ using SelriRex;
     /// </summary>
     public class MallOpenRequest : AbstrGameRequest
     {
+        public const int ID = ProtocolList.MALLOPEN_REP; // the reply's id, which the handlers switch on
         private Protocol.MallReq packet;
 
         public MallOpenRequest()

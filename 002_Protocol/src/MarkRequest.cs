@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class MarkRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.MARK_RESP; // the reply's id, which the handlers switch on
     private Protocol.MarkReq packet;
 
     private int userIdx = -1;

@@ -7,6 +7,7 @@ using SelriRex;
     /// </summary>
     public class MissionDoRequest : AbstrGameRequest
     {
+        public const int ID = ProtocolList.MISSIONDO_REP; // the reply's id, which the handlers switch on
         private Protocol.MissionDoReq packet;
 
         public MissionDoRequest()

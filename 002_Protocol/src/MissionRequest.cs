@@ -7,6 +7,7 @@ using SelriRex;
     /// </summary>
     public class MissionRequest : AbstrGameRequest
     {
+        public const int ID = ProtocolList.MISSION_REP; // the reply's id, which the handlers switch on
         private Protocol.MissionReq packet;
 
         public MissionRequest()

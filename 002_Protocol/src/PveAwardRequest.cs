@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class PveAwardRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVEAWARD_RESP; // the reply's id, which the handlers switch on
 	private PveAwardReq packet;
 
 	public PveAwardRequest() : base(4364)

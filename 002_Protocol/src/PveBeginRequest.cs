@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 public class PveBeginRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVEBEGIN_RESP; // the reply's id, which the handlers switch on
 	private PveBeginReq packet;
 
 	public PveBeginRequest() : base(4356)

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class PveEndRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVEEND_RESP; // the reply's id, which the handlers switch on
 	private PveEndReq packet;
 
 	public PveEndRequest() : base(4358)

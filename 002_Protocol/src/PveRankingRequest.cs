@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 public class PveRankingRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVERANKING_RESP; // the reply's id, which the handlers switch on
 	private PveRankingReq packet;
 
 	public PveRankingRequest() : base(4352)

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class PveStarAwardRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVESTARAWARD_RESP; // the reply's id, which the handlers switch on
 	private PveStarAwardReq packet;
 
 	public PveStarAwardRequest() : base(4366)

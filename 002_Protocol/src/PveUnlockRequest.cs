@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class PveUnlockRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVEUNLOCK_RESP; // the reply's id, which the handlers switch on
 	private PveUnlockReq packet;
 
 	public PveUnlockRequest() : base(4368)

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class PvpResultRequest : AbstrGameRequest
 {
+    public const int ID = ProtocolList.PVPRESULT_RESP; // the reply's id, which the handlers switch on
     private Protocol.PvpResultReq packet;
 
     public PvpResultRequest()

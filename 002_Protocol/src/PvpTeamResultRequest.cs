@@ -7,6 +7,7 @@ using Protocol;
 /// </summary>
 internal class PvpTeamResultRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVPTEAMRESULT_RESP; // the reply's id, which the handlers switch on
 	private PvpTeamResultReq packet;
 
 	public PvpTeamResultReq Packet

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 public class PvpUseItemRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.PVPUSEITEM_RESP; // the reply's id, which the handlers switch on
 	private RushItemPacket packet;
 
 	public RushItemPacket Packet

@@ -34,7 +34,10 @@ public abstract class RushPacket : LtSerializable, RushSerializable
         Error_WrongType = 20008,
         RES_NO_BALANCE = 38,
         RES_OLD_CLIENT = 18,
-        RES_SUCCESS = 0
+        RES_SUCCESS = 0,
+        OK = RES_SUCCESS,
+        NONE_ERROR = RES_SUCCESS,
+        SUCCESS = RES_SUCCESS
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using Protocol;
 /// </summary>
 internal class SaleItemRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.SALEITEM_RESP; // the reply's id, which the handlers switch on
 	private SaleItemReq packet;
 
 	public SaleItemReq Packet

@@ -406,7 +406,7 @@ public class ShopItemInfoPanel : UIMobile
 
     private void SetActiveBtnText(string text)
     {
-        this.m_LabelBtnText.text = AssetMenuTextManager.Inst.GetText(text);
+        this.m_LabelBtnText.text = AssetSysTextManager.Inst.GetText(text);
     }
 
 

@@ -114,7 +114,7 @@ public class StrenItemController : MonoBehaviour {
                 break;
             case 2:
             case 3:
-                m_LblValueUp.text = string.Format(SysTextManager.Inst.GetText("PERCENT"), (ItemManager.Instance.GetItemValueByLevel(item.idx, info.iItemLvl) * 100).ToString("F2"));
+                m_LblValueUp.text = string.Format(AssetSysTextManager.Inst.GetText("PERCENT"), (ItemManager.Instance.GetItemValueByLevel(item.idx, info.iItemLvl) * 100).ToString("F2"));
                 break;
         }
 

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class UpgradePACRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.UPGRADEPAC_RESP; // the reply's id, which the handlers switch on
 	private UpgradePACReq packet;
 
 	public UpgradePACRequest() : base(1542)

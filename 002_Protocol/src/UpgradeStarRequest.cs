@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class UpgradeStarRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.UPGRADESTAR_RESP; // the reply's id, which the handlers switch on
 	private UpgradeStarReq packet;
 
 	public UpgradeStarRequest() : base(1544)

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class UseGameItemRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.USEGAMEITEM_RESP; // the reply's id, which the handlers switch on
 	private UseGameItemReq packet;
 
 	public UseGameItemRequest() : base(4362)

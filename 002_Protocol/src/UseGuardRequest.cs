@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class UseGuardRequest : SelriRex.AbstrGameRequest
 {
+    public const int ID = ProtocolList.PVPUSEGUARD_RESP; // the reply's id, which the handlers switch on
     private RushGuardEffectPacket packet;
     public UseGuardRequest()
          : base((int)ProtocolToServer.RUSHP_GUARD_EFFECT_REQ)

@@ -5,6 +5,7 @@ using Protocol;
 /// </summary>
 public class UseItemRequest : AbstrGameRequest
 {
+	public const int ID = ProtocolList.USEITEM_RESP; // the reply's id, which the handlers switch on
 	private UseItemReq packet;
 
 	public UseItemRequest() : base(1546)

@@ -5,6 +5,7 @@ using SelriRex;
 /// </summary>
 class UseShieldRequest : SelriRex.AbstrGameRequest
 {
+    public const int ID = ProtocolList.PVPUSESHIELD_RESP; // the reply's id, which the handlers switch on
     private RushShieldEffectPacket packet;
     public UseShieldRequest() 
         : base((int)ProtocolToServer.RUSHP_SHIELD_EFFECT_REQ)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 public enum GameItem
 {
+    NONE = -1,
     ITEM_QUESTION = 0,
     MISSILE,
     TURBO,
@@ -10,6 +11,14 @@ public enum GameItem
     DEFENSE,
     BOMB_SCORPION,
     MAGIC_HAT,
+    // Kart race items. Values 0 to 26 follow the columns of t_conf_game_item_probability (the
+    // weight of item i is column i); they reuse the numbers above, which nothing else reads.
+    BOOSTER = 0, BANANA = 1, UFO = 2, WATER_FLY = 3, WATER_BOMB = 4, GUARD = 5, ROCKET = 6, TRACE_ROCKET = 7,
+    TELEPORT = 8, OCTOPUS = 9, MAGNET = 10, BOMB = 11, COIN = 12, WEIGHT = 13, BLACK_ANGEL = 14,
+    TEAMWORK_WEIGHT = 17, TRI_ROCKET = 18, GOLDEN_ROCKET = 19, GOLD_ROCKET = 19, TRI_BANANA = 21,
+    TRI_WATER_FLY = 22, GIANT_UFO = 24, MYTH = 25, POISON_WATER_BOMB = 26,
+    // Items outside the table, up to 32 (icon32); ITEM_MAX follows them.
+    WATER_MISSILE = 27, SIREN = 28, EMP = 29, DEVIL = 30, SHIT = 31, SHIELD = 32,
     ITEM_MAX
 }
 

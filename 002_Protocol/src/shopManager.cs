@@ -45,7 +45,7 @@ public class shopManager
         {
             return Products[0].PriceLocale;
         }
-        return AssetMenuTextManager.Inst.GetText("MAIN_PRICE_TEXT");
+        return AssetSysTextManager.Inst.GetText("MAIN_PRICE_TEXT");
     }
 
     /// <summary>

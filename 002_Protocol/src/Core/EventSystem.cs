@@ -2966,7 +2966,7 @@ namespace Core
         {
             // Shown only while PveManager reports a tutorial UI other than NONE. Otherwise it
             // returns false without calling any subscriber.
-            if (ShowNewerTutorEvent != null && PveManager.Instance.TutorUI() != TutorUITYPE.NONE)
+            if (ShowNewerTutorEvent != null && PveManager.Instance.TutorUI() != UISTATE.NONE)
             {
 				var ov2 = new GameObject[]{hilight};
 

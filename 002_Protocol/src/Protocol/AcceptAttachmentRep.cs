@@ -6,7 +6,7 @@ using Invar;
 
 namespace Protocol
 {
-public sealed class AcceptAttachmentRep : Protocol.RushPacket
+public sealed class AcceptAttachmentRep : RushPacket
 {
     private Int32 code = -1;
     private Dictionary<Int32, Protocol.MailInfo> mailDic = new Dictionary<Int32, Protocol.MailInfo>();
@@ -84,7 +84,7 @@ public sealed class AcceptAttachmentRep : Protocol.RushPacket
         return userItemCountDic;
     }
     
-    public override Protocol.RushPacket Read(System.IO.BinaryReader from_)
+    public override RushPacket Read(System.IO.BinaryReader from_)
     {
         code = from_.ReadInt32();
         mailDic.Clear();
@@ -147,7 +147,7 @@ public sealed class AcceptAttachmentRep : Protocol.RushPacket
         return this;
     }
     
-    public override Protocol.RushPacket Read(SelriRex.DataStreamReader from_)
+    public override RushPacket Read(SelriRex.DataStreamReader from_)
     {
         code = from_.ReadInt32();			
         mailDic.Clear();			
@@ -365,7 +365,7 @@ public sealed class AcceptAttachmentRep : Protocol.RushPacket
         return str.ToString();
     }
     
-    public override Protocol.RushPacket Write(System.IO.BinaryWriter dest)
+    public override RushPacket Write(System.IO.BinaryWriter dest)
     {
         dest.Write(code);
         dest.Write(mailDic.Count);
@@ -394,7 +394,7 @@ public sealed class AcceptAttachmentRep : Protocol.RushPacket
         }
         return this;
     }
-    public override Protocol.RushPacket Write(SelriRex.DataStreamWriter dest)
+    public override RushPacket Write(SelriRex.DataStreamWriter dest)
     {
         dest.Write(code);					
         dest.Write((int) mailDic.Count);	

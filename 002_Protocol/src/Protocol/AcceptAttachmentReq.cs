@@ -5,7 +5,7 @@ using Invar;
 
 namespace Protocol
 {
-public sealed class AcceptAttachmentReq : Protocol.RushPacket
+public sealed class AcceptAttachmentReq : RushPacket
 {
     private Int32 userIdx = -1;
     private String sessionKey = string.Empty;
@@ -63,7 +63,7 @@ public sealed class AcceptAttachmentReq : Protocol.RushPacket
         return rep;
     }
     
-    public override Protocol.RushPacket Read(System.IO.BinaryReader from_)
+    public override RushPacket Read(System.IO.BinaryReader from_)
     {
         userIdx = from_.ReadInt32();
         {
@@ -80,7 +80,7 @@ public sealed class AcceptAttachmentReq : Protocol.RushPacket
         return this;
     }
     
-    public override Protocol.RushPacket Read(SelriRex.DataStreamReader from_)
+    public override RushPacket Read(SelriRex.DataStreamReader from_)
     {
         userIdx = from_.ReadInt32();			
         {
@@ -207,7 +207,7 @@ public sealed class AcceptAttachmentReq : Protocol.RushPacket
         return str.ToString();
     }
     
-    public override Protocol.RushPacket Write(System.IO.BinaryWriter dest)
+    public override RushPacket Write(System.IO.BinaryWriter dest)
     {
         dest.Write(userIdx);
         {
@@ -228,7 +228,7 @@ public sealed class AcceptAttachmentReq : Protocol.RushPacket
         }
         return this;
     }
-    public override Protocol.RushPacket Write(SelriRex.DataStreamWriter dest)
+    public override RushPacket Write(SelriRex.DataStreamWriter dest)
     {
         dest.Write(userIdx);				
         {

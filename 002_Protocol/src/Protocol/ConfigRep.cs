@@ -419,7 +419,7 @@ namespace Protocol
         /// row. The reading order must match Write exactly. Moving one block shifts every later
         /// field and garbles the rest of the message.
         /// </summary>
-        public override Protocol.RushPacket Read(System.IO.BinaryReader from_)
+        public override RushPacket Read(System.IO.BinaryReader from_)
         {
             // The code comes first and is read before any table.
             code_ = from_.ReadInt32();
@@ -1492,7 +1492,7 @@ namespace Protocol
         /// each table's count and rows, in slot order. Changing the order here without changing
         /// both Read methods breaks decoding.
         /// </summary>
-        public override Protocol.RushPacket Write(System.IO.BinaryWriter dest)
+        public override RushPacket Write(System.IO.BinaryWriter dest)
         {
             dest.Write(code_);
             // The count is written as a signed int32, and Read takes the same four bytes back as
@@ -1686,7 +1686,7 @@ namespace Protocol
         /// The two bodies must stay identical in field order and in how repeated keys are handled,
         /// or the two sources would decode differently.
         /// </summary>
-        public override Protocol.RushPacket Read(SelriRex.DataStreamReader from_)
+        public override RushPacket Read(SelriRex.DataStreamReader from_)
         {
             code_ = from_.ReadInt32();
             conf_oil_money_list_.Clear();

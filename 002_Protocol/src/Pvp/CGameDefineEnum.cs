@@ -4,7 +4,8 @@ public enum POPUP_MSG_TYPE
     YESORNO,
     OKORCANCEL,
     OK,
-    Tip
+    Tip,
+    NOCONFIRM
 }
 
 public enum MAIL_TYPE

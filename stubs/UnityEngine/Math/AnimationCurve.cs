@@ -21,9 +21,6 @@ namespace UnityEngine
     {
         readonly List<Keyframe> keyList = new List<Keyframe>();
 
-        public Keyframe[] keys => keyList.ToArray();
-        public int length => keyList.Count;
-
         /// <summary>Adds the key in time order; -1 when a key already sits at that time.</summary>
         public int AddKey(Keyframe key)
         {

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Quaternion, a rotation (Euler order Z, X, Y as in Unity).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -105,7 +104,5 @@ namespace UnityEngine
             Vector3 t = 2f * Vector3.Cross(u, v);
             return v + q.w * t + Vector3.Cross(u, t);
         }
-
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
     }
 }

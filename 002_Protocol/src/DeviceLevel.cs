@@ -1,0 +1,9 @@
+/// <summary>
+/// How strong the phone is; None until DeviceLevelManager has measured it.
+/// </summary>
+public enum DeviceLevel
+{
+	None = 0,
+	Low,
+	High
+};

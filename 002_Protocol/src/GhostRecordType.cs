@@ -1,0 +1,8 @@
+/// <summary>
+/// Where a ghost record comes from.
+/// </summary>
+public enum GhostRecordType
+{
+    LOCAL,
+    SERVER,
+}

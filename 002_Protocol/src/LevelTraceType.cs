@@ -1,0 +1,11 @@
+/// <summary>
+/// What a LevelTrace event reports.
+/// </summary>
+public enum LevelTraceType
+{
+    UseItemOnce,
+    UseDriftOnce,
+    UseAccelZoneOnce,
+    CollideOnce,
+    FinishLevel,
+}

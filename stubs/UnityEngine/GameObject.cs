@@ -1,0 +1,181 @@
+// Stand-in for the Unity engine: GameObject (components, activation, tags, lookup, messages).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfValue = true;
+        internal bool keepOnLoad;   // DontDestroyOnLoad
+        internal bool isAsset;      // a prefab from Resources: outside the scene, gets no messages
+        internal bool placeholder;  // stands for scene or prefab content that is not here
+        Transform trans;
+
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (Type t in components) AddComponent(t);
+        }
+        internal GameObject(string name, bool asset)
+        {
+            this.name = name;
+            isAsset = asset;
+            trans = new Transform();
+            Attach(trans);
+            Engine.Register(this);
+        }
+
+        public Transform transform { get { return trans; } }
+        public GameObject gameObject { get { return this; } }
+        public bool activeSelf { get { return activeSelfValue; } }
+        public bool activeInHierarchy
+        {
+            get { return activeSelfValue && !isAsset && !destroyed && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
+        }
+        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+
+        public void SetActive(bool value)
+        {
+            if (value == activeSelfValue) return;
+            bool was = activeInHierarchy;
+            activeSelfValue = value;
+            if (was != activeInHierarchy) Engine.ActivationChanged(this);
+        }
+        public void SetActiveRecursively(bool state)
+        {
+            foreach (Transform t in trans.SelfAndDescendants().ToList()) t.gameObject.SetActive(state);
+        }
+        public bool CompareTag(string t) { return tag == t; }
+
+        internal void Attach(Component c)
+        {
+            c.go = this;
+            components.Add(c);
+            c.OnAttached();
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public Component AddComponent(Type componentType)
+        {
+            if (componentType == typeof(Transform)) return trans;
+            Component c = (Component)Activator.CreateInstance(ConcreteType(componentType), true);
+            Attach(c);
+            Engine.ComponentAdded(c);
+            return c;
+        }
+        public Component AddComponent(string className) { Type t = Engine.FindType(className); return t == null ? null : AddComponent(t); }
+
+        // What a placeholder adds for an abstract type asked of it.
+        internal static Type ConcreteType(Type t)
+        {
+            if (t == typeof(Collider)) return typeof(BoxCollider);
+            if (t == typeof(Renderer)) return typeof(MeshRenderer);
+            return t;
+        }
+        internal bool CanAdd(Type t)
+        {
+            t = ConcreteType(t);
+            return placeholder && !destroyed && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface;
+        }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
+            return CanAdd(type) ? Placeholders.Add(this, type) : null;
+        }
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in components) if (c.GetType().Name == type) return c;
+            Type t = Engine.FindType(type);
+            return t != null && CanAdd(t) ? Placeholders.Add(this, t) : null;
+        }
+        public Component[] GetComponents(Type type) { return components.Where(type.IsInstanceOfType).ToArray(); }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
+        public Component GetComponentInChildren(Type type)
+        {
+            foreach (Transform t in trans.SelfAndDescendants())
+                if (t.gameObject.activeInHierarchy)
+                    foreach (Component c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            return CanAdd(type) ? Placeholders.Add(this, type) : null;
+        }
+        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        {
+            return trans.SelfAndDescendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
+                .SelectMany(t => t.gameObject.components).Where(type.IsInstanceOfType).ToArray();
+        }
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
+        public Component GetComponentInParent(Type type)
+        {
+            for (Transform t = trans; t != null; t = t.parent)
+                foreach (Component c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
+
+        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+        public Light light { get { return GetComponent<Light>(); } }
+        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+        public NetworkView networkView { get { return GetComponent<NetworkView>(); } }
+
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            bool any = false;
+            foreach (Transform t in trans.SelfAndDescendants().ToList()) any |= Engine.Send(t.gameObject, methodName, parameter);
+            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+        }
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            bool any = false;
+            for (Transform t = trans; t != null; t = t.parent) any |= Engine.Send(t.gameObject, methodName, value);
+            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+        }
+
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
+                foreach (GameObject root in Engine.SceneObjects().Where(g => g.trans.parent == null && g.name == parts[0] && g.activeInHierarchy))
+                {
+                    Transform t = parts.Length == 1 ? root.trans : root.trans.FindExisting(parts[1]);
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        }
+    }
+}

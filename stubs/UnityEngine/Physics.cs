@@ -1,0 +1,294 @@
+// Stand-in for the Unity engine: plain physics on collider bounds (Physics, Rigidbody, colliders, LayerMask).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Physics
+    {
+        public const int IgnoreRaycastLayer = 1 << 2;
+        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int AllLayers = ~0;
+        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+
+        static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
+        static Dictionary<Tuple<Collider, Collider>, bool> touching = new Dictionary<Tuple<Collider, Collider>, bool>();
+
+        static Tuple<Collider, Collider> Pair(Collider a, Collider b) { return a.GetInstanceID() < b.GetInstanceID() ? Tuple.Create(a, b) : Tuple.Create(b, a); }
+        public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
+        {
+            if (ignore) ignored.Add(Pair(collider1, collider2)); else ignored.Remove(Pair(collider1, collider2));
+        }
+
+        static IEnumerable<Collider> Colliders()
+        {
+            return Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            RaycastHit hit;
+            return Raycast(origin, direction, out hit, distance, layerMask);
+        }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            RaycastHit[] hits = RaycastAll(origin, direction, distance, layerMask);
+            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+            return hits.Length > 0;
+        }
+        public static bool Raycast(Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            return Raycast(ray.origin, ray.direction, distance, layerMask);
+        }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            return Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask);
+        }
+        public static RaycastHit[] RaycastAll(Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            return RaycastAll(ray.origin, ray.direction, distance, layerMask);
+        }
+        /// Every enabled collider whose bounds the ray enters within distance, nearest first.
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            var hits = new List<RaycastHit>();
+            foreach (Collider c in Colliders())
+            {
+                RaycastHit hit;
+                if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Cast(origin, direction, distance, out hit)) hits.Add(hit);
+            }
+            return hits.OrderBy(h => h.distance).ToArray();
+        }
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
+        {
+            return Colliders().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.DistanceTo(position) <= radius).ToArray();
+        }
+
+        // One fixed step: bodies move by velocity and forces, then overlapping bounds send trigger/collision messages.
+        internal static void Simulate(float dt)
+        {
+            foreach (GameObject g in Engine.SceneObjects())
+                if (g.activeInHierarchy) foreach (Rigidbody rb in g.components.OfType<Rigidbody>().ToList()) rb.Integrate(dt);
+            var now = new Dictionary<Tuple<Collider, Collider>, bool>();
+            Collider[] all = Colliders().ToArray();
+            for (int i = 0; i < all.Length; i++)
+                for (int j = i + 1; j < all.Length; j++)
+                {
+                    Collider a = all[i], b = all[j];
+                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    if (ra == rb || ignored.Contains(Pair(a, b)) || !a.Overlaps(b)) continue;
+                    if (!(trigger ? ra != null || rb != null : ra != null && !ra.isKinematic || rb != null && !rb.isKinematic)) continue;
+                    now[Pair(a, b)] = trigger;
+                }
+            foreach (var p in now) Contact(p.Key, p.Value, touching.ContainsKey(p.Key) ? "Stay" : "Enter");
+            foreach (var p in touching) if (!now.ContainsKey(p.Key) && p.Key.Item1 && p.Key.Item2) Contact(p.Key, p.Value, "Exit");
+            touching = now;
+        }
+        static void Contact(Tuple<Collider, Collider> p, bool trigger, string phase)
+        {
+            Deliver(p.Item1, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item2 : new Collision(p.Item2, p.Item1));
+            Deliver(p.Item2, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item1 : new Collision(p.Item1, p.Item2));
+        }
+        static void Deliver(Collider self, string message, object other)
+        {
+            if (!self) return;
+            Engine.Send(self.gameObject, message, other);
+            Rigidbody body = self.attachedRigidbody;
+            if (body != null && body.gameObject != self.gameObject) Engine.Send(body.gameObject, message, other);
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; internal set; }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+    }
+
+    public class Collision
+    {
+        internal Collision(Collider other, Collider self)
+        {
+            collider = other;
+            Vector3 va = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero;
+            Vector3 vb = self.attachedRigidbody != null ? self.attachedRigidbody.velocity : Vector3.zero;
+            relativeVelocity = va - vb;
+        }
+        public Collider collider { get; private set; }
+        public GameObject gameObject { get { return collider.gameObject; } }
+        public Transform transform { get { return collider.transform; } }
+        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+        public Vector3 relativeVelocity { get; private set; }
+    }
+
+    public struct LayerMask
+    {
+        static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+        public int value { get; set; }
+        public static implicit operator int(LayerMask mask) { return mask.value; }
+        public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
+
+        /// Built-in layers keep Unity's numbers; a project layer gets the next user layer (8..31) on first use.
+        public static int NameToLayer(string layerName)
+        {
+            int i = names.IndexOf(layerName);
+            if (i >= 0 || string.IsNullOrEmpty(layerName) || names.Count >= 32) return i;
+            names.Add(layerName);
+            return names.Count - 1;
+        }
+        public static string LayerToName(int layer) { return layer >= 0 && layer < names.Count ? names[layer] : ""; }
+        public static int GetMask(params string[] layerNames)
+        {
+            int mask = 0;
+            foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) mask |= 1 << l; }
+            return mask;
+        }
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity { get; set; }
+        public Vector3 angularVelocity { get; set; }
+        public float mass { get; set; } = 1f;
+        public float drag { get; set; }
+        public float angularDrag { get; set; } = 0.05f;
+        public bool useGravity { get; set; } = true;
+        public bool isKinematic { get; set; }
+        public bool freezeRotation { get; set; }
+        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+
+        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            if (isKinematic) return;
+            float dt = Time.fixedDeltaTime;
+            switch (mode)
+            {
+                case ForceMode.Force: velocity += force * (dt / mass); break;
+                case ForceMode.Acceleration: velocity += force * dt; break;
+                case ForceMode.Impulse: velocity += force * (1f / mass); break;
+                default: velocity += force; break;
+            }
+        }
+        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
+        public void MovePosition(Vector3 position) { transform.position = position; }
+        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
+
+        internal void Integrate(float dt)
+        {
+            if (isKinematic) return;
+            if (useGravity) velocity += Physics.gravity * dt;
+            velocity = velocity * Math.Max(0f, 1f - drag * dt);
+            transform.position = transform.position + velocity * dt;
+            Vector3 w = angularVelocity;
+            if (freezeRotation || w == Vector3.zero) return;
+            float speed = w.magnitude;
+            transform.rotation = Quaternion.AngleAxis(speed * dt * Mathf.Rad2Deg, w / speed) * transform.rotation;
+            angularVelocity = w * Math.Max(0f, 1f - angularDrag * dt);
+        }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Rigidbody attachedRigidbody { get { return go == null ? null : go.GetComponentInParent<Rigidbody>(); } }
+
+        // The collider's box in its own space: center and size.
+        internal virtual void LocalBox(out Vector3 center, out Vector3 size) { center = Vector3.zero; size = Vector3.one; }
+
+        void WorldBox(out Vector3 min, out Vector3 max)
+        {
+            Vector3 c, s;
+            LocalBox(out c, out s);
+            min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
+            max = new Vector3(float.MinValue, float.MinValue, float.MinValue);
+            for (int i = 0; i < 8; i++)
+            {
+                Vector3 p = transform.TransformPoint(new Vector3(c.x + s.x * ((i & 1) - 0.5f), c.y + s.y * (((i >> 1) & 1) - 0.5f), c.z + s.z * (((i >> 2) & 1) - 0.5f)));
+                min = new Vector3(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
+                max = new Vector3(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
+            }
+        }
+        public Bounds bounds { get { Vector3 a, b; WorldBox(out a, out b); return new Bounds((a + b) * 0.5f, b - a); } }
+
+        internal bool Overlaps(Collider other)
+        {
+            Vector3 a0, a1, b0, b1;
+            WorldBox(out a0, out a1); other.WorldBox(out b0, out b1);
+            return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
+        }
+        internal float DistanceTo(Vector3 p)
+        {
+            Vector3 a, b;
+            WorldBox(out a, out b);
+            var q = new Vector3(Math.Max(a.x, Math.Min(p.x, b.x)), Math.Max(a.y, Math.Min(p.y, b.y)), Math.Max(a.z, Math.Min(p.z, b.z)));
+            return (q - p).magnitude;
+        }
+
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Cast(ray.origin, ray.direction, distance, out hitInfo); }
+
+        // Slab test of the ray against the world bounds; a ray starting inside does not hit.
+        internal bool Cast(Vector3 origin, Vector3 direction, float distance, out RaycastHit hit)
+        {
+            hit = new RaycastHit();
+            Vector3 d = direction.normalized, lo, hi;
+            WorldBox(out lo, out hi);
+            float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+            int axis = -1;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = origin[i], v = d[i];
+                if (Math.Abs(v) < 1e-8f) { if (o < lo[i] || o > hi[i]) return false; continue; }
+                float t0 = (lo[i] - o) / v, t1 = (hi[i] - o) / v;
+                if (t0 > t1) { float s = t0; t0 = t1; t1 = s; }
+                if (t0 > enter) { enter = t0; axis = i; }
+                exit = Math.Min(exit, t1);
+            }
+            if (axis < 0 || enter > exit || enter < 0 || enter > distance) return false;
+            Vector3 n = Vector3.zero;
+            n[axis] = d[axis] > 0 ? -1f : 1f;
+            hit = new RaycastHit { point = origin + d * enter, normal = n, distance = enter, collider = this };
+            return true;
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = size; }
+    }
+    public class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = Vector3.one * (2 * radius); }
+    }
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+        public int direction { get; set; } = 1;
+        internal override void LocalBox(out Vector3 c, out Vector3 s)
+        {
+            c = center;
+            s = Vector3.one * (2 * radius);
+            s[direction] = Math.Max(height, 2 * radius);
+        }
+    }
+    public class MeshCollider : Collider
+    {
+        public bool convex { get; set; }
+        public Mesh sharedMesh { get; set; }
+    }
+}
