@@ -28,8 +28,8 @@ public class BetweenSceneStage : MonoBehaviourEx
 	/// into STAGE_SCNE_NAME, so it must be in range.
 	/// </summary>
 	IEnumerator LoadNextStage(){
-		KartManager.Instance.parameter_.Stage = (GameLoadingStage)GameLoadingStageStaticVariable.prevStage_;
-		KartManager.Instance.parameter_.Stage = (GameLoadingStage)GameLoadingStageStaticVariable.nextStage_;
+		KartManager.Instance.parameter_.Stage = (StageType)GameLoadingStageStaticVariable.prevStage_;
+		KartManager.Instance.parameter_.Stage = (StageType)GameLoadingStageStaticVariable.nextStage_;
 
 		StageController.Instance.SetBgm(KartManager.Instance.parameter_.Stage);
 		yield return Application.LoadLevelAdditiveAsync(KartDefine.STAGE_SCNE_NAME[(int)GameLoadingStageStaticVariable.nextStage_]);

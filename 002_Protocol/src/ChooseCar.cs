@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Core;
 
 /// <summary>
 /// Kart body picker showing STEP cells per page, with the currently equipped kart listed first.

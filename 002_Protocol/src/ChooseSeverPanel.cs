@@ -247,6 +247,7 @@ public class ChooseSeverPanel : MonoBehaviour
 		UIEventListener.Get(this.okbtn).onClick = new UIEventListener.VoidDelegate(this.OnNewOkOnClick);
 		this.severItemObj.SetActive(false);
 		UIEventListener.Get(this.Notice_okbtn).onClick = new UIEventListener.VoidDelegate(this.NoticeOkOnClick);
+		UIEventListener.Get(this.loginInGameObj).onClick = delegate { this.GetInGame(); };
 		// With no notice text, the list opens directly.
 		if (!string.IsNullOrEmpty(VersionService.NoticeInfo))
 		{

@@ -670,5 +670,6 @@ public class ConfigPacket : RushPacket
         Lucci,
         Oil,
         RankGem,
+        Zhuan = Silver,
     }
 }

@@ -34,6 +34,8 @@ public enum SensorType
     TURN_R = 311,
     BOOSTER_L = 400,
     BOOSTER_R = 401,
+    BOOST_STRAIGHT_L = 410,
+    BOOST_STRAIGHT_R = 411,
     WATER_BOMB = 700,
     TIMER_BOMB = 701,
     POISON_BOMB = 702,

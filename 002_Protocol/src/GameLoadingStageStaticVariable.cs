@@ -1,5 +1,5 @@
 /// <summary>
-/// The stage left and the stage to load, kept across a scene change as ints.
+/// The stage left and the stage to load (StageType values), kept across a scene change.
 /// </summary>
 public static class GameLoadingStageStaticVariable
 {

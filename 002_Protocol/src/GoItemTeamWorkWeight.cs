@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using NetLibrary;
 using Core;
 
 /// <summary>
@@ -170,7 +169,7 @@ public class GoItemTeamWorkWeight : ItemBasicController
                     if (KartManager.Instance.parameter_.gameType_ != GameType.PVE)
                     {
                         RushPVPEventPacket teamWorkPkt = new RushPVPEventPacket(new RushTeamWorkSuccessPacket(GameItem.TEAMWORK_WEIGHT, targetKartIndex_));
-                        NetLibrary.RushNetworkManager.Inst.SendPacketToServer(teamWorkPkt, NetLibrary.RushSendDataMode.UNRELIABLE);
+                        RushNetworkManager.Inst.SendPacketToServer(teamWorkPkt, RushSendDataMode.UNRELIABLE);
                     }
 
                     KartManager.Instance.goKart_[targetKartIndex_].controller_.ItemRemove(this);

@@ -24,7 +24,7 @@ public class ItemAssetDefinition : AssetDefinition
 
 
 	// コンストラクタ
-	public ItemAssetDefinition() : base(global::AssetDefinition.AssetType.ITEM) {;}
+	public ItemAssetDefinition() : base(AssetType.ITEM) {;}
 
 	public float GetAssetDef()
 	{

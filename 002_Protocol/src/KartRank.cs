@@ -275,8 +275,8 @@ public class KartRank : UIMobile
 		// rows.
 		for (int i = 0; i < this.STEP; i++)
 		{
-			KartRankDetail component = this.players[i].GetComponent<KartRankDetail>();
-			component.onRankSelected = (KartRankDetail.OnRankSelected)Delegate.Combine(component.onRankSelected, new KartRankDetail.OnRankSelected(this.OnRankSelected));
+			KartRankDetail detail = this.players[i].GetComponent<KartRankDetail>();
+			detail.onRankSelected = (KartRankDetail.OnRankSelected)Delegate.Combine(detail.onRankSelected, new KartRankDetail.OnRankSelected(this.OnRankSelected));
 
 			this.players[i].SetActive(false);
 		}

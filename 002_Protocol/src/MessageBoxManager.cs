@@ -35,8 +35,8 @@ public class MessageBoxManager
         instance = null;
     }
 
-    public void ShowMessage(string message, POPUP_MSG_TYPE type, float time,
-MessageCallBack ok, MessageCallBack cancle)
+    public void ShowMessage(string message, POPUP_MSG_TYPE type, float time = 0f,
+MessageCallBack ok = null, MessageCallBack cancle = null)
     {
         ShowMessage(message, type, time, ok, cancle, null, 0);
     }

@@ -23,7 +23,7 @@ public abstract class Packet : Serializable
 	/// </summary>
 	public virtual byte[] Serialize(SendDataMode mode)
 	{
-		return PacketFactory.Inst.Serialize(this, mode);
+		return RushPacketFactory.Inst.Serialize(this, mode);
 	}
 
     public virtual void WriteTo(BinaryWriter writer)

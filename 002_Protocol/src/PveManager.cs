@@ -1,5 +1,3 @@
-using AP;
-using com.evteto;
 using Protocol;
 using System;
 using System.Collections.Generic;

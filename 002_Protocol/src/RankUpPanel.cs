@@ -151,14 +151,8 @@ public class RankUpPanel : MonoBehaviour
 
 	private string GetSpriteNameOfRank(KART_RANK rank)
 	{
-		return rank switch
-		{
-			KART_RANK.C => m_SpriteRankC.spriteName, 
-			KART_RANK.B => m_SpriteRankB.spriteName, 
-			KART_RANK.A => m_SpriteRankA.spriteName, 
-			KART_RANK.S => m_SpriteRankS.spriteName, 
-			_ => m_SpriteRankS.name, 
-		};
+		return rank == KART_RANK.C ? m_SpriteRankC.spriteName : rank == KART_RANK.B ? m_SpriteRankB.spriteName
+			: rank == KART_RANK.A ? m_SpriteRankA.spriteName : rank == KART_RANK.S ? m_SpriteRankS.spriteName : m_SpriteRankS.name;
 	}
 
 	private bool NoSrcCar()

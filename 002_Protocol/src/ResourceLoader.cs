@@ -21,7 +21,8 @@ public class ResourceLoader
 
 	private static ResourceLoader instance_;
 
-	private HashSet<string> requested_ = new HashSet<string>();
+	// Bundles asked for and not loaded yet; only downloaded bundles (AssetBundle) wait here.
+	private HashSet<string> pending_ = new HashSet<string>();
 	private Dictionary<string, Object> assets_ = new Dictionary<string, Object>();
 
 	public static ResourceLoader Instance
@@ -37,19 +38,25 @@ public class ResourceLoader
 	}
 
 	/// <summary>
-	/// Asks for a bundle; IsDone turns true once every bundle asked for is loaded.
+	/// Asks for a bundle; IsDone turns true once every bundle asked for is loaded. A shipped
+	/// bundle (Prefab) is loaded as soon as it is asked for.
 	/// </summary>
 	public void RequestAssetBundle(string bundle, bool async)
 	{
-		requested_.Add(bundle);
+		if (loaderType != LoaderType.Prefab)
+		{
+			pending_.Add(bundle);
+		}
 	}
 
-	/// <summary>
-	/// Shipped bundles are there from the start, so no request is ever left waiting.
-	/// </summary>
 	public bool IsDone()
 	{
-		return loaderType == LoaderType.Prefab || requested_.Count == 0;
+		return pending_.Count == 0;
+	}
+
+	public void CancelRequests()
+	{
+		pending_.Clear();
 	}
 
 	/// <summary>

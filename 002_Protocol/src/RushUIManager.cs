@@ -70,7 +70,7 @@ public class RushUIManager
         }
     }
 
-    public void StartLoading(string tag, short time)
+    public void StartLoading(string tag, short time = 10)
     {
         Load();
         if (tagCollection != null)

@@ -98,7 +98,7 @@ public class SkillActiveHintMgr : MonoBehaviour {
         {
             if (userData.Instance.mWaitRoomData != null)
             {
-                int[] matchItemIds = userData.Instance.mWaitRoomData.MATCH_ITEM;
+                int[] matchItemIds = userData.Instance.mWaitRoomData.MATCH_ITEM.ToArray();
                 foreach (int i in matchItemIds)
                 {
                     Item item = ItemManager.Instance.GetItemById(i);

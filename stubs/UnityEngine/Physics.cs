@@ -73,19 +73,26 @@ namespace UnityEngine
                 if (g.activeInHierarchy) foreach (Rigidbody rb in g.components.OfType<Rigidbody>().ToList()) rb.Integrate(dt);
             var now = new Dictionary<Tuple<Collider, Collider>, bool>();
             Collider[] all = Colliders().ToArray();
+            var bodies = all.Select(c => c.attachedRigidbody).ToArray();
+            var lo = new Vector3[all.Length];
+            var hi = new Vector3[all.Length];
+            for (int i = 0; i < all.Length; i++) all[i].WorldBox(out lo[i], out hi[i]);
             for (int i = 0; i < all.Length; i++)
                 for (int j = i + 1; j < all.Length; j++)
                 {
-                    Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    bool trigger = a.isTrigger || b.isTrigger;
-                    if (ra == rb || ignored.Contains(Pair(a, b)) || !a.Overlaps(b)) continue;
-                    if (!(trigger ? ra != null || rb != null : ra != null && !ra.isKinematic || rb != null && !rb.isKinematic)) continue;
-                    now[Pair(a, b)] = trigger;
+                    Rigidbody ra = bodies[i], rb = bodies[j];
+                    if (ra == rb || !Overlap(lo[i], hi[i], lo[j], hi[j])) continue;
+                    bool trigger = all[i].isTrigger || all[j].isTrigger;
+                    if (!(trigger || ra != null && !ra.isKinematic || rb != null && !rb.isKinematic)) continue;
+                    if (!ignored.Contains(Pair(all[i], all[j]))) now[Pair(all[i], all[j])] = trigger;
                 }
             foreach (var p in now) Contact(p.Key, p.Value, touching.ContainsKey(p.Key) ? "Stay" : "Enter");
             foreach (var p in touching) if (!now.ContainsKey(p.Key) && p.Key.Item1 && p.Key.Item2) Contact(p.Key, p.Value, "Exit");
             touching = now;
+        }
+        static bool Overlap(Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1)
+        {
+            return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
         }
         static void Contact(Tuple<Collider, Collider> p, bool trigger, string phase)
         {
@@ -205,7 +212,7 @@ namespace UnityEngine
         // The collider's box in its own space: center and size.
         internal virtual void LocalBox(out Vector3 center, out Vector3 size) { center = Vector3.zero; size = Vector3.one; }
 
-        void WorldBox(out Vector3 min, out Vector3 max)
+        internal void WorldBox(out Vector3 min, out Vector3 max)
         {
             Vector3 c, s;
             LocalBox(out c, out s);
@@ -220,12 +227,6 @@ namespace UnityEngine
         }
         public Bounds bounds { get { Vector3 a, b; WorldBox(out a, out b); return new Bounds((a + b) * 0.5f, b - a); } }
 
-        internal bool Overlaps(Collider other)
-        {
-            Vector3 a0, a1, b0, b1;
-            WorldBox(out a0, out a1); other.WorldBox(out b0, out b1);
-            return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
-        }
         internal float DistanceTo(Vector3 p)
         {
             Vector3 a, b;

@@ -212,6 +212,10 @@ namespace Core
 			COUNT = 3,
 		}
 
+		// Codes of newerTutorShow (RushMainMenu.newerTutorToShow): 2 goes on after the daily gift,
+		// 3 after the name is set, 50 hides the sign-in badge once the day's award is taken.
+		public enum TutorialIndex { GET_GIFT = 2, CHANGE_NAME = 3, GET_DAY_AWARD = 50 }
+
 		public delegate void RocketAmingHandle(KartBasicController dest, KartBasicController self, bool hasRocket);
 		public delegate void RoomStartGameHandle();
 		public delegate void RushBingPanelInfo(BingoInfoPacket packet);
@@ -1195,7 +1199,7 @@ namespace Core
 		}
 
 
-        public static void RaiseMessageBox(string message, POPUP_MSG_TYPE type, float time, MessageCallBack ok, MessageCallBack cancle)
+        public static void RaiseMessageBox(string message, POPUP_MSG_TYPE type = POPUP_MSG_TYPE.OK, float time = 0f, MessageCallBack ok = null, MessageCallBack cancle = null)
         {
             if (Message_Box_Event != null)
             {
@@ -1203,7 +1207,7 @@ namespace Core
             }
         }
 
-        public static void RaiseMessageBoxHideNext(string message, POPUP_MSG_TYPE type, float time, MessageCallBack ok, MessageCallBack cancle)
+        public static void RaiseMessageBoxHideNext(string message, POPUP_MSG_TYPE type = POPUP_MSG_TYPE.OK, float time = 0f, MessageCallBack ok = null, MessageCallBack cancle = null)
         {
             if (Message_Box_HideNextMsg_Event != null)
             {

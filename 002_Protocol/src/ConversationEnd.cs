@@ -1,0 +1,4 @@
+/// <summary>
+/// Called when an in-race conversation has been shown.
+/// </summary>
+public delegate void ConversationEnd();

@@ -1,0 +1,99 @@
+// Stand-in for the game's servers: the player's record and lists, read from the seed file and changed by requests.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    /// The seed file holds one section per reply class (its fields by name); the section GetInfoRep
+    /// is the player, and any reply field its own section lacks is taken from the player.
+    public class Record
+    {
+        public readonly JsonObject Data;
+        public JsonObject Player { get { return (JsonObject)Data["GetInfoRep"]; } }
+
+        public Record(string seedFile) { Data = JsonNode.Parse(File.ReadAllText(seedFile)).AsObject(); }
+
+        static JsonNode Get(JsonObject o, string key)
+        {
+            return o?.FirstOrDefault(kv => string.Equals(kv.Key, key, StringComparison.OrdinalIgnoreCase)).Value;
+        }
+        JsonNode Find(string key, string section) { return Get(Data[section] as JsonObject, key) ?? Get(Player, key); }
+
+        /// A field's value from the section, else the player, else the type's empty value.
+        public object Value(string key, Type t, string section)
+        {
+            JsonNode n = Find(key, section);
+            return n != null ? Convert(n, t) : t == typeof(string) ? "" : t.IsValueType ? Activator.CreateInstance(t) : t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : null;
+        }
+
+        /// Calls each SetX(value) of the object with the section's (or the player's) value for X.
+        public void Fill(object o, string section) { Fill(o, Data[section] as JsonObject, true); }
+        void Fill(object o, JsonObject data, bool player)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods().Where(m => m.Name.StartsWith("Set") && m.GetParameters().Length == 1))
+            {
+                string key = m.Name.Substring(3);
+                JsonNode n = Get(data, key) ?? (player ? Get(Player, key) : null);
+                if (n != null) m.Invoke(o, new[] { Convert(n, m.GetParameters()[0].ParameterType) });
+            }
+        }
+
+        object Convert(JsonNode n, Type t)
+        {
+            if (n is JsonValue v)
+            {
+                string s = v.ToString();
+                if (s == "now") s = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+                if (t == typeof(bool)) return s == "true" || s == "1";
+                return t.IsEnum ? Enum.Parse(t, s) : System.Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (t.IsGenericType && n is JsonArray a)
+            {
+                var list = (IList)Activator.CreateInstance(t);
+                foreach (JsonNode e in a) list.Add(Convert(e, t.GetGenericArguments()[0]));
+                return list;
+            }
+            if (t.IsGenericType && t.GetGenericArguments().Length == 2)
+            {
+                var dict = (IDictionary)Activator.CreateInstance(t);
+                Type[] kv = t.GetGenericArguments();
+                foreach (var e in n.AsObject()) dict[System.Convert.ChangeType(e.Key, kv[0])] = Convert(e.Value, kv[1]);
+                return dict;
+            }
+            object o = Activator.CreateInstance(t);
+            Fill(o, n.AsObject(), false);
+            return o;
+        }
+
+        /// What a request changes: UpdateX/ChangeX/FaceX copy their fields into the player's fields
+        /// of the same names; DeleteX removes, and ReadX marks read, the row named by its field
+        /// "fooIdx" from the list "fooDic".
+        public void Apply(object request)
+        {
+            string name = request.GetType().Name;
+            var fields = request.GetType().GetMethods()
+                .Where(m => m.Name.StartsWith("Get") && m.GetParameters().Length == 0 && m.Name != "GetRep" && m.DeclaringType == request.GetType())
+                .ToDictionary(m => m.Name.Substring(3), m => m.Invoke(request, null));
+            if (name.StartsWith("Update") || name.StartsWith("Change") || name.StartsWith("Face"))
+                foreach (var f in fields)
+                {
+                    string key = Player.Select(kv => kv.Key).FirstOrDefault(k => string.Equals(k, f.Key, StringComparison.OrdinalIgnoreCase));
+                    if (key != null && f.Value != null) Player[key] = JsonValue.Create(f.Value.ToString());
+                }
+            if (!name.StartsWith("Delete") && !name.StartsWith("Read")) return;
+            foreach (var f in fields.Where(f => f.Key.EndsWith("Idx") && f.Key != "UserIdx"))
+                foreach (JsonObject section in Data.Select(kv => kv.Value).OfType<JsonObject>())
+                {
+                    var list = Get(section, f.Key.Substring(0, f.Key.Length - 3) + "Dic") as JsonObject;
+                    string row = f.Value.ToString();
+                    if (list == null || !list.ContainsKey(row)) continue;
+                    if (name.StartsWith("Delete")) list.Remove(row); else list[row]["isRead"] = true;
+                }
+        }
+    }
+}

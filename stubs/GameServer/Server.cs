@@ -1,0 +1,191 @@
+// Stand-in for the game's servers: gateway, game server, relay gateway, relay, legacy notify socket and the HTTP version file, on 127.0.0.1.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json;
+using System.Threading;
+using SelriRex;
+
+namespace GameServer
+{
+    /// The ports and files of server.json; a port of 0 takes a free one (Start fills in which).
+    public class Settings
+    {
+        public int Http { get; set; }
+        public int Gateway { get; set; }
+        public int Game { get; set; }
+        public int RelayGateway { get; set; }
+        public int Relay { get; set; }
+        public int Notify { get; set; }
+        public string WebRoot { get; set; } = ".";
+        public string Seed { get; set; } = "seed.json";
+        /// Requests paid with real money: answered unpaid.
+        public List<string> Unpaid { get; set; } = new List<string>();
+
+        public static string Folder
+        {
+            get
+            {
+                return typeof(Settings).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "Folder").Value;
+            }
+        }
+        public static Settings Load(string file = null)
+        {
+            file = file ?? Path.Combine(Folder, "server.json");
+            var s = JsonSerializer.Deserialize<Settings>(File.ReadAllText(file), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+            s.WebRoot = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), s.WebRoot));
+            s.Seed = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), s.Seed));
+            return s;
+        }
+    }
+
+    public class Server
+    {
+        public readonly Settings Settings;
+        public readonly Record Record;
+        /// Message ids of the game requests received, in order.
+        public readonly ConcurrentQueue<int> Received = new ConcurrentQueue<int>();
+        readonly List<TcpListener> listeners = new List<TcpListener>();
+        readonly List<TcpClient> clients = new List<TcpClient>();
+        readonly Messages messages = new Messages();
+        volatile bool running;
+
+        public Server(Settings settings = null)
+        {
+            Settings = settings ?? Settings.Load();
+            Record = new Record(Settings.Seed);
+        }
+
+        public void Start()
+        {
+            running = true;
+            Settings.Game = Listen(Settings.Game, s => Frames(s, Game));
+            Settings.Relay = Listen(Settings.Relay, s => Frames(s, Relay));
+            Settings.Gateway = Listen(Settings.Gateway, s => Redirect(s, Settings.Game));
+            Settings.RelayGateway = Listen(Settings.RelayGateway, s => Redirect(s, Settings.Relay));
+            Settings.Notify = Listen(Settings.Notify, Notify);
+            Settings.Http = Listen(Settings.Http, Http);
+        }
+
+        public void Stop()
+        {
+            running = false;
+            lock (listeners) { foreach (var l in listeners) l.Stop(); foreach (var c in clients) c.Close(); }
+        }
+
+        int Listen(int port, Action<NetworkStream> serve)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            lock (listeners) listeners.Add(listener);
+            new Thread(() =>
+            {
+                while (running)
+                {
+                    TcpClient c;
+                    try { c = listener.AcceptTcpClient(); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
+                    lock (listeners) clients.Add(c);
+                    new Thread(() => { try { using (c) serve(c.GetStream()); } catch (IOException) { } catch (ObjectDisposedException) { } }) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        // ---- SelriRex framing: an int32 length (not counting itself), then the message ----
+        static byte[] ReadExact(Stream s, int n)
+        {
+            var b = new byte[n];
+            for (int got = 0, r; got < n; got += r) if ((r = s.Read(b, got, n - got)) <= 0) return null;
+            return b;
+        }
+        static void Frames(NetworkStream s, Func<byte[], byte[]> handle)
+        {
+            byte[] len;
+            while ((len = ReadExact(s, 4)) != null)
+            {
+                byte[] body = ReadExact(s, new DataStreamReader(new MemoryStream(len), true).ReadInt32());
+                if (body == null) return;
+                byte[] reply = handle(body);
+                if (reply != null) s.Write(reply, 0, reply.Length);
+            }
+        }
+        internal static byte[] Frame(Action<DataStreamWriter> write)
+        {
+            var m = new MemoryStream();
+            var w = new DataStreamWriter(m, true);
+            w.Write(0);
+            write(w);
+            m.Position = 0;
+            w.Write((int)m.Length - 4);
+            return m.ToArray();
+        }
+
+        // Gateway and relay gateway: one redirect at once, then the client closes.
+        static void Redirect(NetworkStream s, int port)
+        {
+            byte[] f = Frame(w => { w.Write((byte)255); w.Write(port); w.Write("127.0.0.1", false); });
+            s.Write(f, 0, f.Length);
+            s.ReadByte();
+        }
+
+        // Game server: the system login, then each request answered with its paired reply.
+        byte[] Game(byte[] body)
+        {
+            var reader = new DataStreamReader(new MemoryStream(body), true);
+            var request = new Reply();
+            request.ReadFrom(reader);
+            Received.Enqueue(request.MessageId);
+            var reply = new Reply(request.MessageId + 1)
+            {
+                SrcServerInstance = request.DestServerInstance, DestServerInstance = request.SrcServerInstance, Reserved1 = request.Reserved1
+            };
+            if (request.DestServerInstance != ProtocolConstants.INST_SYS)
+                lock (Record) messages.Answer(request.MessageId, reader, reply, Record, Settings.Unpaid);
+            return Frame(reply.WriteTo);
+        }
+
+        // Relay for one-player rooms: regist, link and heart are answered; dispatches reach no one else.
+        byte[] Relay(byte[] body)
+        {
+            var reader = new DataStreamReader(new MemoryStream(body), true);
+            reader.ReadByte();
+            int id = reader.ReadInt32();
+            Action<DataStreamWriter> entity;
+            if (id == AbstrRelayProtocol.RELAY_REGIST_REQ) { ulong uid = reader.ReadUInt64(); entity = w => { w.Write(8); w.Write(uid); }; }
+            else if (id == AbstrRelayProtocol.RELAY_LINK_REQ) { ulong dest = reader.ReadUInt64(); entity = w => w.Write(dest); }
+            else if (id == AbstrRelayProtocol.RELAY_HEART_REQ) entity = w => { };
+            else return null;
+            return Frame(new RelayReply(id + 1, entity).WriteTo);
+        }
+
+        // The legacy notify socket: the connection is held open; nothing is pushed.
+        void Notify(NetworkStream s)
+        {
+            var buffer = new byte[4096];
+            while (running && s.Read(buffer, 0, buffer.Length) > 0) { }
+        }
+
+        // HTTP: GET of a file under the web root (the version file); anything else 404.
+        void Http(NetworkStream s)
+        {
+            var reader = new StreamReader(s, Encoding.ASCII);
+            string line = reader.ReadLine() ?? "";
+            while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+            string[] parts = line.Split(' ');
+            string path = parts.Length > 1 ? Uri.UnescapeDataString(parts[1].Split('?')[0].TrimStart('/')) : "";
+            string file = Path.GetFullPath(Path.Combine(Settings.WebRoot, path));
+            bool found = parts[0] == "GET" && file.StartsWith(Settings.WebRoot) && File.Exists(file);
+            byte[] content = found ? File.ReadAllBytes(file) : Encoding.ASCII.GetBytes("not found");
+            byte[] head = Encoding.ASCII.GetBytes((found ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") +
+                "\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
+            s.Write(head, 0, head.Length);
+            s.Write(content, 0, content.Length);
+        }
+    }
+}
