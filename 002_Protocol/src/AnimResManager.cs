@@ -39,7 +39,7 @@ namespace FiaCS
 			}
 			else
 			{
-				animation.CrossFadeQueued(clip);
+				animation.CrossFadeQueued(clip, 0.3f);
 			}
 		}
 	}

@@ -26,7 +26,7 @@ public class KartDetailSmall : MonoBehaviour {
             } 
         }
     }
-    public void Init(KartGarage garage, string carname, byte prop, byte carqulity, string bgicon, int stars, int id, long uid, int idx)
+    public void Init(KartGarage garage, string carname, byte prop, byte carqulity, string bgicon, int stars, int id, long uid = 0, int idx = 0)
     {
         this.SetRank((KART_RANK)carqulity);
         this.caricon.spriteName = bgicon;

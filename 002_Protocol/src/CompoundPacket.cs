@@ -1,3 +1,4 @@
+using Core;
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;

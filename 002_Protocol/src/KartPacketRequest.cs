@@ -936,7 +936,7 @@ public sealed class KartPacketRequest
         packet.create = Pvp.LogicManage.getLogicManage.isCreate;
         packet.mode = Pvp.LogicManage.getLogicManage.selectType;
         packet.isRP = Pvp.LogicManage.getLogicManage.isRP;
-        packet.isFriend = (Pvp.LogicManage.getLogicManage.gameType == Pvp.PvpGameType.PVP_FRIEND);
+        packet.isFriend = (Pvp.LogicManage.getLogicManage.gameType == PvpGameType.PVP_FRIEND);
 
         packet.ItemCount = 0;
         // Slots are read in the order hand, head, kart, face. The loop bound of 4 must match the

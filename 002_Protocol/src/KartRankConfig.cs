@@ -67,7 +67,7 @@ public class KartRankConfig
 		return this.rankusers;
 	}
 
-	public RankingUserInfo getThisUserInfo (int uid)
+	public RankingUserInfo getThisUserInfo (long uid)
 	{
 		foreach (RankingUserInfo info in this.rankusers) {
 			if (info.GetKey () == uid) {

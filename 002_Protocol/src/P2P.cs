@@ -92,7 +92,7 @@ public class P2P : MonoBehaviour
     [RPC]
     private void PacketSend(string values, string userID)
     {
-        Session.ProcessPacket(this.ToBytes(values), userID);
+        RushNetworkManager.Inst.ProcessPacket(this.ToBytes(values), userID);
     }
 
     public void PacketToAll(byte[] packet)

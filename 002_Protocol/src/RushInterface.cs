@@ -151,14 +151,16 @@ public interface RushPacketHandler
 public enum RushSendDataType
 {
     INGAME,
-    UNINGAME
+    UNINGAME,
+    TYPE_HTTP_HEART
 
 }
 
 public enum RushSendDataMode
 {
     RELIABLE,
-    UNRELIABLE
+    UNRELIABLE,
+    NOT_BLOCK
 }
 
 public interface RushNetStage

@@ -1357,7 +1357,7 @@ public class RushMainMenu : MonoBehaviour
         Core.EventSystem.RaiseWindowVisible(UISTATE.NEWER_UI, true);
         // The reconnect notice depends on whether the notify connection is already up, and the
         // reconnect is then triggered.
-        RushNetworkManager.Inst.NetworkProcessNotify = RushServer.Inst.IsNotifyConn() ? RushNetworkManager.NetProcType.NP_RECONNFAIL : RushNetworkManager.NetProcType.NP_RECONNING;
+        RushNetworkManager.Inst.NetworkProcessNotify = RushServer.Inst.IsNotifyConn() ? RushNetworkManager.NetProcType.NET_PROC_AVAILABLE_NOTIFY : RushNetworkManager.NetProcType.NET_PROC_NOT_AVAILABLE_NOTIFY;
         RushNetworkManager.Inst.RushServer.NotifReConnect(true);
         this.toRushCurSportInfo();
         // Clears the cooldown so the first click after start is not dropped.

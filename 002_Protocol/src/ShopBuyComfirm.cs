@@ -1,5 +1,6 @@
 using Protocol;
 using UnityEngine;
+using Core;
 
 /// <summary>
 /// Purchase confirmation for one mall entry. SetCurIdx must run before OnBuy, since both checks

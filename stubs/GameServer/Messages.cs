@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using SelriRex;
@@ -66,7 +67,7 @@ namespace GameServer
 
         /// Reads the request's body and writes its reply into reply: the request's payload echoed with
         /// its rep filled from the record, or the response's own fields from the record.
-        public void Answer(int id, DataStreamReader body, Reply reply, Record record, List<string> unpaid)
+        public void Answer(int id, byte[] entity, Reply reply, Record record, List<string> unpaid)
         {
             Type resp = Of(responses, id + 1).OrderBy(t => Payload(t) == null).FirstOrDefault();
             Type p = Payload(resp);
@@ -75,10 +76,13 @@ namespace GameServer
             if (p != null)
             {
                 object packet = Activator.CreateInstance(p);
-                if (Payload(req) == p) p.GetMethod("Read", new[] { typeof(DataStreamReader) }).Invoke(packet, new object[] { body });
-                else if (req != null)
+                // The request's body is its payload, or else (the login) its own fields in order.
+                if (!ReadAll(packet, entity) && req != null)
+                {
+                    var body = new DataStreamReader(new MemoryStream(entity), true);
                     foreach (PropertyInfo f in req.GetProperties(Own).Where(f => f.CanWrite && f.Name != "Packet"))
                         p.GetMethod("Set" + f.Name)?.Invoke(packet, new[] { Read(body, f.PropertyType) });
+                }
                 record.Apply(packet);
                 MethodInfo setRep = p.GetMethod("SetRep");
                 if (setRep != null)
@@ -91,9 +95,17 @@ namespace GameServer
             }
             else if (resp != null)
             {
-                var values = resp.GetFields(Own).Select(f => record.Value(f.Name, f.FieldType, resp.Name)).ToList();
+                var values = resp.GetFields(Own | BindingFlags.Static).Where(f => !f.IsLiteral).Select(f => record.Value(f.Name, f.FieldType, resp.Name)).ToList();
                 reply.Body = w => { foreach (object v in values) Write(w, v); };
             }
+        }
+
+        static bool ReadAll(object packet, byte[] entity)
+        {
+            var m = new MemoryStream(entity);
+            try { packet.GetType().GetMethod("Read", new[] { typeof(DataStreamReader) }).Invoke(packet, new object[] { new DataStreamReader(m, true) }); }
+            catch (TargetInvocationException) { return false; }
+            return m.Position == m.Length;
         }
 
         static object Read(DataStreamReader r, Type t)
@@ -118,7 +130,9 @@ namespace GameServer
                 case int i: w.Write(i); break;
                 case long l: w.Write(l); break;
                 case float f: w.Write(f); break;
-                case ICollection _: w.Write(0); break;
+                case IDictionary d: w.Write(d.Count); foreach (DictionaryEntry e in d) { Write(w, e.Key); Write(w, e.Value); } break;
+                case IList l: w.Write(l.Count); foreach (object e in l) Write(w, e); break;
+                case object o: o.GetType().GetMethod("Write", new[] { typeof(DataStreamWriter) })?.Invoke(o, new object[] { w }); break;
             }
         }
     }

@@ -146,7 +146,7 @@ namespace GameServer
                 SrcServerInstance = request.DestServerInstance, DestServerInstance = request.SrcServerInstance, Reserved1 = request.Reserved1
             };
             if (request.DestServerInstance != ProtocolConstants.INST_SYS)
-                lock (Record) messages.Answer(request.MessageId, reader, reply, Record, Settings.Unpaid);
+                lock (Record) messages.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record, Settings.Unpaid);
             return Frame(reply.WriteTo);
         }
 

@@ -53,25 +53,15 @@ namespace UnityEngine
         }
 
         public static string loadedLevelName { get; internal set; } = "";
-        public static int loadedLevel { get; internal set; } = -1;
-        public static bool isLoadingLevel { get { return false; } }
 
         public static void LoadLevel(string name) { Engine.QueueLoad(name, false); }
-        public static void LoadLevel(int index) { Engine.QueueLoad(Engine.SceneName(index), false); }
-        public static void LoadLevelAdditive(string name) { Engine.QueueLoad(name, true); }
         public static AsyncOperation LoadLevelAsync(string name) { return Engine.QueueLoad(name, false); }
-        public static AsyncOperation LoadLevelAsync(int index) { return Engine.QueueLoad(Engine.SceneName(index), false); }
         public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Engine.QueueLoad(name, true); }
 
         /// A desktop player: the desktop platform the game knows.
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; } = -1;
-        public static string unityVersion { get { return "4.6.0"; } }
 
         public static void Quit()
         {
@@ -79,6 +69,5 @@ namespace UnityEngine
             Engine.QuitRequested = true;
             Engine.Broadcast("OnApplicationQuit");
         }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         static readonly Stack<List<Component>> deferred = new Stack<List<Component>>();
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly List<string> sceneOrder = new List<string>();
         static readonly List<Tuple<string, bool, AsyncOperation>> loads = new List<Tuple<string, bool, AsyncOperation>>();
 
         /// Seconds of game time per frame (unscaled); FixedUpdate runs every Time.fixedDeltaTime within it.
@@ -28,7 +27,6 @@ namespace UnityEngine
         // ---- scenes (host API) ----
         public static void RegisterScene(string name, Action build)
         {
-            if (!scenes.ContainsKey(name)) sceneOrder.Add(name);
             scenes[name] = build;
         }
         /// A scene whose roots are one object per behaviour type, named after the type.
@@ -36,9 +34,6 @@ namespace UnityEngine
         {
             RegisterScene(name, () => { foreach (Type t in rootBehaviours) new GameObject(t.Name).AddComponent(t); });
         }
-        public static bool HasScene(string name) { return scenes.ContainsKey(name); }
-        internal static int SceneIndex(string name) { return sceneOrder.IndexOf(name); }
-        internal static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
 
         /// Loads a registered scene now: destroys what DontDestroyOnLoad does not keep (unless additive),
         /// builds the scene, fills placeholders, then Awake/OnEnable.
@@ -58,7 +53,7 @@ namespace UnityEngine
             var made = objects.Where(g => !before.Contains(g)).ToList();
             foreach (GameObject g in made) g.placeholder = true;
             foreach (GameObject g in made) if (g.transform.parent == null || before.Contains(g.transform.parent.gameObject)) Placeholders.Fill(g);
-            if (!additive) { Application.loadedLevelName = name; Application.loadedLevel = SceneIndex(name); Time.levelLoadTime = Time.time; }
+            if (!additive) { Application.loadedLevelName = name; Time.levelLoadTime = Time.time; }
             EndDefer();
             return true;
         }
@@ -70,6 +65,8 @@ namespace UnityEngine
         }
 
         // ---- frames (host API) ----
+        /// One frame in Unity's order: Start, FixedUpdate and physics per fixed step, Update, coroutines,
+        /// Invoke timers, animation/particle time, LateUpdate, due Destroy calls, queued scene loads.
         public static void Step()
         {
             Time.BeginFrame(FrameStep);
@@ -81,17 +78,15 @@ namespace UnityEngine
                 Time.inFixedStep = true;
                 ForEach("FixedUpdate");
                 Physics.Simulate(Time.fixedDeltaTime);
-                Coroutines.Run(Coroutines.Phase.Fixed);
                 Time.inFixedStep = false;
             }
             RunStarts();
             ForEach("Update");
-            Coroutines.Run(Coroutines.Phase.Update);
+            Coroutines.Run();
             Invokes.Run();
             foreach (GameObject g in objects.ToList())
                 if (g.activeInHierarchy) foreach (Component c in g.components.ToList()) (c as ITick)?.Tick(Time.deltaTime);
             ForEach("LateUpdate");
-            Coroutines.Run(Coroutines.Phase.EndOfFrame);
             RunDestroyQueue();
             foreach (var l in loads.ToList())
             {
@@ -258,23 +253,8 @@ namespace UnityEngine
             }
             c.destroyed = true;
             c.go?.components.Remove(c);
-            c.OnDetached();
         }
 
-        // ---- types by name (GetComponent(string), AddComponent(string)) ----
-        static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
-        internal static Type FindType(string name)
-        {
-            Type t;
-            if (typesByName.TryGetValue(name, out t)) return t;
-            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                try { t = a.GetTypes().FirstOrDefault(x => (x.Name == name || x.FullName == name) && typeof(Component).IsAssignableFrom(x)); }
-                catch (System.Reflection.ReflectionTypeLoadException) { }
-                if (t != null) break;
-            }
-            return typesByName[name] = t;
-        }
     }
 
     internal interface ITick { void Tick(float deltaTime); }

@@ -37,21 +37,15 @@ namespace UnityEngine
             nextButtonsDown.Clear(); nextButtonsUp.Clear();
         }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButton(int button) { return buttons.Contains(button); }
         public static bool GetMouseButtonDown(int button) { return buttonsDown.Contains(button); }
-        public static bool GetMouseButtonUp(int button) { return buttonsUp.Contains(button); }
         public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-        public static bool anyKey { get { return held.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
 
         public static Vector3 mousePosition { get; private set; }
         public static Vector3 acceleration { get; private set; }
         public static DeviceOrientation deviceOrientation { get; set; } = DeviceOrientation.Unknown;
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount { get { return 0; } }
     }
 }

@@ -7,20 +7,12 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
-        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+        const int DefaultRaycastLayers = ~(1 << 2);  // all but Ignore Raycast
+        internal static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-        static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
         static Dictionary<Tuple<Collider, Collider>, bool> touching = new Dictionary<Tuple<Collider, Collider>, bool>();
 
         static Tuple<Collider, Collider> Pair(Collider a, Collider b) { return a.GetInstanceID() < b.GetInstanceID() ? Tuple.Create(a, b) : Tuple.Create(b, a); }
-        public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
-        {
-            if (ignore) ignored.Add(Pair(collider1, collider2)); else ignored.Remove(Pair(collider1, collider2));
-        }
 
         static IEnumerable<Collider> Colliders()
         {
@@ -61,11 +53,6 @@ namespace UnityEngine
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
-        {
-            return Colliders().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.DistanceTo(position) <= radius).ToArray();
-        }
-
         // One fixed step: bodies move by velocity and forces, then overlapping bounds send trigger/collision messages.
         internal static void Simulate(float dt)
         {
@@ -83,8 +70,7 @@ namespace UnityEngine
                     Rigidbody ra = bodies[i], rb = bodies[j];
                     if (ra == rb || !Overlap(lo[i], hi[i], lo[j], hi[j])) continue;
                     bool trigger = all[i].isTrigger || all[j].isTrigger;
-                    if (!(trigger || ra != null && !ra.isKinematic || rb != null && !rb.isKinematic)) continue;
-                    if (!ignored.Contains(Pair(all[i], all[j]))) now[Pair(all[i], all[j])] = trigger;
+                    now[Pair(all[i], all[j])] = trigger;
                 }
             foreach (var p in now) Contact(p.Key, p.Value, touching.ContainsKey(p.Key) ? "Stay" : "Enter");
             foreach (var p in touching) if (!now.ContainsKey(p.Key) && p.Key.Item1 && p.Key.Item2) Contact(p.Key, p.Value, "Exit");
@@ -96,8 +82,8 @@ namespace UnityEngine
         }
         static void Contact(Tuple<Collider, Collider> p, bool trigger, string phase)
         {
-            Deliver(p.Item1, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item2 : new Collision(p.Item2, p.Item1));
-            Deliver(p.Item2, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item1 : new Collision(p.Item1, p.Item2));
+            Deliver(p.Item1, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item2 : new Collision(p.Item2));
+            Deliver(p.Item2, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger ? (object)p.Item1 : new Collision(p.Item1));
         }
         static void Deliver(Collider self, string message, object other)
         {
@@ -115,31 +101,19 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get; internal set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public class Collision
     {
-        internal Collision(Collider other, Collider self)
-        {
-            collider = other;
-            Vector3 va = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero;
-            Vector3 vb = self.attachedRigidbody != null ? self.attachedRigidbody.velocity : Vector3.zero;
-            relativeVelocity = va - vb;
-        }
+        internal Collision(Collider other) { collider = other; }
         public Collider collider { get; private set; }
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-        public Vector3 relativeVelocity { get; private set; }
     }
 
     public struct LayerMask
     {
         static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
-        public int value { get; set; }
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
 
         /// Built-in layers keep Unity's numbers; a project layer gets the next user layer (8..31) on first use.
         public static int NameToLayer(string layerName)
@@ -149,33 +123,20 @@ namespace UnityEngine
             names.Add(layerName);
             return names.Count - 1;
         }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < names.Count ? names[layer] : ""; }
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) mask |= 1 << l; }
-            return mask;
-        }
     }
 
+    // Moves by its velocity (and gravity) each fixed step; forces change the velocity.
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
-        public bool freezeRotation { get; set; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            if (isKinematic) return;
             float dt = Time.fixedDeltaTime;
             switch (mode)
             {
@@ -185,21 +146,15 @@ namespace UnityEngine
                 default: velocity += force; break;
             }
         }
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
-        public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 
         internal void Integrate(float dt)
         {
-            if (isKinematic) return;
             if (useGravity) velocity += Physics.gravity * dt;
-            velocity = velocity * Math.Max(0f, 1f - drag * dt);
             transform.position = transform.position + velocity * dt;
             Vector3 w = angularVelocity;
-            if (freezeRotation || w == Vector3.zero) return;
+            if (w == Vector3.zero) return;
             float speed = w.magnitude;
             transform.rotation = Quaternion.AngleAxis(speed * dt * Mathf.Rad2Deg, w / speed) * transform.rotation;
-            angularVelocity = w * Math.Max(0f, 1f - angularDrag * dt);
         }
     }
 
@@ -207,7 +162,7 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody { get { return go == null ? null : go.GetComponentInParent<Rigidbody>(); } }
+        internal Rigidbody attachedRigidbody { get { return go == null ? null : go.GetComponentInParent<Rigidbody>(); } }
 
         // The collider's box in its own space: center and size.
         internal virtual void LocalBox(out Vector3 center, out Vector3 size) { center = Vector3.zero; size = Vector3.one; }
@@ -267,29 +222,5 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
         internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = size; }
-    }
-    public class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = Vector3.one * (2 * radius); }
-    }
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-        public int direction { get; set; } = 1;
-        internal override void LocalBox(out Vector3 c, out Vector3 s)
-        {
-            c = center;
-            s = Vector3.one * (2 * radius);
-            s[direction] = Math.Max(height, 2 * radius);
-        }
-    }
-    public class MeshCollider : Collider
-    {
-        public bool convex { get; set; }
-        public Mesh sharedMesh { get; set; }
     }
 }

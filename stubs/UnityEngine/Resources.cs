@@ -12,7 +12,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         static readonly string[] textExtensions = { ".xml", ".txt", ".bytes" };
 
-        public static string Folder { get { return Path.Combine(Application.dataPath, "Resources"); } }
+        static string Folder { get { return Path.Combine(Application.dataPath, "Resources"); } }
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -47,16 +47,12 @@ namespace UnityEngine
             blank.name = name;
             return blank;
         }
-
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
     }
 
     public class TextAsset : Object
     {
         readonly byte[] data;
-        public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] data) { this.data = data; }
-        public byte[] bytes { get { return data; } }
         public string text { get { return WWW.Decode(data); } }
         public override string ToString() { return text; }
     }

@@ -30,7 +30,6 @@ namespace UnityEngine
 
     internal static class Coroutines
     {
-        internal enum Phase { Fixed, Update, EndOfFrame }
         static readonly List<Coroutine> all = new List<Coroutine>();
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string name)
@@ -38,7 +37,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (owner.gameObject == null || !owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
             var c = new Coroutine { owner = owner, routine = routine, methodName = name };
@@ -60,12 +59,11 @@ namespace UnityEngine
             if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
         }
 
-        static bool Ready(Coroutine c, Phase phase)
+        // After Update: null and other values wait one frame; the rest until their condition holds.
+        static bool Ready(Coroutine c)
         {
             object y = c.waitingFor;
-            if (y is WaitForFixedUpdate) return phase == Phase.Fixed;
-            if (y is WaitForEndOfFrame) return phase == Phase.EndOfFrame;
-            if (phase != Phase.Update || c.steppedFrame == Time.frameCount) return false;
+            if (c.steppedFrame == Time.frameCount) return false;
             if (y is WaitForSeconds) return Time.time >= c.resumeAt;
             if (y is Coroutine n) return n.done;
             if (y is AsyncOperation a) return a.isDone;
@@ -73,13 +71,13 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void Run(Phase phase)
+        internal static void Run()
         {
             foreach (Coroutine c in all.ToList())
             {
                 if (c.done) continue;
                 if (c.owner.destroyed) { c.done = true; continue; }
-                if (Ready(c, phase)) Advance(c);
+                if (Ready(c)) Advance(c);
             }
             all.RemoveAll(c => c.done);
         }

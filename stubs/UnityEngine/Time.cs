@@ -9,13 +9,10 @@ namespace UnityEngine
 
         public static float time { get; private set; }
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
+        static float unscaledTime;
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float fixedTime { get; internal set; }
+        internal static float fixedTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float smoothDeltaTime { get { return frameDelta; } }
         public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get { return scale; } set { scale = value < 0 ? 0 : value; } }
@@ -23,7 +20,6 @@ namespace UnityEngine
         internal static void BeginFrame(float step)
         {
             frameCount++;
-            unscaledDeltaTime = step;
             unscaledTime += step;
             frameDelta = step * scale;
             time += frameDelta;

@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace Protocol
+{
+    /// <summary>
+    /// Asks which relay server to use.
+    /// </summary>
+    public sealed class RelayServerReq : RushPacket
+    {
+        private int userIdx = -1;
+        private string sessionKey = string.Empty;
+        private RelayServerRep rep;
+
+        public RelayServerReq() {}
+
+        public RelayServerReq Reuse()
+        {
+            userIdx = -1;
+            sessionKey = string.Empty;
+            if (rep != null) { rep.Reuse(); }
+            return this;
+        }
+
+        public RelayServerReq Copy(RelayServerReq from)
+        {
+            if (this == from || from == null) { return this; }
+            userIdx = from.userIdx;
+            sessionKey = from.sessionKey;
+            if (from.rep != null)
+            {
+                if (rep == null) { rep = new RelayServerRep(); }
+                rep.Copy(from.rep);
+            }
+            else { rep = null; }
+            return this;
+        }
+
+        [Invar.InvarRule("int32", "0")]
+        public int GetUserIdx() { return userIdx; }
+
+        [Invar.InvarRule("int32", "0")]
+        public RelayServerReq SetUserIdx(int value) { userIdx = value; return this; }
+
+        [Invar.InvarRule("string", "1")]
+        public string GetSessionKey() { return sessionKey; }
+
+        [Invar.InvarRule("string", "1")]
+        public RelayServerReq SetSessionKey(string value) { sessionKey = value; return this; }
+
+        [Invar.InvarRule("Protocol.RelayServerRep", "2")]
+        public RelayServerRep GetRep() { return rep; }
+
+        [Invar.InvarRule("Protocol.RelayServerRep", "2")]
+        public RelayServerReq SetRep(RelayServerRep value) { rep = value; return this; }
+
+        public override RushPacket Read(BinaryReader from_)
+        {
+            userIdx = from_.ReadInt32();
+            sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
+            if (from_.ReadSByte() == 1)
+            {
+                if (rep == null) { rep = new RelayServerRep(); }
+                rep.Read(from_);
+            }
+            return this;
+        }
+
+        public override RushPacket Write(BinaryWriter dest)
+        {
+            dest.Write(userIdx);
+            {
+                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
+                dest.Write(_s.Length);
+                dest.Write(_s);
+            }
+            if (rep != null)
+            {
+                dest.Write((sbyte)1);
+                rep.Write(dest);
+            }
+            else
+            {
+                dest.Write((sbyte)0);
+            }
+            return this;
+        }
+
+        public override RushPacket Read(SelriRex.DataStreamReader from_)
+        {
+            userIdx = from_.ReadInt32();
+            sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
+            if (from_.ReadSByte() == 1)
+            {
+                if (rep == null) { rep = new RelayServerRep(); }
+                rep.Read(from_);
+            }
+            WriteLogToFile.Instance.ReceiveMessage(this);
+            return this;
+        }
+
+        public override RushPacket Write(SelriRex.DataStreamWriter dest)
+        {
+            dest.Write(userIdx);
+            {
+                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
+                dest.Write(_s.Length);
+                dest.Write(_s);
+            }
+            if (rep != null)
+            {
+                dest.Write((sbyte)1);
+                rep.Write(dest);
+            }
+            else
+            {
+                dest.Write((sbyte)0);
+            }
+            WriteLogToFile.Instance.SendMessage(this);
+            return this;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder b = new StringBuilder();
+            b.Append("{ ").Append(base.GetType().ToString());
+            b.Append(", userIdx:").Append(userIdx);
+            b.Append(", sessionKey:\"").Append(string.IsNullOrEmpty(sessionKey) ? sessionKey : "***").Append("\"");
+            b.Append(", rep:").Append(rep != null ? rep.ToStringXml("rep") : "null");
+            return b.Append(" }").ToString();
+        }
+
+        public string ToStringXml(string name)
+        {
+            StringBuilder att = new StringBuilder();
+            StringBuilder cont = new StringBuilder();
+            att.Append(" userIdx=\"").Append(userIdx).Append("\"");
+            att.Append(" sessionKey=\"").Append(sessionKey).Append("\"");
+            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
+            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
+            if (cont.Length == 0) { return all.Append("/>").ToString(); }
+            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
+        }
+    }
+}
