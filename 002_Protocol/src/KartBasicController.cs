@@ -270,8 +270,8 @@ public class KartBasicController : MonoBehaviour
 
 	#region animations and effects
 	/// <summary>
-	/// Plays the body clip named after the animation; force restarts one already playing. A drift
-	/// clip is remembered by the kart, and the player's is sent to the other racers.
+	/// Plays the body clip named after the animation; force restarts one already playing. The clip
+	/// is remembered by the kart, and the player's goes to the other racers of a network race.
 	/// </summary>
 	public virtual void SetKartBodyAnimation(KartBodyAnimation anim, bool force = false)
 	{
@@ -279,6 +279,10 @@ public class KartBasicController : MonoBehaviour
 		if (play != null)
 		{
 			play.KartBodyAnim = anim;
+		}
+		if (kartIndex_ == KartManager.PLAYER_KART_IDX)
+		{
+			KartNetEvent.Send(new RushKartAnimationPacket(kartIndex_, anim, kartIndex_));
 		}
 		if (KartParentAnim != null)
 		{
@@ -295,6 +299,7 @@ public class KartBasicController : MonoBehaviour
 		if (kartIndex_ == KartManager.PLAYER_KART_IDX)
 		{
 			EventSystem.RaiseCharacterAnimationChanged(anim, mode);
+			KartNetEvent.Send(new RushCharacterAnimationPacket(kartIndex_, anim, mode));
 		}
 	}
 

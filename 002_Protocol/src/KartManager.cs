@@ -279,6 +279,19 @@ public class KartManager : MonoBehaviour
         get { return DriveStartTime >= 0f && Time.time >= DriveStartTime; }
     }
 
+    /// <summary>
+    /// A race with players on other devices (a room's race).
+    /// </summary>
+    private bool IsMultiplay
+    {
+        get { return parameter_.gameType_ == GameType.MULTI || parameter_.gameType_ == GameType.MULTI_SINGLE; }
+    }
+
+    public bool IsNetworkRace
+    {
+        get { return netStage_ != null; }
+    }
+
     public bool IsRaceEnd
     {
         get { return state_ == RaceState.END; }
@@ -370,7 +383,7 @@ public class KartManager : MonoBehaviour
         for (int i = 0; i < goKart_.Length; i++)
         {
             goKart_[i] = null;
-            KartParameter kart = i < MAX_KART && i < parameter_.kart_.Length ? parameter_.kart_[i] : null;
+            KartParameter kart = i < (IsMultiplay ? MAX_MULTIKART : MAX_KART) && i < parameter_.kart_.Length ? parameter_.kart_[i] : null;
             if (kart == null)
             {
                 continue;
@@ -379,7 +392,7 @@ public class KartManager : MonoBehaviour
             Vector3 pos = start.centerPos_ - forward * (3f + 4f * (grid / 2)) + side * ((grid % 2) * 4f - 2f) + Vector3.up * 0.5f;
             goKart_[i] = BuildKart(i, kart, pos, Quaternion.LookRotation(forward, Vector3.up));
         }
-        if (parameter_.gameType_ != GameType.PVE && parameter_.gameType_ != GameType.SINGLE && !(RushNetworkManager.Inst.Stage is NetGameStage))
+        if (IsMultiplay && !(RushNetworkManager.Inst.Stage is NetGameStage))
         {
             netStage_ = new NetGameStage(RushNetworkManager.Inst.Stage);
             RushNetworkManager.Inst.Stage = netStage_;
@@ -400,7 +413,7 @@ public class KartManager : MonoBehaviour
     private GoKart BuildKart(int index, KartParameter param, Vector3 pos, Quaternion rot)
     {
         bool player = index == PLAYER_KART_IDX;
-        bool net = !player && parameter_.gameType_ != GameType.PVE && parameter_.gameType_ != GameType.SINGLE;
+        bool net = !player && IsMultiplay;
         bool walker = player || !net && param.bot == null && param.type_ != PlayerType.GHOST;
         GoKart kart = net ? new GoNetKartBuilder().Build() : new GoPlayKartBuilder().Build();
         GameObject go = new GameObject("kart" + index);
@@ -456,7 +469,10 @@ public class KartManager : MonoBehaviour
             else
             {
                 go.AddComponent<PveBotAutoNavi>();
-                go.AddComponent<PveBotItemGet>();
+                if (PveManager.Instance.GetLevelType() != LevelType.Invalid)
+                {
+                    go.AddComponent<PveBotItemGet>();
+                }
                 go.AddComponent<PveBotDropGold>();
                 if (param.bot.Health > 0)
                 {

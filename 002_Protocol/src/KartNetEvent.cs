@@ -9,11 +9,12 @@ using Core;
 public static class KartNetEvent
 {
     /// <summary>
-    /// Sends an event to the other racers while the relay is connected; it may be lost.
+    /// Sends an event to the other racers of a network race while the relay is connected; it may
+    /// be lost.
     /// </summary>
     public static void Send(RushPacket packet)
     {
-        if (RushServer.Inst.IsRelayConn())
+        if (KartManager.Instance.IsNetworkRace && RushServer.Inst.IsRelayConn())
         {
             RushNetworkManager.Inst.SendPacketToServer(new RushPVPEventPacket(packet), RushSendDataMode.UNRELIABLE);
         }

@@ -91,13 +91,32 @@ namespace GameServer
                     record.Fill(rep, rep.GetType().Name);
                     setRep.Invoke(packet, new[] { rep });
                 }
-                reply.Body = w => p.GetMethod("Write", new[] { typeof(DataStreamWriter) }).Invoke(packet, new object[] { w });
+                reply.Body = w => WritePacket(w, packet);
             }
             else if (resp != null)
             {
                 var values = resp.GetFields(Own | BindingFlags.Static).Where(f => !f.IsLiteral).Select(f => record.Value(f.Name, f.FieldType, resp.Name)).ToList();
                 reply.Body = w => { foreach (object v in values) Write(w, v); };
             }
+        }
+
+        static bool Declares(object o)
+        {
+            return o == null || o.GetType().GetMethod("Write", new[] { typeof(DataStreamWriter) })?.DeclaringType == o.GetType();
+        }
+        /// A payload written the way it writes itself to a DataStreamWriter; a reply part the client
+        /// only ever reads has no such Write, so then its BinaryWriter twin writes it, in the same order.
+        static void WritePacket(DataStreamWriter w, object packet)
+        {
+            Type t = packet.GetType();
+            if (Declares(packet) && Declares(t.GetMethod("GetRep")?.Invoke(packet, null)))
+            {
+                t.GetMethod("Write", new[] { typeof(DataStreamWriter) }).Invoke(packet, new object[] { w });
+                return;
+            }
+            var m = new MemoryStream();
+            t.GetMethod("Write", new[] { typeof(BinaryWriter) })?.Invoke(packet, new object[] { new NetworkOrderWriter(m) });
+            w.Write(m.ToArray());
         }
 
         static bool ReadAll(object packet, byte[] entity)
@@ -132,8 +151,23 @@ namespace GameServer
                 case float f: w.Write(f); break;
                 case IDictionary d: w.Write(d.Count); foreach (DictionaryEntry e in d) { Write(w, e.Key); Write(w, e.Value); } break;
                 case IList l: w.Write(l.Count); foreach (object e in l) Write(w, e); break;
-                case object o: o.GetType().GetMethod("Write", new[] { typeof(DataStreamWriter) })?.Invoke(o, new object[] { w }); break;
+                case object o: WritePacket(w, o); break;
             }
         }
+    }
+
+    /// A BinaryWriter in network byte order, the order of DataStreamWriter.
+    class NetworkOrderWriter : BinaryWriter
+    {
+        public NetworkOrderWriter(Stream s) : base(s) { }
+        void Put(byte[] b) { if (BitConverter.IsLittleEndian) Array.Reverse(b); base.Write(b); }
+        public override void Write(short value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(ushort value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(int value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(uint value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(long value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(ulong value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(float value) { Put(BitConverter.GetBytes(value)); }
+        public override void Write(double value) { Put(BitConverter.GetBytes(value)); }
     }
 }

@@ -79,13 +79,14 @@ namespace Player
             foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
             {
                 var shows = new List<string>();
-                foreach (UILabel l in go.GetComponents<UILabel>()) shows.Add("label \"" + l.text + "\"");
+                foreach (UILabel l in go.GetComponents<UILabel>()) shows.Add("label \"" + l.text.Replace("\n", "\\n") + "\"");
                 foreach (UISprite s in go.GetComponents<UISprite>()) shows.Add("sprite " + s.spriteName);
                 foreach (UIToggle t in go.GetComponents<UIToggle>()) shows.Add("toggle " + t.value);
                 foreach (UIProgressBar p in go.GetComponents<UIProgressBar>()) shows.Add("slider " + p.value.ToString(CultureInfo.InvariantCulture));
                 foreach (UIInput i in go.GetComponents<UIInput>()) shows.Add("input \"" + i.value + "\"");
                 foreach (UIButtonColor b in go.GetComponents<UIButtonColor>()) shows.Add(b.isEnabled ? "button" : "button disabled");
                 foreach (UIImageButton b in go.GetComponents<UIImageButton>()) shows.Add(b.isEnabled ? "button" : "button disabled");
+                if (shows.Count == 0 && go.GetComponents<UIEventListener>().Any(e => e.onClick != null)) shows.Add("button");
                 if (shows.Count > 0 || go.GetComponents<UIWidget>().Length > 0) lines.Add(PathOf(go.transform) + "  " + string.Join("  ", shows));
             }
             lines.Sort(StringComparer.Ordinal);

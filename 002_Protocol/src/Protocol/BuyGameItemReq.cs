@@ -31,36 +31,25 @@ namespace Protocol
             userIdx = from.userIdx;
             sessionKey = from.sessionKey;
             position = from.position;
-            if (from.rep != null)
-            {
-                if (rep == null) { rep = new BuyGameItemRep(); }
-                rep.Copy(from.rep);
-            }
-            else { rep = null; }
+            if (from.rep == null) { rep = null; }
+            else { if (rep == null) { rep = new BuyGameItemRep(); } rep.Copy(from.rep); }
             return this;
         }
 
         [Invar.InvarRule("int32", "0")]
         public int GetUserIdx() { return userIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public BuyGameItemReq SetUserIdx(int value) { userIdx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSessionKey() { return sessionKey; }
-
         [Invar.InvarRule("string", "1")]
         public BuyGameItemReq SetSessionKey(string value) { sessionKey = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetPosition() { return position; }
-
         [Invar.InvarRule("int32", "2")]
         public BuyGameItemReq SetPosition(int value) { position = value; return this; }
-
         [Invar.InvarRule("Protocol.BuyGameItemRep", "3")]
         public BuyGameItemRep GetRep() { return rep; }
-
         [Invar.InvarRule("Protocol.BuyGameItemRep", "3")]
         public BuyGameItemReq SetRep(BuyGameItemRep value) { rep = value; return this; }
 
@@ -69,32 +58,17 @@ namespace Protocol
             userIdx = from_.ReadInt32();
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             position = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new BuyGameItemRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new BuyGameItemRep(); } rep.Read(from_); }
             return this;
         }
 
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(position);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             return this;
         }
 
@@ -103,11 +77,7 @@ namespace Protocol
             userIdx = from_.ReadInt32();
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             position = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new BuyGameItemRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new BuyGameItemRep(); } rep.Read(from_); }
             WriteLogToFile.Instance.ReceiveMessage(this);
             return this;
         }
@@ -115,21 +85,10 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(position);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             WriteLogToFile.Instance.SendMessage(this);
             return this;
         }
@@ -145,17 +104,5 @@ namespace Protocol
             return b.Append(" }").ToString();
         }
 
-        public string ToStringXml(string name)
-        {
-            StringBuilder att = new StringBuilder();
-            StringBuilder cont = new StringBuilder();
-            att.Append(" userIdx=\"").Append(userIdx).Append("\"");
-            att.Append(" sessionKey=\"").Append(sessionKey).Append("\"");
-            att.Append(" position=\"").Append(position).Append("\"");
-            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
-            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
-            if (cont.Length == 0) { return all.Append("/>").ToString(); }
-            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
-        }
     }
 }

@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public BuyItemCountRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetLucci() { return lucci; }
-
         [Invar.InvarRule("int32", "1")]
         public BuyItemCountRep SetLucci(int value) { lucci = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetSilver() { return silver; }
-
         [Invar.InvarRule("int32", "2")]
         public BuyItemCountRep SetSilver(int value) { silver = value; return this; }
 

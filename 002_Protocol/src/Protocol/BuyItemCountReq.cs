@@ -34,42 +34,29 @@ namespace Protocol
             sessionKey = from.sessionKey;
             itemIdx = from.itemIdx;
             itemNum = from.itemNum;
-            if (from.rep != null)
-            {
-                if (rep == null) { rep = new BuyItemCountRep(); }
-                rep.Copy(from.rep);
-            }
-            else { rep = null; }
+            if (from.rep == null) { rep = null; }
+            else { if (rep == null) { rep = new BuyItemCountRep(); } rep.Copy(from.rep); }
             return this;
         }
 
         [Invar.InvarRule("int32", "0")]
         public int GetUserIdx() { return userIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public BuyItemCountReq SetUserIdx(int value) { userIdx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSessionKey() { return sessionKey; }
-
         [Invar.InvarRule("string", "1")]
         public BuyItemCountReq SetSessionKey(string value) { sessionKey = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetItemIdx() { return itemIdx; }
-
         [Invar.InvarRule("int32", "2")]
         public BuyItemCountReq SetItemIdx(int value) { itemIdx = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetItemNum() { return itemNum; }
-
         [Invar.InvarRule("int32", "3")]
         public BuyItemCountReq SetItemNum(int value) { itemNum = value; return this; }
-
         [Invar.InvarRule("Protocol.BuyItemCountRep", "4")]
         public BuyItemCountRep GetRep() { return rep; }
-
         [Invar.InvarRule("Protocol.BuyItemCountRep", "4")]
         public BuyItemCountReq SetRep(BuyItemCountRep value) { rep = value; return this; }
 
@@ -79,33 +66,18 @@ namespace Protocol
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             itemIdx = from_.ReadInt32();
             itemNum = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new BuyItemCountRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new BuyItemCountRep(); } rep.Read(from_); }
             return this;
         }
 
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(itemIdx);
             dest.Write(itemNum);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             return this;
         }
 
@@ -115,11 +87,7 @@ namespace Protocol
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             itemIdx = from_.ReadInt32();
             itemNum = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new BuyItemCountRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new BuyItemCountRep(); } rep.Read(from_); }
             WriteLogToFile.Instance.ReceiveMessage(this);
             return this;
         }
@@ -127,22 +95,11 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(itemIdx);
             dest.Write(itemNum);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             WriteLogToFile.Instance.SendMessage(this);
             return this;
         }
@@ -159,18 +116,5 @@ namespace Protocol
             return b.Append(" }").ToString();
         }
 
-        public string ToStringXml(string name)
-        {
-            StringBuilder att = new StringBuilder();
-            StringBuilder cont = new StringBuilder();
-            att.Append(" userIdx=\"").Append(userIdx).Append("\"");
-            att.Append(" sessionKey=\"").Append(sessionKey).Append("\"");
-            att.Append(" itemIdx=\"").Append(itemIdx).Append("\"");
-            att.Append(" itemNum=\"").Append(itemNum).Append("\"");
-            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
-            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
-            if (cont.Length == 0) { return all.Append("/>").ToString(); }
-            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
-        }
     }
 }

@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public BuyOilMoneyRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetSilver() { return silver; }
-
         [Invar.InvarRule("int32", "1")]
         public BuyOilMoneyRep SetSilver(int value) { silver = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetOil() { return oil; }
-
         [Invar.InvarRule("int32", "2")]
         public BuyOilMoneyRep SetOil(int value) { oil = value; return this; }
 

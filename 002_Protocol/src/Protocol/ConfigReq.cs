@@ -28,30 +28,21 @@ namespace Protocol
             if (this == from || from == null) { return this; }
             userIdx = from.userIdx;
             sessionKey = from.sessionKey;
-            if (from.rep != null)
-            {
-                if (rep == null) { rep = new ConfigRep(); }
-                rep.Copy(from.rep);
-            }
-            else { rep = null; }
+            if (from.rep == null) { rep = null; }
+            else { if (rep == null) { rep = new ConfigRep(); } rep.Copy(from.rep); }
             return this;
         }
 
         [Invar.InvarRule("int32", "0")]
         public int GetUserIdx() { return userIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public ConfigReq SetUserIdx(int value) { userIdx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSessionKey() { return sessionKey; }
-
         [Invar.InvarRule("string", "1")]
         public ConfigReq SetSessionKey(string value) { sessionKey = value; return this; }
-
         [Invar.InvarRule("Protocol.ConfigRep", "2")]
         public ConfigRep GetRep() { return rep; }
-
         [Invar.InvarRule("Protocol.ConfigRep", "2")]
         public ConfigReq SetRep(ConfigRep value) { rep = value; return this; }
 
@@ -59,31 +50,16 @@ namespace Protocol
         {
             userIdx = from_.ReadInt32();
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new ConfigRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new ConfigRep(); } rep.Read(from_); }
             return this;
         }
 
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             return this;
         }
 
@@ -91,11 +67,7 @@ namespace Protocol
         {
             userIdx = from_.ReadInt32();
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new ConfigRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new ConfigRep(); } rep.Read(from_); }
             WriteLogToFile.Instance.ReceiveMessage(this);
             return this;
         }
@@ -103,20 +75,9 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             WriteLogToFile.Instance.SendMessage(this);
             return this;
         }
@@ -131,16 +92,5 @@ namespace Protocol
             return b.Append(" }").ToString();
         }
 
-        public string ToStringXml(string name)
-        {
-            StringBuilder att = new StringBuilder();
-            StringBuilder cont = new StringBuilder();
-            att.Append(" userIdx=\"").Append(userIdx).Append("\"");
-            att.Append(" sessionKey=\"").Append(sessionKey).Append("\"");
-            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
-            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
-            if (cont.Length == 0) { return all.Append("/>").ToString(); }
-            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
-        }
     }
 }

@@ -32,13 +32,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public CouponUsingRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("vec<Protocol.LottoAwardInfo>", "1")]
         public List<LottoAwardInfo> GetLottoAwardInfoList() { return lottoAwardInfoList; }
-
         [Invar.InvarRule("vec<Protocol.LottoAwardInfo>", "1")]
         public CouponUsingRep SetLottoAwardInfoList(List<LottoAwardInfo> value) { lottoAwardInfoList = value; return this; }
 

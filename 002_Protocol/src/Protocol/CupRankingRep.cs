@@ -41,31 +41,22 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public CupRankingRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("vec<Protocol.RankingUserInfo>", "1")]
         public List<RankingUserInfo> GetRankingUserInfoList() { return rankingUserInfoList; }
-
         [Invar.InvarRule("vec<Protocol.RankingUserInfo>", "1")]
         public CupRankingRep SetRankingUserInfoList(List<RankingUserInfo> value) { rankingUserInfoList = value; return this; }
-
         [Invar.InvarRule("Protocol.RankingAwardInfo", "2")]
         public RankingAwardInfo GetRankingAwardInfo() { return rankingAwardInfo; }
-
         [Invar.InvarRule("Protocol.RankingAwardInfo", "2")]
         public CupRankingRep SetRankingAwardInfo(RankingAwardInfo value) { rankingAwardInfo = value; return this; }
-
         [Invar.InvarRule("int64", "3")]
         public long GetLeftTime() { return leftTime; }
-
         [Invar.InvarRule("int64", "3")]
         public CupRankingRep SetLeftTime(long value) { leftTime = value; return this; }
-
         [Invar.InvarRule("string", "4")]
         public string GetMyRank() { return myRank; }
-
         [Invar.InvarRule("string", "4")]
         public CupRankingRep SetMyRank(string value) { myRank = value; return this; }
 
@@ -96,11 +87,7 @@ namespace Protocol
             }
             rankingAwardInfo.Write(dest);
             dest.Write(leftTime);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(myRank);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(myRank); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 
@@ -131,11 +118,7 @@ namespace Protocol
             }
             rankingAwardInfo.Write(dest);
             dest.Write(leftTime);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(myRank);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(myRank); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 

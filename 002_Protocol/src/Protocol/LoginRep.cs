@@ -44,37 +44,26 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public LoginRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSessionKey() { return sessionKey; }
-
         [Invar.InvarRule("string", "1")]
         public LoginRep SetSessionKey(string value) { sessionKey = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetUserIdx() { return userIdx; }
-
         [Invar.InvarRule("int32", "2")]
         public LoginRep SetUserIdx(int value) { userIdx = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetServerTime() { return serverTime; }
-
         [Invar.InvarRule("int32", "3")]
         public LoginRep SetServerTime(int value) { serverTime = value; return this; }
-
         [Invar.InvarRule("int32", "4")]
         public int GetTimeZone() { return timeZone; }
-
         [Invar.InvarRule("int32", "4")]
         public LoginRep SetTimeZone(int value) { timeZone = value; return this; }
-
         [Invar.InvarRule("string", "5")]
         public string GetPlatformUid() { return platformUid; }
-
         [Invar.InvarRule("string", "5")]
         public LoginRep SetPlatformUid(string value) { platformUid = value; return this; }
 
@@ -92,19 +81,11 @@ namespace Protocol
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(code);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(userIdx);
             dest.Write(serverTime);
             dest.Write(timeZone);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(platformUid);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(platformUid); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 
@@ -122,19 +103,11 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(code);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(userIdx);
             dest.Write(serverTime);
             dest.Write(timeZone);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(platformUid);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(platformUid); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 

@@ -52,78 +52,53 @@ namespace Protocol
             appId = from.appId;
             appVersion = from.appVersion;
             deviceToken = from.deviceToken;
-            if (from.rep != null)
-            {
-                if (rep == null) { rep = new LoginRep(); }
-                rep.Copy(from.rep);
-            }
-            else { rep = null; }
+            if (from.rep == null) { rep = null; }
+            else { if (rep == null) { rep = new LoginRep(); } rep.Copy(from.rep); }
             return this;
         }
 
         [Invar.InvarRule("string", "0")]
         public string GetId() { return id; }
-
         [Invar.InvarRule("string", "0")]
         public LoginReq SetId(string value) { id = value; return this; }
-
         [Invar.InvarRule("uint8", "1")]
         public byte GetPlatformId() { return platformId; }
-
         [Invar.InvarRule("uint8", "1")]
         public LoginReq SetPlatformId(byte value) { platformId = value; return this; }
-
         [Invar.InvarRule("string", "2")]
         public string GetPlatform() { return platform; }
-
         [Invar.InvarRule("string", "2")]
         public LoginReq SetPlatform(string value) { platform = value; return this; }
-
         [Invar.InvarRule("string", "3")]
         public string GetUdid() { return udid; }
-
         [Invar.InvarRule("string", "3")]
         public LoginReq SetUdid(string value) { udid = value; return this; }
-
         [Invar.InvarRule("string", "4")]
         public string GetNation() { return nation; }
-
         [Invar.InvarRule("string", "4")]
         public LoginReq SetNation(string value) { nation = value; return this; }
-
         [Invar.InvarRule("string", "5")]
         public string GetLanguage() { return language; }
-
         [Invar.InvarRule("string", "5")]
         public LoginReq SetLanguage(string value) { language = value; return this; }
-
         [Invar.InvarRule("string", "6")]
         public string GetModel() { return model; }
-
         [Invar.InvarRule("string", "6")]
         public LoginReq SetModel(string value) { model = value; return this; }
-
         [Invar.InvarRule("string", "7")]
         public string GetAppId() { return appId; }
-
         [Invar.InvarRule("string", "7")]
         public LoginReq SetAppId(string value) { appId = value; return this; }
-
         [Invar.InvarRule("string", "8")]
         public string GetAppVersion() { return appVersion; }
-
         [Invar.InvarRule("string", "8")]
         public LoginReq SetAppVersion(string value) { appVersion = value; return this; }
-
         [Invar.InvarRule("string", "9")]
         public string GetDeviceToken() { return deviceToken; }
-
         [Invar.InvarRule("string", "9")]
         public LoginReq SetDeviceToken(string value) { deviceToken = value; return this; }
-
         [Invar.InvarRule("Protocol.LoginRep", "10")]
         public LoginRep GetRep() { return rep; }
-
         [Invar.InvarRule("Protocol.LoginRep", "10")]
         public LoginReq SetRep(LoginRep value) { rep = value; return this; }
 
@@ -139,71 +114,24 @@ namespace Protocol
             appId = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             appVersion = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             deviceToken = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new LoginRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new LoginRep(); } rep.Read(from_); }
             return this;
         }
 
         public override RushPacket Write(BinaryWriter dest)
         {
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(id);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(id); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(platformId);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(platform);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(udid);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(nation);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(language);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(appId);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(appVersion);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(deviceToken);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(platform); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(udid); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(nation); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(language); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(model); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(appId); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(appVersion); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(deviceToken); dest.Write(_s.Length); dest.Write(_s); }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             return this;
         }
 
@@ -219,72 +147,25 @@ namespace Protocol
             appId = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             appVersion = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             deviceToken = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new LoginRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new LoginRep(); } rep.Read(from_); }
             WriteLogToFile.Instance.ReceiveMessage(this);
             return this;
         }
 
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(id);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(id); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(platformId);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(platform);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(udid);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(nation);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(language);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(appId);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(appVersion);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(deviceToken);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(platform); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(udid); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(nation); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(language); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(model); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(appId); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(appVersion); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(deviceToken); dest.Write(_s.Length); dest.Write(_s); }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             WriteLogToFile.Instance.SendMessage(this);
             return this;
         }
@@ -307,24 +188,5 @@ namespace Protocol
             return b.Append(" }").ToString();
         }
 
-        public string ToStringXml(string name)
-        {
-            StringBuilder att = new StringBuilder();
-            StringBuilder cont = new StringBuilder();
-            att.Append(" id=\"").Append(id).Append("\"");
-            att.Append(" platformId=\"").Append(platformId).Append("\"");
-            att.Append(" platform=\"").Append(platform).Append("\"");
-            att.Append(" udid=\"").Append(udid).Append("\"");
-            att.Append(" nation=\"").Append(nation).Append("\"");
-            att.Append(" language=\"").Append(language).Append("\"");
-            att.Append(" model=\"").Append(model).Append("\"");
-            att.Append(" appId=\"").Append(appId).Append("\"");
-            att.Append(" appVersion=\"").Append(appVersion).Append("\"");
-            att.Append(" deviceToken=\"").Append(deviceToken).Append("\"");
-            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
-            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
-            if (cont.Length == 0) { return all.Append("/>").ToString(); }
-            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
-        }
     }
 }

@@ -38,25 +38,18 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetItemType() { return itemType; }
-
         [Invar.InvarRule("int32", "0")]
         public LottoAwardInfo SetItemType(int value) { itemType = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetItemIdx() { return itemIdx; }
-
         [Invar.InvarRule("int32", "1")]
         public LottoAwardInfo SetItemIdx(int value) { itemIdx = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetItemNum() { return itemNum; }
-
         [Invar.InvarRule("int32", "2")]
         public LottoAwardInfo SetItemNum(int value) { itemNum = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetItemLife() { return itemLife; }
-
         [Invar.InvarRule("int32", "3")]
         public LottoAwardInfo SetItemLife(int value) { itemLife = value; return this; }
 

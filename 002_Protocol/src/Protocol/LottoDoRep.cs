@@ -35,19 +35,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public LottoDoRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("vec<Protocol.LottoAwardInfo>", "1")]
         public List<LottoAwardInfo> GetLottoAwardInfoList() { return lottoAwardInfoList; }
-
         [Invar.InvarRule("vec<Protocol.LottoAwardInfo>", "1")]
         public LottoDoRep SetLottoAwardInfoList(List<LottoAwardInfo> value) { lottoAwardInfoList = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetCouponAward() { return couponAward; }
-
         [Invar.InvarRule("int32", "2")]
         public LottoDoRep SetCouponAward(int value) { couponAward = value; return this; }
 

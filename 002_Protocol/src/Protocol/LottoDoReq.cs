@@ -34,42 +34,29 @@ namespace Protocol
             sessionKey = from.sessionKey;
             idx = from.idx;
             isContinuous = from.isContinuous;
-            if (from.rep != null)
-            {
-                if (rep == null) { rep = new LottoDoRep(); }
-                rep.Copy(from.rep);
-            }
-            else { rep = null; }
+            if (from.rep == null) { rep = null; }
+            else { if (rep == null) { rep = new LottoDoRep(); } rep.Copy(from.rep); }
             return this;
         }
 
         [Invar.InvarRule("int32", "0")]
         public int GetUserIdx() { return userIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public LottoDoReq SetUserIdx(int value) { userIdx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSessionKey() { return sessionKey; }
-
         [Invar.InvarRule("string", "1")]
         public LottoDoReq SetSessionKey(string value) { sessionKey = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "2")]
         public LottoDoReq SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetIsContinuous() { return isContinuous; }
-
         [Invar.InvarRule("int32", "3")]
         public LottoDoReq SetIsContinuous(int value) { isContinuous = value; return this; }
-
         [Invar.InvarRule("Protocol.LottoDoRep", "4")]
         public LottoDoRep GetRep() { return rep; }
-
         [Invar.InvarRule("Protocol.LottoDoRep", "4")]
         public LottoDoReq SetRep(LottoDoRep value) { rep = value; return this; }
 
@@ -79,33 +66,18 @@ namespace Protocol
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             idx = from_.ReadInt32();
             isContinuous = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new LottoDoRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new LottoDoRep(); } rep.Read(from_); }
             return this;
         }
 
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(idx);
             dest.Write(isContinuous);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             return this;
         }
 
@@ -115,11 +87,7 @@ namespace Protocol
             sessionKey = Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
             idx = from_.ReadInt32();
             isContinuous = from_.ReadInt32();
-            if (from_.ReadSByte() == 1)
-            {
-                if (rep == null) { rep = new LottoDoRep(); }
-                rep.Read(from_);
-            }
+            if (from_.ReadSByte() == 1) { if (rep == null) { rep = new LottoDoRep(); } rep.Read(from_); }
             WriteLogToFile.Instance.ReceiveMessage(this);
             return this;
         }
@@ -127,22 +95,11 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(userIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sessionKey);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(sessionKey); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(idx);
             dest.Write(isContinuous);
-            if (rep != null)
-            {
-                dest.Write((sbyte)1);
-                rep.Write(dest);
-            }
-            else
-            {
-                dest.Write((sbyte)0);
-            }
+            dest.Write(rep != null ? (sbyte)1 : (sbyte)0);
+            if (rep != null) { rep.Write(dest); }
             WriteLogToFile.Instance.SendMessage(this);
             return this;
         }
@@ -159,18 +116,5 @@ namespace Protocol
             return b.Append(" }").ToString();
         }
 
-        public string ToStringXml(string name)
-        {
-            StringBuilder att = new StringBuilder();
-            StringBuilder cont = new StringBuilder();
-            att.Append(" userIdx=\"").Append(userIdx).Append("\"");
-            att.Append(" sessionKey=\"").Append(sessionKey).Append("\"");
-            att.Append(" idx=\"").Append(idx).Append("\"");
-            att.Append(" isContinuous=\"").Append(isContinuous).Append("\"");
-            if (rep != null) { cont.Append(rep.ToStringXml("rep")); }
-            StringBuilder all = new StringBuilder("<").Append(name).Append(att);
-            if (cont.Length == 0) { return all.Append("/>").ToString(); }
-            return all.Append(">").Append(cont).Append("</").Append(name).Append(">").ToString();
-        }
     }
 }

@@ -79,103 +79,70 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetKey() { return key; }
-
         [Invar.InvarRule("int32", "0")]
         public MailInfo SetKey(int value) { key = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetSenderIdx() { return senderIdx; }
-
         [Invar.InvarRule("int32", "1")]
         public MailInfo SetSenderIdx(int value) { senderIdx = value; return this; }
-
         [Invar.InvarRule("string", "2")]
         public string GetName() { return name; }
-
         [Invar.InvarRule("string", "2")]
         public MailInfo SetName(string value) { name = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetFace() { return face; }
-
         [Invar.InvarRule("int32", "3")]
         public MailInfo SetFace(int value) { face = value; return this; }
-
         [Invar.InvarRule("int32", "4")]
         public int GetVip() { return vip; }
-
         [Invar.InvarRule("int32", "4")]
         public MailInfo SetVip(int value) { vip = value; return this; }
-
         [Invar.InvarRule("int32", "5")]
         public new int GetType() { return type; }
-
         [Invar.InvarRule("int32", "5")]
         public MailInfo SetType(int value) { type = value; return this; }
-
         [Invar.InvarRule("string", "6")]
         public string GetSubject() { return subject; }
-
         [Invar.InvarRule("string", "6")]
         public MailInfo SetSubject(string value) { subject = value; return this; }
-
         [Invar.InvarRule("string", "7")]
         public string GetBody() { return body; }
-
         [Invar.InvarRule("string", "7")]
         public MailInfo SetBody(string value) { body = value; return this; }
-
         [Invar.InvarRule("string", "8")]
         public string GetSendTime() { return sendTime; }
-
         [Invar.InvarRule("string", "8")]
         public MailInfo SetSendTime(string value) { sendTime = value; return this; }
-
         [Invar.InvarRule("int32", "9")]
         public int GetDaysBetween() { return daysBetween; }
-
         [Invar.InvarRule("int32", "9")]
         public MailInfo SetDaysBetween(int value) { daysBetween = value; return this; }
-
         [Invar.InvarRule("bool", "10")]
         public bool GetIsRead() { return isRead; }
-
         [Invar.InvarRule("bool", "10")]
         public MailInfo SetIsRead(bool value) { isRead = value; return this; }
-
         [Invar.InvarRule("int32", "11")]
         public int GetPower() { return power; }
-
         [Invar.InvarRule("int32", "11")]
         public MailInfo SetPower(int value) { power = value; return this; }
-
         [Invar.InvarRule("int32", "12")]
         public int GetLucci() { return lucci; }
-
         [Invar.InvarRule("int32", "12")]
         public MailInfo SetLucci(int value) { lucci = value; return this; }
-
         [Invar.InvarRule("int32", "13")]
         public int GetSilver() { return silver; }
-
         [Invar.InvarRule("int32", "13")]
         public MailInfo SetSilver(int value) { silver = value; return this; }
-
         [Invar.InvarRule("int32", "14")]
         public int GetExchange_ticket() { return exchange_ticket; }
-
         [Invar.InvarRule("int32", "14")]
         public MailInfo SetExchange_ticket(int value) { exchange_ticket = value; return this; }
-
         [Invar.InvarRule("map<int64,Protocol.UserItem>", "15")]
         public Dictionary<long, UserItem> GetUserItemDic() { return userItemDic; }
-
         [Invar.InvarRule("map<int64,Protocol.UserItem>", "15")]
         public MailInfo SetUserItemDic(Dictionary<long, UserItem> value) { userItemDic = value; return this; }
-
         [Invar.InvarRule("map<int32,Protocol.UserItemCount>", "16")]
         public Dictionary<int, UserItemCount> GetUserItemCountDic() { return userItemCountDic; }
-
         [Invar.InvarRule("map<int32,Protocol.UserItemCount>", "16")]
         public MailInfo SetUserItemCountDic(Dictionary<int, UserItemCount> value) { userItemCountDic = value; return this; }
 
@@ -223,29 +190,13 @@ namespace Protocol
         {
             dest.Write(key);
             dest.Write(senderIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(face);
             dest.Write(vip);
             dest.Write(type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(subject);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(body);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sendTime);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(subject); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(body); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(sendTime); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(daysBetween);
             dest.Write(isRead);
             dest.Write(power);
@@ -311,29 +262,13 @@ namespace Protocol
         {
             dest.Write(key);
             dest.Write(senderIdx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(face);
             dest.Write(vip);
             dest.Write(type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(subject);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(body);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(sendTime);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(subject); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(body); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(sendTime); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(daysBetween);
             dest.Write(isRead);
             dest.Write(power);

@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public MallDoRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetLucci() { return lucci; }
-
         [Invar.InvarRule("int32", "1")]
         public MallDoRep SetLucci(int value) { lucci = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetSilver() { return silver; }
-
         [Invar.InvarRule("int32", "2")]
         public MallDoRep SetSilver(int value) { silver = value; return this; }
 

@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public RankRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("Protocol.RankingUserInfo", "1")]
         public RankingUserInfo GetRankingUserInfo() { return rankingUserInfo; }
-
         [Invar.InvarRule("Protocol.RankingUserInfo", "1")]
         public RankRep SetRankingUserInfo(RankingUserInfo value) { rankingUserInfo = value; return this; }
 

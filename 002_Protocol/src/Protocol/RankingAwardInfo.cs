@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetItemIdx() { return itemIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public RankingAwardInfo SetItemIdx(int value) { itemIdx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetCoin() { return coin; }
-
         [Invar.InvarRule("int32", "1")]
         public RankingAwardInfo SetCoin(int value) { coin = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetGem() { return gem; }
-
         [Invar.InvarRule("int32", "2")]
         public RankingAwardInfo SetGem(int value) { gem = value; return this; }
 

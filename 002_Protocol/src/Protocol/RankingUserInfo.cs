@@ -65,79 +65,54 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetKey() { return key; }
-
         [Invar.InvarRule("int32", "0")]
         public RankingUserInfo SetKey(int value) { key = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetRank() { return rank; }
-
         [Invar.InvarRule("int32", "1")]
         public RankingUserInfo SetRank(int value) { rank = value; return this; }
-
         [Invar.InvarRule("string", "2")]
         public string GetName() { return name; }
-
         [Invar.InvarRule("string", "2")]
         public RankingUserInfo SetName(string value) { name = value; return this; }
-
         [Invar.InvarRule("int32", "3")]
         public int GetFace() { return face; }
-
         [Invar.InvarRule("int32", "3")]
         public RankingUserInfo SetFace(int value) { face = value; return this; }
-
         [Invar.InvarRule("int32", "4")]
         public int GetVip() { return vip; }
-
         [Invar.InvarRule("int32", "4")]
         public RankingUserInfo SetVip(int value) { vip = value; return this; }
-
         [Invar.InvarRule("int32", "5")]
         public int GetStatus() { return status; }
-
         [Invar.InvarRule("int32", "5")]
         public RankingUserInfo SetStatus(int value) { status = value; return this; }
-
         [Invar.InvarRule("int32", "6")]
         public int GetRushPoint() { return rushPoint; }
-
         [Invar.InvarRule("int32", "6")]
         public RankingUserInfo SetRushPoint(int value) { rushPoint = value; return this; }
-
         [Invar.InvarRule("int32", "7")]
         public int GetPvpPoint() { return pvpPoint; }
-
         [Invar.InvarRule("int32", "7")]
         public RankingUserInfo SetPvpPoint(int value) { pvpPoint = value; return this; }
-
         [Invar.InvarRule("int32", "8")]
         public int GetPvpPointTotal() { return pvpPointTotal; }
-
         [Invar.InvarRule("int32", "8")]
         public RankingUserInfo SetPvpPointTotal(int value) { pvpPointTotal = value; return this; }
-
         [Invar.InvarRule("int32", "9")]
         public int GetWinPercent() { return winPercent; }
-
         [Invar.InvarRule("int32", "9")]
         public RankingUserInfo SetWinPercent(int value) { winPercent = value; return this; }
-
         [Invar.InvarRule("int32", "10")]
         public int GetKartItemIdx() { return kartItemIdx; }
-
         [Invar.InvarRule("int32", "10")]
         public RankingUserInfo SetKartItemIdx(int value) { kartItemIdx = value; return this; }
-
         [Invar.InvarRule("int32", "11")]
         public int GetKartLevel() { return kartLevel; }
-
         [Invar.InvarRule("int32", "11")]
         public RankingUserInfo SetKartLevel(int value) { kartLevel = value; return this; }
-
         [Invar.InvarRule("int32", "12")]
         public int GetKartStar() { return kartStar; }
-
         [Invar.InvarRule("int32", "12")]
         public RankingUserInfo SetKartStar(int value) { kartStar = value; return this; }
 
@@ -163,11 +138,7 @@ namespace Protocol
         {
             dest.Write(key);
             dest.Write(rank);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(face);
             dest.Write(vip);
             dest.Write(status);
@@ -203,11 +174,7 @@ namespace Protocol
         {
             dest.Write(key);
             dest.Write(rank);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(face);
             dest.Write(vip);
             dest.Write(status);

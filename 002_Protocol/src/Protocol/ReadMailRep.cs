@@ -28,7 +28,6 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public ReadMailRep SetCode(int value) { code = value; return this; }
 

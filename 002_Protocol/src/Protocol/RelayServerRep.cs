@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public RelayServerRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetRelayServerIp() { return relayServerIp; }
-
         [Invar.InvarRule("string", "1")]
         public RelayServerRep SetRelayServerIp(string value) { relayServerIp = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetRelayServerPort() { return relayServerPort; }
-
         [Invar.InvarRule("int32", "2")]
         public RelayServerRep SetRelayServerPort(int value) { relayServerPort = value; return this; }
 
@@ -61,11 +56,7 @@ namespace Protocol
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(code);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(relayServerIp);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(relayServerIp); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(relayServerPort);
             return this;
         }
@@ -81,11 +72,7 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(code);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(relayServerIp);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(relayServerIp); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(relayServerPort);
             return this;
         }

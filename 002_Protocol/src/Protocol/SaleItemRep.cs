@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetCode() { return code; }
-
         [Invar.InvarRule("int32", "0")]
         public SaleItemRep SetCode(int value) { code = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetLucci() { return lucci; }
-
         [Invar.InvarRule("int32", "1")]
         public SaleItemRep SetLucci(int value) { lucci = value; return this; }
 

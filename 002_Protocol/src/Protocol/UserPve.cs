@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetPvePointIdx() { return pvePointIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public UserPve SetPvePointIdx(int value) { pvePointIdx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetStar() { return star; }
-
         [Invar.InvarRule("int32", "1")]
         public UserPve SetStar(int value) { star = value; return this; }
 

@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetPveIdx() { return pveIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public UserPveDetail SetPveIdx(int value) { pveIdx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetClearCount() { return clearCount; }
-
         [Invar.InvarRule("int32", "1")]
         public UserPveDetail SetClearCount(int value) { clearCount = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetStarAward() { return starAward; }
-
         [Invar.InvarRule("int32", "2")]
         public UserPveDetail SetStarAward(int value) { starAward = value; return this; }
 

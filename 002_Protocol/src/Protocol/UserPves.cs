@@ -32,13 +32,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetPveIdx() { return pveIdx; }
-
         [Invar.InvarRule("int32", "0")]
         public UserPves SetPveIdx(int value) { pveIdx = value; return this; }
-
         [Invar.InvarRule("map<int32,Protocol.UserPve>", "1")]
         public Dictionary<int, UserPve> GetUserPveDic() { return userPveDic; }
-
         [Invar.InvarRule("map<int32,Protocol.UserPve>", "1")]
         public UserPves SetUserPveDic(Dictionary<int, UserPve> value) { userPveDic = value; return this; }
 

@@ -58,67 +58,46 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_achievement SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetGroup_id() { return group_id; }
-
         [Invar.InvarRule("int32", "1")]
         public t_conf_achievement SetGroup_id(int value) { group_id = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetSerial_id() { return serial_id; }
-
         [Invar.InvarRule("int32", "2")]
         public t_conf_achievement SetSerial_id(int value) { serial_id = value; return this; }
-
         [Invar.InvarRule("string", "3")]
         public string GetAchievement_name() { return achievement_name; }
-
         [Invar.InvarRule("string", "3")]
         public t_conf_achievement SetAchievement_name(string value) { achievement_name = value; return this; }
-
         [Invar.InvarRule("int32", "4")]
         public int GetAchievement_type() { return achievement_type; }
-
         [Invar.InvarRule("int32", "4")]
         public t_conf_achievement SetAchievement_type(int value) { achievement_type = value; return this; }
-
         [Invar.InvarRule("string", "5")]
         public string GetAchievement_detail() { return achievement_detail; }
-
         [Invar.InvarRule("string", "5")]
         public t_conf_achievement SetAchievement_detail(string value) { achievement_detail = value; return this; }
-
         [Invar.InvarRule("int32", "6")]
         public int GetAchievement_cond_num() { return achievement_cond_num; }
-
         [Invar.InvarRule("int32", "6")]
         public t_conf_achievement SetAchievement_cond_num(int value) { achievement_cond_num = value; return this; }
-
         [Invar.InvarRule("string", "7")]
         public string GetAchievement_desc() { return achievement_desc; }
-
         [Invar.InvarRule("string", "7")]
         public t_conf_achievement SetAchievement_desc(string value) { achievement_desc = value; return this; }
-
         [Invar.InvarRule("uint8", "8")]
         public byte GetItem_type() { return item_type; }
-
         [Invar.InvarRule("uint8", "8")]
         public t_conf_achievement SetItem_type(byte value) { item_type = value; return this; }
-
         [Invar.InvarRule("int32", "9")]
         public int GetItem_num() { return item_num; }
-
         [Invar.InvarRule("int32", "9")]
         public t_conf_achievement SetItem_num(int value) { item_num = value; return this; }
-
         [Invar.InvarRule("int32", "10")]
         public int GetItem_idx() { return item_idx; }
-
         [Invar.InvarRule("int32", "10")]
         public t_conf_achievement SetItem_idx(int value) { item_idx = value; return this; }
 
@@ -143,23 +122,11 @@ namespace Protocol
             dest.Write(idx);
             dest.Write(group_id);
             dest.Write(serial_id);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(achievement_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_detail);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_detail); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(achievement_cond_num);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(item_type);
             dest.Write(item_num);
             dest.Write(item_idx);
@@ -187,23 +154,11 @@ namespace Protocol
             dest.Write(idx);
             dest.Write(group_id);
             dest.Write(serial_id);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_name); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(achievement_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_detail);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_detail); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(achievement_cond_num);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(achievement_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(achievement_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(item_type);
             dest.Write(item_num);
             dest.Write(item_idx);

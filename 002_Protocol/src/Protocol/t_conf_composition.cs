@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetItem_idx() { return item_idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_composition SetItem_idx(int value) { item_idx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetDebris_item_idx() { return debris_item_idx; }
-
         [Invar.InvarRule("int32", "1")]
         public t_conf_composition SetDebris_item_idx(int value) { debris_item_idx = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetDebris_count() { return debris_count; }
-
         [Invar.InvarRule("int32", "2")]
         public t_conf_composition SetDebris_count(int value) { debris_count = value; return this; }
 

@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_const SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetValue() { return value; }
-
         [Invar.InvarRule("int32", "1")]
         public t_conf_const SetValue(int value) { value = value; return this; }
 

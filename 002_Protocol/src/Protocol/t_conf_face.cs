@@ -34,19 +34,14 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_face SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetIcon() { return icon; }
-
         [Invar.InvarRule("string", "1")]
         public t_conf_face SetIcon(string value) { icon = value; return this; }
-
         [Invar.InvarRule("int32", "2")]
         public int GetChar_idx() { return char_idx; }
-
         [Invar.InvarRule("int32", "2")]
         public t_conf_face SetChar_idx(int value) { char_idx = value; return this; }
 
@@ -61,11 +56,7 @@ namespace Protocol
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(icon);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(icon); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(char_idx);
             return this;
         }
@@ -81,11 +72,7 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(icon);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(icon); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(char_idx);
             return this;
         }

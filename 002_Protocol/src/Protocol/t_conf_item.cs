@@ -112,175 +112,118 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_item SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetSerial_id() { return serial_id; }
-
         [Invar.InvarRule("int32", "1")]
         public t_conf_item SetSerial_id(int value) { serial_id = value; return this; }
-
         [Invar.InvarRule("uint8", "2")]
         public byte GetItem_type() { return item_type; }
-
         [Invar.InvarRule("uint8", "2")]
         public t_conf_item SetItem_type(byte value) { item_type = value; return this; }
-
         [Invar.InvarRule("string", "3")]
         public string GetItem_name() { return item_name; }
-
         [Invar.InvarRule("string", "3")]
         public t_conf_item SetItem_name(string value) { item_name = value; return this; }
-
         [Invar.InvarRule("string", "4")]
         public string GetItem_desc() { return item_desc; }
-
         [Invar.InvarRule("string", "4")]
         public t_conf_item SetItem_desc(string value) { item_desc = value; return this; }
-
         [Invar.InvarRule("string", "5")]
         public string GetAsset() { return asset; }
-
         [Invar.InvarRule("string", "5")]
         public t_conf_item SetAsset(string value) { asset = value; return this; }
-
         [Invar.InvarRule("string", "6")]
         public string GetModel() { return model; }
-
         [Invar.InvarRule("string", "6")]
         public t_conf_item SetModel(string value) { model = value; return this; }
-
         [Invar.InvarRule("uint8", "7")]
         public byte GetAttri_type() { return attri_type; }
-
         [Invar.InvarRule("uint8", "7")]
         public t_conf_item SetAttri_type(byte value) { attri_type = value; return this; }
-
         [Invar.InvarRule("float", "8")]
         public float GetAttri_value() { return attri_value; }
-
         [Invar.InvarRule("float", "8")]
         public t_conf_item SetAttri_value(float value) { attri_value = value; return this; }
-
         [Invar.InvarRule("uint8", "9")]
         public byte GetMax_level() { return max_level; }
-
         [Invar.InvarRule("uint8", "9")]
         public t_conf_item SetMax_level(byte value) { max_level = value; return this; }
-
         [Invar.InvarRule("float", "10")]
         public float GetStrengthen_value() { return strengthen_value; }
-
         [Invar.InvarRule("float", "10")]
         public t_conf_item SetStrengthen_value(float value) { strengthen_value = value; return this; }
-
         [Invar.InvarRule("string", "11")]
         public string GetLevel_model() { return level_model; }
-
         [Invar.InvarRule("string", "11")]
         public t_conf_item SetLevel_model(string value) { level_model = value; return this; }
-
         [Invar.InvarRule("string", "12")]
         public string GetSkill_idxs() { return skill_idxs; }
-
         [Invar.InvarRule("string", "12")]
         public t_conf_item SetSkill_idxs(string value) { skill_idxs = value; return this; }
-
         [Invar.InvarRule("uint8", "13")]
         public byte GetAttri_level() { return attri_level; }
-
         [Invar.InvarRule("uint8", "13")]
         public t_conf_item SetAttri_level(byte value) { attri_level = value; return this; }
-
         [Invar.InvarRule("float", "14")]
         public float GetSpeed() { return speed; }
-
         [Invar.InvarRule("float", "14")]
         public t_conf_item SetSpeed(float value) { speed = value; return this; }
-
         [Invar.InvarRule("float", "15")]
         public float GetSpeed_increment() { return speed_increment; }
-
         [Invar.InvarRule("float", "15")]
         public t_conf_item SetSpeed_increment(float value) { speed_increment = value; return this; }
-
         [Invar.InvarRule("float", "16")]
         public float GetAttack() { return attack; }
-
         [Invar.InvarRule("float", "16")]
         public t_conf_item SetAttack(float value) { attack = value; return this; }
-
         [Invar.InvarRule("float", "17")]
         public float GetAttack_increment() { return attack_increment; }
-
         [Invar.InvarRule("float", "17")]
         public t_conf_item SetAttack_increment(float value) { attack_increment = value; return this; }
-
         [Invar.InvarRule("float", "18")]
         public float GetDefense() { return defense; }
-
         [Invar.InvarRule("float", "18")]
         public t_conf_item SetDefense(float value) { defense = value; return this; }
-
         [Invar.InvarRule("float", "19")]
         public float GetDefense_increment() { return defense_increment; }
-
         [Invar.InvarRule("float", "19")]
         public t_conf_item SetDefense_increment(float value) { defense_increment = value; return this; }
-
         [Invar.InvarRule("uint8", "20")]
         public byte GetSkill_max_level() { return skill_max_level; }
-
         [Invar.InvarRule("uint8", "20")]
         public t_conf_item SetSkill_max_level(byte value) { skill_max_level = value; return this; }
-
         [Invar.InvarRule("int32", "21")]
         public int GetUpgrade_lucci() { return upgrade_lucci; }
-
         [Invar.InvarRule("int32", "21")]
         public t_conf_item SetUpgrade_lucci(int value) { upgrade_lucci = value; return this; }
-
         [Invar.InvarRule("int32", "22")]
         public int GetUpgrade_gem() { return upgrade_gem; }
-
         [Invar.InvarRule("int32", "22")]
         public t_conf_item SetUpgrade_gem(int value) { upgrade_gem = value; return this; }
-
         [Invar.InvarRule("int32", "23")]
         public int GetUpgrade_treasure_idx() { return upgrade_treasure_idx; }
-
         [Invar.InvarRule("int32", "23")]
         public t_conf_item SetUpgrade_treasure_idx(int value) { upgrade_treasure_idx = value; return this; }
-
         [Invar.InvarRule("uint8", "24")]
         public byte GetUpgrade_success_probability() { return upgrade_success_probability; }
-
         [Invar.InvarRule("uint8", "24")]
         public t_conf_item SetUpgrade_success_probability(byte value) { upgrade_success_probability = value; return this; }
-
         [Invar.InvarRule("int32", "25")]
         public int GetAttri_point_group() { return attri_point_group; }
-
         [Invar.InvarRule("int32", "25")]
         public t_conf_item SetAttri_point_group(int value) { attri_point_group = value; return this; }
-
         [Invar.InvarRule("uint8", "26")]
         public byte GetAttri_desc() { return attri_desc; }
-
         [Invar.InvarRule("uint8", "26")]
         public t_conf_item SetAttri_desc(byte value) { attri_desc = value; return this; }
-
         [Invar.InvarRule("int32", "27")]
         public int GetSale_lucci() { return sale_lucci; }
-
         [Invar.InvarRule("int32", "27")]
         public t_conf_item SetSale_lucci(int value) { sale_lucci = value; return this; }
-
         [Invar.InvarRule("uint8", "28")]
         public byte GetIs_use() { return is_use; }
-
         [Invar.InvarRule("uint8", "28")]
         public t_conf_item SetIs_use(byte value) { is_use = value; return this; }
 
@@ -323,40 +266,16 @@ namespace Protocol
             dest.Write(idx);
             dest.Write(serial_id);
             dest.Write(item_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(asset);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_desc); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(asset); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(model); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(attri_type);
             dest.Write(attri_value);
             dest.Write(max_level);
             dest.Write(strengthen_value);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(level_model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_idxs);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(level_model); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_idxs); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(attri_level);
             dest.Write(speed);
             dest.Write(speed_increment);
@@ -415,40 +334,16 @@ namespace Protocol
             dest.Write(idx);
             dest.Write(serial_id);
             dest.Write(item_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(asset);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_desc); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(asset); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(model); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(attri_type);
             dest.Write(attri_value);
             dest.Write(max_level);
             dest.Write(strengthen_value);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(level_model);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_idxs);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(level_model); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_idxs); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(attri_level);
             dest.Write(speed);
             dest.Write(speed_increment);

@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_item_fall_address SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetAddress() { return address; }
-
         [Invar.InvarRule("string", "1")]
         public t_conf_item_fall_address SetAddress(string value) { address = value; return this; }
 
@@ -51,11 +48,7 @@ namespace Protocol
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(address);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(address); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 
@@ -69,11 +62,7 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(address);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(address); dest.Write(_s.Length); dest.Write(_s); }
             return this;
         }
 

@@ -109,169 +109,114 @@ namespace Protocol
 
         [Invar.InvarRule("int32", "0")]
         public int GetIdx() { return idx; }
-
         [Invar.InvarRule("int32", "0")]
         public t_conf_skill SetIdx(int value) { idx = value; return this; }
-
         [Invar.InvarRule("string", "1")]
         public string GetSkill_name() { return skill_name; }
-
         [Invar.InvarRule("string", "1")]
         public t_conf_skill SetSkill_name(string value) { skill_name = value; return this; }
-
         [Invar.InvarRule("string", "2")]
         public string GetSkill_desc() { return skill_desc; }
-
         [Invar.InvarRule("string", "2")]
         public t_conf_skill SetSkill_desc(string value) { skill_desc = value; return this; }
-
         [Invar.InvarRule("uint8", "3")]
         public byte GetSkill_type() { return skill_type; }
-
         [Invar.InvarRule("uint8", "3")]
         public t_conf_skill SetSkill_type(byte value) { skill_type = value; return this; }
-
         [Invar.InvarRule("string", "4")]
         public string GetItem_ids() { return item_ids; }
-
         [Invar.InvarRule("string", "4")]
         public t_conf_skill SetItem_ids(string value) { item_ids = value; return this; }
-
         [Invar.InvarRule("int32", "5")]
         public int GetSkill_count() { return skill_count; }
-
         [Invar.InvarRule("int32", "5")]
         public t_conf_skill SetSkill_count(int value) { skill_count = value; return this; }
-
         [Invar.InvarRule("uint8", "6")]
         public byte GetSkill_percent() { return skill_percent; }
-
         [Invar.InvarRule("uint8", "6")]
         public t_conf_skill SetSkill_percent(byte value) { skill_percent = value; return this; }
-
         [Invar.InvarRule("int32", "7")]
         public int GetSkill_duration() { return skill_duration; }
-
         [Invar.InvarRule("int32", "7")]
         public t_conf_skill SetSkill_duration(int value) { skill_duration = value; return this; }
-
         [Invar.InvarRule("uint8", "8")]
         public byte GetSkill_situation() { return skill_situation; }
-
         [Invar.InvarRule("uint8", "8")]
         public t_conf_skill SetSkill_situation(byte value) { skill_situation = value; return this; }
-
         [Invar.InvarRule("uint8", "9")]
         public byte GetAdd_type() { return add_type; }
-
         [Invar.InvarRule("uint8", "9")]
         public t_conf_skill SetAdd_type(byte value) { add_type = value; return this; }
-
         [Invar.InvarRule("uint8", "10")]
         public byte GetAdd_func() { return add_func; }
-
         [Invar.InvarRule("uint8", "10")]
         public t_conf_skill SetAdd_func(byte value) { add_func = value; return this; }
-
         [Invar.InvarRule("int32", "11")]
         public int GetAdd_value() { return add_value; }
-
         [Invar.InvarRule("int32", "11")]
         public t_conf_skill SetAdd_value(int value) { add_value = value; return this; }
-
         [Invar.InvarRule("uint8", "12")]
         public byte GetSkill_level() { return skill_level; }
-
         [Invar.InvarRule("uint8", "12")]
         public t_conf_skill SetSkill_level(byte value) { skill_level = value; return this; }
-
         [Invar.InvarRule("uint8", "13")]
         public byte GetSkill_group() { return skill_group; }
-
         [Invar.InvarRule("uint8", "13")]
         public t_conf_skill SetSkill_group(byte value) { skill_group = value; return this; }
-
         [Invar.InvarRule("int32", "14")]
         public int GetUpgrade_lucci() { return upgrade_lucci; }
-
         [Invar.InvarRule("int32", "14")]
         public t_conf_skill SetUpgrade_lucci(int value) { upgrade_lucci = value; return this; }
-
         [Invar.InvarRule("int32", "15")]
         public int GetUpgrade_gem() { return upgrade_gem; }
-
         [Invar.InvarRule("int32", "15")]
         public t_conf_skill SetUpgrade_gem(int value) { upgrade_gem = value; return this; }
-
         [Invar.InvarRule("int32", "16")]
         public int GetSuccess_probability() { return success_probability; }
-
         [Invar.InvarRule("int32", "16")]
         public t_conf_skill SetSuccess_probability(int value) { success_probability = value; return this; }
-
         [Invar.InvarRule("int32", "17")]
         public int GetNext_level_id() { return next_level_id; }
-
         [Invar.InvarRule("int32", "17")]
         public t_conf_skill SetNext_level_id(int value) { next_level_id = value; return this; }
-
         [Invar.InvarRule("string", "18")]
         public string GetIcon_name() { return icon_name; }
-
         [Invar.InvarRule("string", "18")]
         public t_conf_skill SetIcon_name(string value) { icon_name = value; return this; }
-
         [Invar.InvarRule("string", "19")]
         public string GetAdd_desc() { return add_desc; }
-
         [Invar.InvarRule("string", "19")]
         public t_conf_skill SetAdd_desc(string value) { add_desc = value; return this; }
-
         [Invar.InvarRule("uint8", "20")]
         public byte GetTrigger_type() { return trigger_type; }
-
         [Invar.InvarRule("uint8", "20")]
         public t_conf_skill SetTrigger_type(byte value) { trigger_type = value; return this; }
-
         [Invar.InvarRule("uint8", "21")]
         public byte GetTrigger_probability() { return trigger_probability; }
-
         [Invar.InvarRule("uint8", "21")]
         public t_conf_skill SetTrigger_probability(byte value) { trigger_probability = value; return this; }
-
         [Invar.InvarRule("uint8", "22")]
         public byte GetTrigger_track() { return trigger_track; }
-
         [Invar.InvarRule("uint8", "22")]
         public t_conf_skill SetTrigger_track(byte value) { trigger_track = value; return this; }
-
         [Invar.InvarRule("string", "23")]
         public string GetTrigger_item_idxs() { return trigger_item_idxs; }
-
         [Invar.InvarRule("string", "23")]
         public t_conf_skill SetTrigger_item_idxs(string value) { trigger_item_idxs = value; return this; }
-
         [Invar.InvarRule("uint8", "24")]
         public byte GetTrigger_add_type() { return trigger_add_type; }
-
         [Invar.InvarRule("uint8", "24")]
         public t_conf_skill SetTrigger_add_type(byte value) { trigger_add_type = value; return this; }
-
         [Invar.InvarRule("int32", "25")]
         public int GetTrigger_add_value() { return trigger_add_value; }
-
         [Invar.InvarRule("int32", "25")]
         public t_conf_skill SetTrigger_add_value(int value) { trigger_add_value = value; return this; }
-
         [Invar.InvarRule("bool", "26")]
         public bool GetIs_immune() { return is_immune; }
-
         [Invar.InvarRule("bool", "26")]
         public t_conf_skill SetIs_immune(bool value) { is_immune = value; return this; }
-
         [Invar.InvarRule("int32", "27")]
         public int GetNew_item_idx() { return new_item_idx; }
-
         [Invar.InvarRule("int32", "27")]
         public t_conf_skill SetNew_item_idx(int value) { new_item_idx = value; return this; }
 
@@ -311,22 +256,10 @@ namespace Protocol
         public override RushPacket Write(BinaryWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(skill_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_ids);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_ids); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(skill_count);
             dest.Write(skill_percent);
             dest.Write(skill_duration);
@@ -340,24 +273,12 @@ namespace Protocol
             dest.Write(upgrade_gem);
             dest.Write(success_probability);
             dest.Write(next_level_id);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(icon_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(add_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(icon_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(add_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(trigger_type);
             dest.Write(trigger_probability);
             dest.Write(trigger_track);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(trigger_item_idxs);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(trigger_item_idxs); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(trigger_add_type);
             dest.Write(trigger_add_value);
             dest.Write(is_immune);
@@ -401,22 +322,10 @@ namespace Protocol
         public override RushPacket Write(SelriRex.DataStreamWriter dest)
         {
             dest.Write(idx);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(skill_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(skill_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(skill_type);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(item_ids);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(item_ids); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(skill_count);
             dest.Write(skill_percent);
             dest.Write(skill_duration);
@@ -430,24 +339,12 @@ namespace Protocol
             dest.Write(upgrade_gem);
             dest.Write(success_probability);
             dest.Write(next_level_id);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(icon_name);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(add_desc);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(icon_name); dest.Write(_s.Length); dest.Write(_s); }
+            { byte[] _s = Encoding.UTF8.GetBytes(add_desc); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(trigger_type);
             dest.Write(trigger_probability);
             dest.Write(trigger_track);
-            {
-                byte[] _s = Encoding.UTF8.GetBytes(trigger_item_idxs);
-                dest.Write(_s.Length);
-                dest.Write(_s);
-            }
+            { byte[] _s = Encoding.UTF8.GetBytes(trigger_item_idxs); dest.Write(_s.Length); dest.Write(_s); }
             dest.Write(trigger_add_type);
             dest.Write(trigger_add_value);
             dest.Write(is_immune);

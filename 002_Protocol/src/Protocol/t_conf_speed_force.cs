@@ -31,13 +31,10 @@ namespace Protocol
 
         [Invar.InvarRule("float", "0")]
         public float GetSpeed() { return speed; }
-
         [Invar.InvarRule("float", "0")]
         public t_conf_speed_force SetSpeed(float value) { speed = value; return this; }
-
         [Invar.InvarRule("int32", "1")]
         public int GetForce() { return force; }
-
         [Invar.InvarRule("int32", "1")]
         public t_conf_speed_force SetForce(int value) { force = value; return this; }
 
