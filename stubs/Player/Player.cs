@@ -11,14 +11,15 @@ namespace Player
     public class Player
     {
         /// Each scene to the behaviours at its root, by class name (a class not in the build yet is
-        /// left out and said so). Windows (the server choice, the main menu's RushMainMenu, the race
-        /// HUD) come from the window manager; KartManager makes itself and lives across scenes.
+        /// left out and said so). The message box sits in every scene; windows (the server choice, the
+        /// main menu's RushMainMenu, the race HUD) come from the window manager; KartManager makes
+        /// itself and lives across scenes.
         public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
         {
-            { "track_init", new[] { "InitScene", "BackgroundWorker" } },
-            { "track_resource_load", new[] { "ResourceLoadScene", "BackgroundWorker" } },
-            { "track_mainmenu", new[] { "MenuScene", "top_bar", "BackgroundWorker" } },
-            { "track_game", new[] { "BackgroundWorker" } },
+            { "track_init", new[] { "InitScene", "BackgroundWorker", "MessageBox" } },
+            { "track_resource_load", new[] { "ResourceLoadScene", "BackgroundWorker", "MessageBox" } },
+            { "track_mainmenu", new[] { "MenuScene", "top_bar", "BackgroundWorker", "MessageBox" } },
+            { "track_game", new[] { "BackgroundWorker", "MessageBox" } },
         };
 
         readonly TextWriter output;

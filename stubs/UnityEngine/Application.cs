@@ -24,15 +24,16 @@ namespace UnityEngine
             }
         }
 
-        /// The checkout's 002_Protocol folder, found by walking up from the program's folder.
+        /// The checkout's 002_Protocol folder, found by walking up from the program's folder, else from the working folder.
         public static string dataPath
         {
             get
             {
                 if (repo == null)
                 {
-                    for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null && repo == null; d = d.Parent)
-                        if (Directory.Exists(Path.Combine(d.FullName, "002_Protocol"))) repo = Path.Combine(d.FullName, "002_Protocol");
+                    foreach (var start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+                        for (var d = new DirectoryInfo(start); d != null && repo == null; d = d.Parent)
+                            if (Directory.Exists(Path.Combine(d.FullName, "002_Protocol"))) repo = Path.Combine(d.FullName, "002_Protocol");
                     repo = repo ?? AppContext.BaseDirectory;
                 }
                 return repo;
