@@ -24,16 +24,17 @@ namespace UnityEngine
             }
         }
 
-        /// The checkout's 002_Protocol folder, found by walking up from the program's folder, else from the working folder.
+        /// UNITY_DATA_PATH, else the checkout's 002_Protocol folder, found by walking up from the program's folder.
         public static string dataPath
         {
             get
             {
                 if (repo == null)
                 {
-                    foreach (var start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
-                        for (var d = new DirectoryInfo(start); d != null && repo == null; d = d.Parent)
-                            if (Directory.Exists(Path.Combine(d.FullName, "002_Protocol"))) repo = Path.Combine(d.FullName, "002_Protocol");
+                    repo = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+                    if (repo == "") repo = null;
+                    for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null && repo == null; d = d.Parent)
+                        if (Directory.Exists(Path.Combine(d.FullName, "002_Protocol"))) repo = Path.Combine(d.FullName, "002_Protocol");
                     repo = repo ?? AppContext.BaseDirectory;
                 }
                 return repo;

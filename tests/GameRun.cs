@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using GameServer;
+using UnityEngine;
+
+/// Starts the game as a player does: the stand-in servers on free loopback ports, the client's
+/// settings and version file served naming them, the Player loading track_init; then, if asked,
+/// through the notice and the server choice to the main menu. The game's statics live for the process.
+static class GameRun
+{
+    public const string ServerPanel = "GUIManager/CENTER/choosesever/";
+    public static Server Server;
+    public static Player.Player Player;
+
+    public static void Launch(Func<string, string> version = null)
+    {
+        Server?.Stop();
+        var s = Settings.Load();
+        s.Http = s.Gateway = s.Game = s.RelayGateway = s.Relay = s.Notify = 0;
+        s.WebRoot = Directory.CreateTempSubdirectory("kart-web").FullName;
+        Server = new Server(s);
+        Server.Start();
+        string assets = Path.Combine(Application.dataPath, "StreamingAssets");
+        File.WriteAllText(Path.Combine(s.WebRoot, "ver_config.xml"), File.ReadAllText(Path.Combine(assets, "ver_config.xml")).Replace(":8080/", ":" + s.Http + "/"));
+        string file = File.ReadAllText(Path.Combine(assets, "version.xml"))
+            .Replace("\"9000\"", "\"" + s.Gateway + "\"").Replace("\"9001\"", "\"" + s.RelayGateway + "\"").Replace("\"9002\"", "\"" + s.Notify + "\"");
+        file = version == null ? file : version(file);
+        if (file != null) File.WriteAllText(Path.Combine(s.WebRoot, "version.xml"), file);
+        Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", s.WebRoot);
+        Player = new Player.Player(TextWriter.Null);
+        Player.Load();
+        Player.Run("wait 3");
+    }
+
+    /// Launches and goes through the notice and the second server row to the main menu.
+    public static void ToMainMenu()
+    {
+        Launch();
+        Player.Run("click " + ServerPanel + "Notice_okbtn");
+        foreach (string p in new[] { "itemparent/severItemObj(Clone)[1]", "okbtn", "loginInGameObj" }) Player.Run("click " + ServerPanel + p);
+        Player.Run("wait 5");
+    }
+
+    /// Runs the commands, one a line, and returns what the screen shows after them.
+    public static string Do(params string[] commands)
+    {
+        foreach (string c in commands) Player.Run(c);
+        return Player.Screen();
+    }
+}
