@@ -21,6 +21,8 @@ static class GameRun
         Server = new Server(s);
         Server.Start();
         string assets = Path.Combine(Application.dataPath, "StreamingAssets");
+        foreach (string f in Directory.GetFiles(Path.Combine(assets, "Config")))
+            File.Copy(f, Path.Combine(Directory.CreateDirectory(Path.Combine(s.WebRoot, "Config")).FullName, Path.GetFileName(f)));
         File.WriteAllText(Path.Combine(s.WebRoot, "ver_config.xml"), File.ReadAllText(Path.Combine(assets, "ver_config.xml")).Replace(":8080/", ":" + s.Http + "/"));
         string file = File.ReadAllText(Path.Combine(assets, "version.xml"))
             .Replace("\"9000\"", "\"" + s.Gateway + "\"").Replace("\"9001\"", "\"" + s.RelayGateway + "\"").Replace("\"9002\"", "\"" + s.Notify + "\"");

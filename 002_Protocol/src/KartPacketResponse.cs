@@ -261,9 +261,14 @@ public sealed class KartPacketResponse
 		KartHeadIconConfig.Instance.addKartFace(rep.GetConf_face_list());
 		KartLottoConfig.Instance.SetLottoConfig(rep.GetConf_treasure_list());
 		KartActivityConfig.Instance.addnewSportConfigDic(rep.GetConf_sport_list());
+		foreach (t_conf_login_reward conf in rep.GetConf_login_reward_list())
+		{
+			SevenDayLoginConfig.Instance.addSevenDayLoginReward(new SevenDayLoginReward { id = conf.GetIdx(), day = conf.GetDay_idx(), item_type = conf.GetItem_type(), item_num = conf.GetItem_num(), item_id = conf.GetItem_idx(), desc = conf.GetDesc(), doubleviplevel = conf.GetDouble_award_vip_level() });
+		}
 		AchievementPanelCell.Configs = rep.GetConf_achievement_list();
 		MissionPanelCell.Configs = rep.GetConf_mission_list();
 		StorePveMaps(rep.GetConf_pve_list(), rep.GetConf_pve_point_list());
+		PveManager.Instance.InitConfs(rep.GetConf_pve_ai_list(), rep.GetConf_pve_point_list());
 		KartPacketRequest.RushLoginGameRequest();
 		return true;
 	}
@@ -540,7 +545,7 @@ public sealed class KartPacketResponse
 				cp.track_small_pic = track.Asset;
 				cp.track_name = track.MapName;
 			}
-			cp.ai = "pve/" + conf.GetAi();
+			cp.ai = conf.GetAi();
 			cp.main_conditions = ToCondition(conf.GetConditions_1_type(), conf.GetConditions_1_symbol(), conf.GetConditions_1_value(), conf.GetConditions_1_desc(), conf.GetConditions_1_progress());
 			cp.conditions_1 = ToCondition(conf.GetConditions_2_type(), conf.GetConditions_2_symbol(), conf.GetConditions_2_value(), conf.GetConditions_2_desc(), conf.GetConditions_2_progress());
 			cp.conditions_2 = ToCondition(conf.GetConditions_3_type(), conf.GetConditions_3_symbol(), conf.GetConditions_3_value(), conf.GetConditions_3_desc(), conf.GetConditions_3_progress());
@@ -719,8 +724,11 @@ public sealed class KartPacketResponse
 		if (rep.GetCode() != OK) return Fail(rep.GetCode());
 		Logic_Manager.Instance.showNetLoading(false);
 		KartOptions.Instance.KartLoginDay = rep.GetMonthMarkCount();
-		KartOptions.Instance.KartIsFirstDay = false;
 		SevenDayLoginConfig.Instance.todayaward = rep.GetMarkAwardInfo();
+		// The popups to show in turn (DayAwardMain clears KartIsFirstDay once they are shown).
+		SevenDayLoginConfig.Instance.showPopupNum[0] = rep.GetMarkAwardInfo() != null;
+		SevenDayLoginConfig.Instance.showPopupNum[1] = rep.GetVipMarkAwardInfo().Count > 0;
+		SevenDayLoginConfig.Instance.showPopupNum[2] = SevenDayLoginConfig.Instance.daycardSilverNum > 0;
 		KartOptions.Instance.SetAward(rep.GetMarkAwardInfo());
 		SevenDayLoginConfig.Instance.clearVipLoginReward();
 		foreach (LottoAwardInfo award in rep.GetVipMarkAwardInfo())

@@ -11,6 +11,7 @@ public class MailController : UIMobile
 
 	public GameObject accept;
 	public GameObject allaccept;
+	public GameObject delete;
 
     public GameObject powtab;
     public GameObject systab;
@@ -953,6 +954,7 @@ public class MailController : UIMobile
 
  		UIEventListener listener_allaccept = UIEventListener.Get(allaccept);
     	listener_allaccept.onClick += OnAllAccept;
+		UIEventListener.Get(delete).onClick += OnDelete;
         
         Core.EventSystem.setFriendInfotofight += fightWithSomeOne;
     }
@@ -983,6 +985,7 @@ public class MailController : UIMobile
 
         UIEventListener listener_allaccept = UIEventListener.Get(allaccept);
         listener_allaccept.onClick -= OnAllAccept;
+        UIEventListener.Get(delete).onClick -= OnDelete;
 
         Core.EventSystem.setFriendInfotofight -= fightWithSomeOne;
     }

@@ -50,7 +50,7 @@ public class MissionPanelCell : MonoBehaviour {
     /// </summary>
     void EventSystem_MissionDoResp(MissionDoRep resp)
     {
-        if (mission != null &&
+        if (mission != null && mission.GetAwardStatus() == 0 &&
             mission.GetMissionIdx() == resp.GetMissionIdx())
         {
             #region TalkingData

@@ -83,12 +83,22 @@ namespace GameServer
                     foreach (PropertyInfo f in req.GetProperties(Own).Where(f => f.CanWrite && f.Name != "Packet"))
                         p.GetMethod("Set" + f.Name)?.Invoke(packet, new[] { Read(body, f.PropertyType) });
                 }
-                record.Apply(packet);
                 MethodInfo setRep = p.GetMethod("SetRep");
+                var when = setRep == null ? null : record.When(packet, setRep.GetParameters()[0].ParameterType.Name);
+                // A request the seed refuses (a "when" row with a code) changes nothing.
+                if (when?["code"] == null || when["code"].ToString() == "0") record.Apply(packet);
                 if (setRep != null)
                 {
                     object rep = Activator.CreateInstance(setRep.GetParameters()[0].ParameterType);
+                    // The rep's fields that the request names (e.g. the claimed row's index) echo the request, unless the seed says.
+                    foreach (MethodInfo get in p.GetMethods().Where(m => m.Name.StartsWith("Get") && m.Name != "GetRep" && m.GetParameters().Length == 0 && m.DeclaringType == p))
+                    {
+                        MethodInfo set = rep.GetType().GetMethod("S" + get.Name.Substring(1));
+                        object v = get.Invoke(packet, null);
+                        if (set != null && v != null) try { set.Invoke(rep, new[] { Convert.ChangeType(v, set.GetParameters()[0].ParameterType) }); } catch (Exception) { }
+                    }
                     record.Fill(rep, rep.GetType().Name);
+                    if (when != null) record.Fill(rep, when);
                     setRep.Invoke(packet, new[] { rep });
                 }
                 reply.Body = w => WritePacket(w, packet);

@@ -33,14 +33,34 @@ namespace GameServer
 
         /// Calls each SetX(value) of the object with the section's (or the player's) value for X.
         public void Fill(object o, string section) { Fill(o, Data[section] as JsonObject, true); }
+        public void Fill(object o, JsonObject data) { Fill(o, data, false); }
+
+        /// The section's "when" row ("field=value": reply fields) that the request matches, e.g. a refused name's code.
+        public JsonObject When(object request, string section)
+        {
+            var rows = Get(Data[section] as JsonObject, "when") as JsonObject;
+            return rows?.Where(kv =>
+            {
+                string[] c = kv.Key.Split('=');
+                MethodInfo get = request.GetType().GetMethods().FirstOrDefault(m => m.GetParameters().Length == 0 && string.Equals(m.Name, "Get" + c[0], StringComparison.OrdinalIgnoreCase));
+                return string.Equals(get?.Invoke(request, null)?.ToString(), c[1], StringComparison.OrdinalIgnoreCase);
+            }).Select(kv => kv.Value as JsonObject).FirstOrDefault();
+        }
+
         void Fill(object o, JsonObject data, bool player)
         {
             foreach (MethodInfo m in o.GetType().GetMethods().Where(m => m.Name.StartsWith("Set") && m.GetParameters().Length == 1))
             {
                 string key = m.Name.Substring(3);
-                JsonNode n = Get(data, key) ?? (player ? Get(Player, key) : null);
+                JsonNode n = Get(data, key) ?? (player ? Get(Player, key) ?? List(key) : null);
                 if (n != null) m.Invoke(o, new[] { Convert(n, m.GetParameters()[0].ParameterType) });
             }
+        }
+
+        /// A list ("fooDic") is one, wherever its section: the first section holding it.
+        JsonObject List(string key)
+        {
+            return key.EndsWith("Dic", StringComparison.OrdinalIgnoreCase) ? Data.Select(kv => Get(kv.Value as JsonObject, key)).OfType<JsonObject>().FirstOrDefault() : null;
         }
 
         object Convert(JsonNode n, Type t)
@@ -85,6 +105,7 @@ namespace GameServer
                     string key = Player.Select(kv => kv.Key).FirstOrDefault(k => string.Equals(k, f.Key, StringComparison.OrdinalIgnoreCase));
                     if (key != null && f.Value != null) Player[key] = JsonValue.Create(f.Value.ToString());
                 }
+            if (name.StartsWith("Accept")) Accept(fields, name.Substring(0, name.Length - 1) + "p");
             if (!name.StartsWith("Delete") && !name.StartsWith("Read")) return;
             foreach (var f in fields.Where(f => f.Key.EndsWith("Idx") && f.Key != "UserIdx"))
                 foreach (JsonObject section in Data.Select(kv => kv.Value).OfType<JsonObject>())
@@ -95,5 +116,35 @@ namespace GameServer
                     if (name.StartsWith("Delete")) list.Remove(row); else list[row]["isRead"] = true;
                 }
         }
+
+        /// AcceptX moves the attachments of the row named by "fooIdx" in "fooDic" (0: each row whose
+        /// type is the request's "fooType") to the player: money adds up, power fills the oil (the
+        /// reply's power), items go to the bag.
+        void Accept(Dictionary<string, object> fields, string reply)
+        {
+            var idx = fields.FirstOrDefault(f => f.Key.EndsWith("Idx") && f.Key != "UserIdx");
+            JsonObject list = idx.Key == null ? null : List(idx.Key.Substring(0, idx.Key.Length - 3) + "Dic");
+            string row = idx.Value?.ToString(), type = fields.Where(f => f.Key.EndsWith("Type")).Select(f => f.Value.ToString()).FirstOrDefault();
+            foreach (JsonObject mail in (list ?? new JsonObject()).Select(kv => kv.Value).OfType<JsonObject>())
+            {
+                if (row != "0" ? mail["key"]?.ToString() != row : mail["type"]?.ToString() != type) continue;
+                foreach (string money in new[] { "lucci", "silver", "exchange_ticket", "power" })
+                {
+                    string to = money == "power" ? "oil" : money;
+                    Player[to] = N(Player[to]) + N(mail[money]);
+                    mail[money] = 0;
+                }
+                foreach (string bag in new[] { "userItemDic", "userItemCountDic" })
+                    foreach (var item in (mail[bag] as JsonObject ?? new JsonObject()).ToList())
+                    {
+                        var mine = (JsonObject)Player[bag];
+                        if (mine[item.Key] != null && bag == "userItemCountDic") mine[item.Key]["itemCount"] = N(mine[item.Key]["itemCount"]) + N(item.Value["itemCount"]);
+                        else mine[item.Key] = item.Value.DeepClone();
+                        ((JsonObject)mail[bag]).Remove(item.Key);
+                    }
+            }
+            Data[reply] = new JsonObject { ["power"] = Player["oil"].DeepClone() };
+        }
+        static int N(JsonNode n) { return n == null ? 0 : int.Parse(n.ToString()); }
     }
 }

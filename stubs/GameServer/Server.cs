@@ -54,6 +54,7 @@ namespace GameServer
         readonly List<TcpListener> listeners = new List<TcpListener>();
         readonly List<TcpClient> clients = new List<TcpClient>();
         readonly Messages messages = new Messages();
+        readonly Room room = new Room();
         volatile bool running;
 
         public Server(Settings settings = null)
@@ -146,8 +147,12 @@ namespace GameServer
                 SrcServerInstance = request.DestServerInstance, DestServerInstance = request.SrcServerInstance, Reserved1 = request.Reserved1
             };
             if (request.DestServerInstance != ProtocolConstants.INST_SYS)
-                lock (Record) messages.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record, Settings.Unpaid);
-            return Frame(reply.WriteTo);
+                lock (Record) if (!room.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record)) messages.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record, Settings.Unpaid);
+            Reply push = room.Push;
+            room.Push = null;
+            if (push == null) return Frame(reply.WriteTo);
+            push.SrcServerInstance = reply.SrcServerInstance; push.DestServerInstance = reply.DestServerInstance; push.Reserved1 = reply.Reserved1;
+            return Frame(reply.WriteTo).Concat(Frame(push.WriteTo)).ToArray();
         }
 
         // Relay for one-player rooms: regist, link and heart are answered; dispatches reach no one else.

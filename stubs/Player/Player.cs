@@ -19,7 +19,10 @@ namespace Player
             { "track_init", new[] { "InitScene", "BackgroundWorker", "MessageBox" } },
             { "track_resource_load", new[] { "ResourceLoadScene", "BackgroundWorker", "MessageBox" } },
             { "track_mainmenu", new[] { "MenuScene", "top_bar", "BackgroundWorker", "MessageBox" } },
-            { "track_game", new[] { "BackgroundWorker", "MessageBox" } },
+            { "track_game", new[] { "LevelLoad", "BackgroundWorker", "MessageBox" } },
+            { "track_forest", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
+            { "track_desert", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
+            { "track_town", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
         };
 
         readonly TextWriter output;
@@ -35,7 +38,16 @@ namespace Player
             {
                 var types = scene.Value.Select(n => game.GetType(n)).Where(t => t != null).ToArray();
                 foreach (string n in scene.Value.Where(n => game.GetType(n) == null)) Console.Error.WriteLine(scene.Key + ": " + n + " is not in the build yet");
-                Engine.RegisterScene(scene.Key, types);
+                // A track's scene (its art is not here) films the race with its CameraController's camera, the main one.
+                Engine.RegisterScene(scene.Key, () =>
+                {
+                    foreach (Type t in types)
+                    {
+                        var go = new GameObject(t.Name);
+                        go.AddComponent(t);
+                        if (t.Name == "CameraController") { go.tag = "MainCamera"; go.AddComponent<Camera>(); }
+                    }
+                });
             }
             Engine.RealTime = true;
             Engine.LoadScene("track_init");
@@ -96,13 +108,18 @@ namespace Player
 
         // A path is the names from the root, "a/b/c"; a name that several siblings share gets "[i]".
         static IEnumerable<Transform> Roots() { return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null); }
-        static IEnumerable<Transform> Children(Transform t) { return t == null ? Roots() : t.Cast<Transform>().Where(c => c.gameObject.activeSelf); }
+        // A placeholder's group around a field's object (a holder) is looked through, as Find does.
+        static IEnumerable<Transform> Children(Transform t)
+        {
+            return t == null ? Roots() : t.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Placeholders.IsHolder(c.gameObject) ? Children(c) : new[] { c });
+        }
+        static Transform Parent(Transform t) { Transform p = t.parent; while (p != null && Placeholders.IsHolder(p.gameObject)) p = p.parent; return p; }
 
         static string PathOf(Transform t)
         {
-            var same = Children(t.parent).Where(c => c.name == t.name).ToList();
+            var same = Children(Parent(t)).Where(c => c.name == t.name).ToList();
             string name = same.Count > 1 ? t.name + "[" + same.IndexOf(t) + "]" : t.name;
-            return t.parent == null ? name : PathOf(t.parent) + "/" + name;
+            return Parent(t) == null ? name : PathOf(Parent(t)) + "/" + name;
         }
 
         public static GameObject Find(string path)

@@ -64,10 +64,15 @@ public class UIInput : MonoBehaviour
 
 public class UIProgressBar : MonoBehaviour
 {
-    public UIWidget foregroundWidget;
+    UIWidget mForeground;
     float mValue = 1f;
 
-    void Awake() { if (foregroundWidget == null) foregroundWidget = StandIn.Child<UISprite>(this, "foregroundWidget"); }
+    /// <summary>A placeholder bar makes its foreground when first asked (its owner may ask before its Awake).</summary>
+    public UIWidget foregroundWidget
+    {
+        get { return mForeground != null ? mForeground : (mForeground = StandIn.Child<UISprite>(this, "foregroundWidget")); }
+        set { mForeground = value; }
+    }
     public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
 
     /// <summary>The alpha of the bar's widgets (its own object's and the foreground).</summary>

@@ -51,7 +51,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var g = new GameObject(src.name) { tag = src.tag, layer = src.layer, placeholder = src.placeholder };
+            var g = new GameObject(src.name) { tag = src.tag, layer = src.layer, placeholder = src.placeholder, holder = src.holder };
             g.activeSelfValue = src.activeSelfValue;
             map[src] = g;
             map[src.transform] = g.transform;

@@ -12,6 +12,7 @@ namespace UnityEngine
         internal bool keepOnLoad;   // DontDestroyOnLoad
         internal bool isAsset;      // a prefab from Resources: outside the scene, gets no messages
         internal bool placeholder;  // stands for scene or prefab content that is not here
+        internal bool holder;       // a placeholder's group around a field's object, left out of names and paths
         Transform trans;
 
         public string tag = "Untagged";
@@ -69,6 +70,9 @@ namespace UnityEngine
         {
             if (t == typeof(Collider)) return typeof(BoxCollider);
             if (t == typeof(Renderer)) return typeof(MeshRenderer);
+            // An abstract stand-in (a plugin's base class, e.g. a tween): its first concrete kind by name.
+            if (t.IsAbstract && !t.IsInterface && Cloner.IsStandIn(t))
+                return t.Assembly.GetTypes().Where(s => s.IsSubclassOf(t) && !s.IsAbstract).OrderBy(s => s.Name).FirstOrDefault() ?? t;
             return t;
         }
         internal bool CanAdd(Type t)

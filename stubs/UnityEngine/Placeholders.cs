@@ -9,9 +9,10 @@ namespace UnityEngine
 {
     public static class Placeholders
     {
-        /// How many elements a null or empty serialized array (or list) of objects gets.
-        public static int ArrayLength = 3;
-        const int Depth = 2;
+        /// How many elements a null or empty serialized array (or list) of objects gets: enough for
+        /// the fixed rows of cells the code indexes up to a constant (six cards a garage page).
+        public static int ArrayLength = 6;
+        const int Depth = 4;
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         /// Gives every null serialized GameObject/Component field of the behaviours under root a child
@@ -25,6 +26,7 @@ namespace UnityEngine
         /// Marks an object as a placeholder: GetComponent adds what it lacks, Find makes missing children.
         public static void Mark(GameObject go) { go.placeholder = true; }
         public static bool IsPlaceholder(GameObject go) { return go.placeholder; }
+        public static bool IsHolder(GameObject go) { return go.holder; }
 
         static void Fill(Component c, int depth)
         {
@@ -56,13 +58,23 @@ namespace UnityEngine
                 }
         }
 
+        // In a scene a field's object sits in a group of its own (a badge, a row), so code hiding
+        // "x.transform.parent" hides that group, not the owner: the child goes in a holder, which
+        // Find and the Player's paths look through.
+        static Transform MakeHeld(Transform owner, string name)
+        {
+            Transform holder = MakeChild(owner, name);
+            holder.gameObject.holder = true;
+            return MakeChild(holder, name);
+        }
+
         static Object Make(Component owner, string name, Type t, int depth)
         {
-            if (t == typeof(GameObject)) return MakeChild(owner.transform, name).gameObject;
+            if (t == typeof(GameObject)) return MakeHeld(owner.transform, name).gameObject;
             Type ct = GameObject.ConcreteType(t);
             if (ct.IsAbstract || ct.IsInterface || t == typeof(Object)) return null;
             if (!typeof(Component).IsAssignableFrom(ct)) return (Object)Activator.CreateInstance(ct, true);
-            Transform child = MakeChild(owner.transform, name);
+            Transform child = MakeHeld(owner.transform, name);
             if (ct == typeof(Transform)) return child;
             Component added = child.gameObject.AddComponent(ct);
             if (depth > 0) Fill(added, depth - 1);

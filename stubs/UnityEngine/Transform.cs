@@ -52,20 +52,30 @@ namespace UnityEngine
             Transform t = this;
             foreach (string part in name.Split('/'))
             {
-                Transform next = t.children.FirstOrDefault(c => c.name == part);
+                Transform next = t.Named(part);
                 if (next == null) next = Placeholders.MakeChild(t, part);
                 t = next;
             }
             return t;
         }
         public Transform FindChild(string name) { return Find(name); }
+        // A child by name, looking through placeholder groups (holders) as if they were not there.
+        Transform Named(string name)
+        {
+            foreach (Transform c in children)
+            {
+                Transform found = c.gameObject.holder ? c.Named(name) : c.name == name ? c : null;
+                if (found != null) return found;
+            }
+            return null;
+        }
         internal Transform FindExisting(string path)
         {
             Transform t = this;
             foreach (string part in path.Split('/'))
             {
                 if (part.Length == 0) continue;
-                t = t.children.FirstOrDefault(c => c.name == part);
+                t = t.Named(part);
                 if (t == null) return null;
             }
             return t;
