@@ -169,7 +169,7 @@ public class AchievementPanelCell : MonoBehaviour
     {
         // Every live cell receives each reply; only the cell whose achievement index matches
         // handles it.
-        if (info_ == null || info_.GetAchievementIdx() != rep.GetAchievementIdx())
+        if (info_ == null || info_.GetAwardStatus() != 0 || info_.GetAchievementIdx() != rep.GetAchievementIdx())
         {
             return;
         }

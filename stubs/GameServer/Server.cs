@@ -55,6 +55,7 @@ namespace GameServer
         readonly List<TcpClient> clients = new List<TcpClient>();
         readonly Messages messages = new Messages();
         readonly Room room = new Room();
+        readonly Chat chat = new Chat();
         volatile bool running;
 
         public Server(Settings settings = null)
@@ -147,9 +148,9 @@ namespace GameServer
                 SrcServerInstance = request.DestServerInstance, DestServerInstance = request.SrcServerInstance, Reserved1 = request.Reserved1
             };
             if (request.DestServerInstance != ProtocolConstants.INST_SYS)
-                lock (Record) if (!room.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record)) messages.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record, Settings.Unpaid);
-            Reply push = room.Push;
-            room.Push = null;
+                lock (Record) if (!room.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record) && !chat.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record)) messages.Answer(request.MessageId, body.Skip(41).ToArray(), reply, Record, Settings.Unpaid);
+            Reply push = room.Push ?? chat.Push;
+            room.Push = chat.Push = null;
             if (push == null) return Frame(reply.WriteTo);
             push.SrcServerInstance = reply.SrcServerInstance; push.DestServerInstance = reply.DestServerInstance; push.Reserved1 = reply.Reserved1;
             return Frame(reply.WriteTo).Concat(Frame(push.WriteTo)).ToArray();

@@ -50,6 +50,7 @@ namespace Player
                 });
             }
             Engine.RealTime = true;
+            Engine.QuitRequested = false;
             Engine.LoadScene("track_init");
             Engine.Step();
         }

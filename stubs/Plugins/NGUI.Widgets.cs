@@ -50,7 +50,13 @@ public class UIBasicSprite : UIWidget
 
 public class UISprite : UIBasicSprite
 {
-    [System.NonSerialized] public UIAtlas atlas;
+    UIAtlas mAtlas;
+    /// <summary>A placeholder's sprite stands for prefab art that is missing: it answers a blank atlas.</summary>
+    public UIAtlas atlas
+    {
+        get { if (mAtlas == null && UnityEngine.Placeholders.IsPlaceholder(gameObject)) mAtlas = gameObject.AddComponent<UIAtlas>(); return mAtlas; }
+        set { mAtlas = value; }
+    }
     public string spriteName;
 
     public override void MakePixelPerfect()

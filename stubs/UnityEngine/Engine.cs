@@ -22,7 +22,7 @@ namespace UnityEngine
         /// When true, Run keeps pace with the wall clock (so network replies can arrive between frames).
         public static bool RealTime;
         /// Set by Application.Quit.
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
 
         // ---- scenes (host API) ----
         public static void RegisterScene(string name, Action build)

@@ -130,6 +130,9 @@ namespace Protocol
     
     public override RushPacket Write(SelriRex.DataStreamWriter dest) {
       dest.Write(this.userIdx);
+      byte[] sessionKey_bytes = System.Text.Encoding.UTF8.GetBytes(this.sessionKey);
+      dest.Write(sessionKey_bytes.Length);
+      dest.Write(sessionKey_bytes);
       if ((this.rep != null)) {
         dest.Write(((byte)(1)));
         this.rep.Write(dest);
@@ -137,9 +140,6 @@ namespace Protocol
       else {
         dest.Write(((byte)(0)));
       }
-      byte[] sessionKey_bytes = System.Text.Encoding.UTF8.GetBytes(this.sessionKey);
-      dest.Write(sessionKey_bytes.Length);
-      dest.Write(sessionKey_bytes);
 
       return this;
     }
