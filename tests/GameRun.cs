@@ -14,6 +14,8 @@ static class GameRun
 
     public static void Launch(Func<string, string> version = null)
     {
+        // A new launch is a new player: the last one's connections go first.
+        foreach (ServerNode node in Enum.GetValues(typeof(ServerNode))) ServerNodeMgr.Instance.Close(node);
         Server?.Stop();
         var s = Settings.Load();
         s.Http = s.Gateway = s.Game = s.RelayGateway = s.Relay = s.Notify = 0;
@@ -29,18 +31,23 @@ static class GameRun
         file = version == null ? file : version(file);
         if (file != null) File.WriteAllText(Path.Combine(s.WebRoot, "version.xml"), file);
         Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", s.WebRoot);
+        // A fresh start, as a new process has it: no window of an earlier run, no platform login yet.
+        Core.EventSystem.RaiseWindowsDestroyAll();
+        InitScene.isCanToNext = false;
         Player = new Player.Player(TextWriter.Null);
         Player.Load();
         Player.Run("wait 3");
     }
 
     /// Launches and goes through the notice and the second server row to the main menu.
-    public static void ToMainMenu()
+    public static void ToMainMenu(Action<Record> seed = null)
     {
         Launch();
+        seed?.Invoke(Server.Record);
         Player.Run("click " + ServerPanel + "Notice_okbtn");
         foreach (string p in new[] { "itemparent/severItemObj(Clone)[1]", "okbtn", "loginInGameObj" }) Player.Run("click " + ServerPanel + p);
-        Player.Run("wait 5");
+        for (int i = 0; i < 40 && Application.loadedLevelName != "track_mainmenu"; i++) Player.Run("wait 0.25");
+        Player.Run("wait 2");
     }
 
     /// Runs the commands, one a line, and returns what the screen shows after them.

@@ -20,7 +20,7 @@ public class InputController
     /// Tilt steering is on only when the saved GRAVITY preference is 1; read once when the instance
     /// is created.
     /// </summary>
-    private bool                analogSteer_ = PlayerPrefs.GetInt("GRAVITY",0) == 1;
+    private bool                analogSteer_ = PlayerPrefs.GetInt(KartOptions.Instance.CharID + "GRAVITY",0) == 1;
 
     private InputControllerType type_;
 

@@ -10,7 +10,7 @@ public class Logic_Manager
 	private static Logic_Manager instance_;
 
 	// The PVP director camera, switched in the settings and the pause menu.
-	public bool DirectorSwitch = false;
+	public bool DirectorSwitch = PlayerPrefs.GetInt("DIRECTOR", 0) == 1;
 
 	// True from the relay login until the game login answers.
 	public bool isLoggingRelay = false;
