@@ -244,7 +244,9 @@ public sealed class KartPacketResponse
 		}
 		foreach (t_conf_oil_money conf in rep.GetConf_oil_money_list())
 		{
-			UserBuyManager.Instance.AddBuyItem(ToOilMoney(conf));
+			// A later login brings the same table again.
+			if (UserBuyManager.Instance.GetItemById(conf.GetIdx()) == null)
+				UserBuyManager.Instance.AddBuyItem(ToOilMoney(conf));
 		}
 		foreach (t_conf_vip conf in rep.GetConf_vip_list().Values)
 		{
