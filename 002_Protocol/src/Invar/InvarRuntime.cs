@@ -121,8 +121,11 @@ namespace Invar {
             // string must match exactly, including the "t_conf_" prefix.
             ret.Add("t_conf_attribute_point", typeof(Protocol.t_conf_attribute_point));
             ret.Add("t_conf_bingo", typeof(Protocol.t_conf_bingo));
+            ret.Add("t_conf_bingo_treasure", typeof(Protocol.t_conf_bingo_treasure));
             ret.Add("t_conf_composition", typeof(Protocol.t_conf_composition));
             ret.Add("t_conf_const", typeof(Protocol.t_conf_const));
+            ret.Add("t_conf_decomposition", typeof(Protocol.t_conf_decomposition));
+            ret.Add("t_conf_egg", typeof(Protocol.t_conf_egg));
             ret.Add("t_conf_game_item_probability", typeof(Protocol.t_conf_game_item_probability));
             ret.Add("t_conf_item", typeof(Protocol.t_conf_item));
             ret.Add("t_conf_item_upgrade", typeof(Protocol.t_conf_item_upgrade));
@@ -137,6 +140,8 @@ namespace Invar {
             ret.Add("t_conf_questionnaire", typeof(Protocol.t_conf_questionnaire));
             ret.Add("t_conf_shop", typeof(Protocol.t_conf_shop));
             ret.Add("t_conf_skill", typeof(Protocol.t_conf_skill));
+            ret.Add("t_conf_skill_random", typeof(Protocol.t_conf_skill_random));
+            ret.Add("t_conf_skill_treasure", typeof(Protocol.t_conf_skill_treasure));
             ret.Add("t_conf_speed_force", typeof(Protocol.t_conf_speed_force));
             ret.Add("t_conf_track_definition", typeof(Protocol.t_conf_track_definition));
             ret.Add("t_conf_treasure", typeof(Protocol.t_conf_treasure));
@@ -222,6 +227,8 @@ namespace Invar {
             ret.Add("PvpTeamResultRep", typeof(Protocol.PvpTeamResultRep));
             ret.Add("ReadMailReq", typeof(Protocol.ReadMailReq));
             ret.Add("ReadMailRep", typeof(Protocol.ReadMailRep));
+            ret.Add("RegisterReq", typeof(Protocol.RegisterReq));
+            ret.Add("RegisterRep", typeof(Protocol.RegisterRep));
             ret.Add("SaleItemReq", typeof(Protocol.SaleItemReq));
             ret.Add("SaleItemRep", typeof(Protocol.SaleItemRep));
             ret.Add("SearchUserReq", typeof(Protocol.SearchUserReq));

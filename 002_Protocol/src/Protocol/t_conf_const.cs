@@ -36,7 +36,7 @@ namespace Protocol
         [Invar.InvarRule("int32", "1")]
         public int GetValue() { return value; }
         [Invar.InvarRule("int32", "1")]
-        public t_conf_const SetValue(int value) { value = value; return this; }
+        public t_conf_const SetValue(int value) { this.value = value; return this; }
 
         public override RushPacket Read(BinaryReader from_)
         {

@@ -1,0 +1,81 @@
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// Account, main menu navigation, top bar and settings (issue 9), through the Player against the stand-in servers.
+public class AccountMenuJobTests
+{
+    const string Menu = "GUIManager/CENTER/main_menu/", Set = "GUIManager/CENTER/setting/", Nick = "GUIManager/CENTER/create_user/";
+    static Server menuServer;
+
+    /// The main menu of the seed player, launched again if another run came in between.
+    static void ToMenu()
+    {
+        if (menuServer != null && menuServer == GameRun.Server) return;
+        GameRun.ToMainMenu();
+        GameRun.Do("wait 4");
+        menuServer = GameRun.Server;
+    }
+
+    static string Text(string key) { return AssetSysTextManager.Inst.GetText(key); }
+
+    [Fact]
+    public void B1_CreateCharacterRefusedNamesThenAFemaleDriver()
+    {
+        GameRun.ToMainMenu(r => r.Player["name"] = "");
+        Assert.Contains(Nick + "ok_btn", GameRun.Do("wait 1"));
+        Assert.Matches("create_user/nick_name  input \"[A-Za-z]+\"", GameRun.Do("click " + Nick + "random_nick_name_btn"));
+        foreach (var refused in new[] { "Bram NICK_NAME_REPEAT", "Ayla! NAME_ILLEGAL", "Maximiliankartrider NAME_LONGTH_OVERFLOW", "Admin NAME_ILLEGAL" })
+        {
+            string[] w = refused.Split(' ');
+            Assert.Contains("errorTip  label \"" + Text(w[1]) + "\"", GameRun.Do("type " + Nick + "nick_name " + w[0], "click " + Nick + "ok_btn", "wait 0.4"));
+            GameRun.Do("wait 1.2");
+        }
+        string screen = GameRun.Do("click " + Nick + "sex_female", "type " + Nick + "nick_name Zora", "click " + Nick + "ok_btn", "wait 1.5");
+        Assert.Contains("top_bar/name  label \"Zora\"", screen);
+        Assert.Contains("top_bar/head  sprite face_2", screen);
+        Assert.Equal("402", GameRun.Server.Record.Player["itemChar"].ToString());
+        Assert.Equal(5, GameRun.Server.Received.Count(id => id == 1026));
+    }
+
+    [Fact]
+    public void B3_PersonalCardShowsRankLevelExpAndWinRate()
+    {
+        ToMenu();
+        // The win rate is the last rank reply's: the second opening shows it.
+        GameRun.Do("click " + Menu + "personDetail", "wait 1", "click GUIManager/CENTER/personal_info/close", "wait 1.2");
+        string card = GameRun.Do("click " + Menu + "personDetail", "wait 1");
+        foreach (string shown in new[] { "rank  label \"2\"", "level  label \"LV.1\"", "exp  label \"1500/", "winrate  label \"70%\"", "score  label \"250\"", "scoreLevel  sprite level_3" })
+            Assert.Contains("GUIManager/CENTER/personal_info/" + shown, card);
+        Assert.DoesNotContain("personal_info/", GameRun.Do("click GUIManager/CENTER/personal_info/close", "wait 1"));
+    }
+
+    [Fact]
+    public void C2_MainMenuButtonsOpenTheirWindows()
+    {
+        ToMenu();
+        string[] pairs = { "pvebtn pve_map", "mailbtn mail", "treasureBtn treasure", "assignBtn assign", "missionBtn mission", "pvpbtn pvp_match",
+            "menu_friend_icon friend", "menu_rank_icon rank", "menu_reward_icon achievement", "oilBtn popup_money_shop_new", "beibaoBtn bag",
+            "talkBtn chat_dialog", "activityBtn activity", "vipBtn vipdetail", "monthBtn month_card" };
+        foreach (string[] p in pairs.Select(p => p.Split(' ')))
+            Assert.Contains("GUIManager/CENTER/" + p[1] + "/", GameRun.Do("click " + Menu + p[0], "wait 1.3"));
+        menuServer = null;
+    }
+
+    [Fact]
+    public void S1_to_S6_SettingsKeptAcrossARestart()
+    {
+        ToMenu();
+        Assert.Contains(Set + "music_on_btn  toggle True", GameRun.Do("click " + Menu + "menu_set_icon", "wait 1"));
+        string[] off = { "music_off_btn", "sound_off_btn", "auto_on_btn", "gravity_on_btn", "graphic_low_btn" };
+        GameRun.Do(off.Select(b => "click " + Set + b).Concat(new[] { "click " + Set + "close_btn", "wait 1" }).ToArray());
+        Assert.DoesNotContain(Set, GameRun.Player.Screen());
+        menuServer = null;
+        ToMenu();
+        string screen = GameRun.Do("click " + Menu + "menu_set_icon", "wait 1");
+        foreach (string b in off) Assert.Contains(Set + b + "  toggle True", screen);
+        Assert.Equal(new[] { 0, 0, 1, 1, 0 }, new[] { "MUSIC", "SOUND", "DIRECTOR", KartOptions.Instance.CharID + "GRAVITY", "exFixedScreenDPIstate" }.Select(k => PlayerPrefs.GetInt(k)));
+        GameRun.Do("click " + Set + "music_on_btn", "click " + Set + "sound_on_btn", "click " + Set + "auto_off_btn", "click " + Set + "gravity_off_btn", "click " + Set + "graphic_mid_btn", "click " + Set + "close_btn", "wait 1");
+    }
+}
