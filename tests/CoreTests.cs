@@ -12,6 +12,8 @@ using Xunit;
 /// </summary>
 public class CoreTests
 {
+    public CoreTests() { GameRun.Stop(); }
+
     [Fact]
     public void LoginInfoReplyFillsThePlayerAndFinishesTheLogin()
     {

@@ -4,6 +4,8 @@ using Xunit;
 /// <summary>First-commit behaviours that run on the engine alone, over frames.</summary>
 public class EngineBehaviourTests
 {
+    public EngineBehaviourTests() { GameRun.Stop(); }
+
     [Fact]
     public void BackgroundWorkerRunsTheMethodAfterTheDelay()
     {

@@ -50,6 +50,16 @@ static class GameRun
         Player.Run("wait 2");
     }
 
+    /// Ends a launched game's connections and servers, then lets the frames take what they had
+    /// queued (a reply's scene change), so a test of its own objects is not disturbed.
+    public static void Stop()
+    {
+        foreach (ServerNode node in Enum.GetValues(typeof(ServerNode))) ServerNodeMgr.Instance.Close(node);
+        Server?.Stop();
+        Server = null;
+        Engine.Run(0.5f);
+    }
+
     /// Runs the commands, one a line, and returns what the screen shows after them.
     public static string Do(params string[] commands)
     {

@@ -11,6 +11,8 @@ public class GameplayTests
 {
     const float START = KartManager.READY_DELAY + KartManager.START_LIGHTS;
 
+    public GameplayTests() { GameRun.Stop(); }
+
     static KartManager Race(int gates, params KartParameter[] karts)
     {
         KartManager km = KartManager.Instance;

@@ -16,12 +16,11 @@ public class StartTests
     });
 
     [Fact]
-    public void A1_VersionFileMissingOrBadShowsItsMessageBox()
+    public void A1_VersionFileMissingShowsItsMessageBox()
     {
+        // The bad and the forced-upgrade files are CoreTests' version check.
         GameRun.Launch(v => null);
         Assert.Contains("MessageBox/message  label \"" + AssetSysTextManager.Inst.GetText("LT_CANNOT_CONNECT_SERVER"), GameRun.Player.Screen());
-        GameRun.Launch(v => "<version/>");
-        Assert.Contains("MessageBox/message  label \"" + AssetSysTextManager.Inst.GetText("LT_VERSION_ERROR"), GameRun.Player.Screen());
     }
 
     [Fact]
