@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using GameServer;
 using UnityEngine;
@@ -77,5 +78,88 @@ public class AccountMenuJobTests
         foreach (string b in off) Assert.Contains(Set + b + "  toggle True", screen);
         Assert.Equal(new[] { 0, 0, 1, 1, 0 }, new[] { "MUSIC", "SOUND", "DIRECTOR", KartOptions.Instance.CharID + "GRAVITY", "exFixedScreenDPIstate" }.Select(k => PlayerPrefs.GetInt(k)));
         GameRun.Do("click " + Set + "music_on_btn", "click " + Set + "sound_on_btn", "click " + Set + "auto_off_btn", "click " + Set + "gravity_off_btn", "click " + Set + "graphic_mid_btn", "click " + Set + "close_btn", "wait 1");
+    }
+
+    [Fact]
+    public void S9_ConfirmBoxCancelClosesItAndOkRunsItsCallback()
+    {
+        ToMenu();
+        const string Info = "GUIManager/CENTER/pve_map/maps0/infoPanel/";
+        KartOptions.Instance.CurrnetOil = 0;
+        GameRun.Do("click " + Menu + "pvebtn", "wait 3", "click GUIManager/CENTER/pve_map/maps0/p0", "wait 2");
+        Assert.Contains("MessageBox/message  label \"" + Text("NO_POWER_FOR_MATCH") + "\"", GameRun.Do("click " + Info + "start", "wait 1"));
+        int shops = GameRun.Server.Received.Count(id => id == 3328);
+        Assert.DoesNotContain("MessageBox/", GameRun.Do("click MessageBox/bty_cancel", "wait 1"));
+        Assert.Contains("popup_money_shop_new/", GameRun.Do("click " + Info + "start", "wait 1", "click MessageBox/bty_ok", "wait 2"));
+        Assert.Equal(shops + 1, GameRun.Server.Received.Count(id => id == 3328));
+        menuServer = null;
+    }
+
+    [Fact]
+    public void S8_SoundEventsPlayTheirClipsUnlessSoundIsOff()
+    {
+        ToMenu();
+        AudioSource source = GameObject.Find("AudioManager").GetComponentInChildren<AudioSource>();
+        Core.EventSystem.PlayButtonClickSound();
+        Assert.Equal("ui_button", source.played.Last());
+        int played = source.played.Count;
+        GameRun.Do("click " + Menu + "menu_set_icon", "wait 1", "click " + Set + "sound_off_btn");
+        Core.EventSystem.PlayButtonClickSound();
+        Assert.Equal(played, source.played.Count);
+        GameRun.Do("click " + Set + "sound_on_btn", "click " + Set + "close_btn", "wait 1");
+    }
+
+    [Fact]
+    public void C8_AServerBroadcastScrollsAcrossTheMarquee()
+    {
+        ToMenu();
+        var news = new BroadCastPacket();
+        news.broadCastList.Add(new BroadCastPacket.BroadCast { uId = 7, broadCastType = 1, eventName = "Bram won a gold kart" });
+        GameRun.Server.Push(GameRun.Server.Settings.Game, new Reply(0x1001) { Body = news.WriteTo }.WriteTo);
+        Assert.Contains("BroadCast/label  label \"Bram won a gold kart\"", GameRun.Do("wait 1"));
+    }
+
+    [Fact]
+    public void A10_ALoginWithoutActivationCodeOpensTheGateAndCancelGoesBack()
+    {
+        menuServer = null;
+        GameRun.ToMainMenu(r => r.Data["LoginRep"]["code"] = 2030);
+        Assert.Contains("GUIManager/CENTER/active_number/ok_btn", GameRun.Player.Screen());
+        Assert.Contains(GameRun.ServerPanel, GameRun.Do("click GUIManager/CENTER/active_number/cancle_btn", "wait 3"));
+    }
+
+    [Fact]
+    public void S7_SettingsHideUserCentreAndBindOnADesktopAndQuitEndsTheGame()
+    {
+        ToMenu();
+        string set = GameRun.Do("click " + Menu + "menu_set_icon", "wait 1");
+        Assert.DoesNotContain(Set + "usercenter_btn", set);
+        Assert.DoesNotContain(Set + "bindaccount_btn", set);
+        GameRun.Do("click " + Set + "game_off_btn");
+        Assert.True(Engine.QuitRequested);
+        menuServer = null;
+    }
+
+    [Fact]
+    public void T4_PacketsSentAndReceivedAreTracedInTheLog()
+    {
+        ToMenu();
+        string log = File.ReadAllText(Application.persistentDataPath + "/Log.txt");
+        Assert.Contains("Info: S [Protocol.LoginReq]", log);
+        Assert.Contains("Info: R [Protocol.LoginReq]", log);
+    }
+
+    [Fact]
+    public void B2_HeadChosenOnTheCardShowsOnTheCardAndTheTopBar()
+    {
+        ToMenu();
+        const string Card = "GUIManager/CENTER/personal_info/";
+        GameRun.Do("click " + Menu + "personDetail", "wait 1");
+        Assert.Contains(Card + "head/heads1/CharAtlas  sprite face_3", GameRun.Do("click " + Card + "photo", "wait 1"));
+        string shown = GameRun.Do("click " + Card + "head/heads1/CharAtlas", "click " + Card + "head/ok", "wait 1");
+        Assert.Contains(Card + "headicon  sprite face_3", shown);
+        Assert.Contains("top_bar/head  sprite face_3", shown);
+        Assert.Contains(1286, GameRun.Server.Received);
+        GameRun.Do("click " + Card + "close", "wait 1.2");
     }
 }

@@ -16,6 +16,7 @@ static class GameRun
     {
         // A new launch is a new player: the last one's connections go first.
         foreach (ServerNode node in Enum.GetValues(typeof(ServerNode))) ServerNodeMgr.Instance.Close(node);
+        RushNetworkManager.Inst.RushServer?.NotifyClose();
         Server?.Stop();
         var s = Settings.Load();
         s.Http = s.Gateway = s.Game = s.RelayGateway = s.Relay = s.Notify = 0;
@@ -46,6 +47,8 @@ static class GameRun
         seed?.Invoke(Server.Record);
         Player.Run("click " + ServerPanel + "Notice_okbtn");
         foreach (string p in new[] { "itemparent/severItemObj(Clone)[1]", "okbtn", "loginInGameObj" }) Player.Run("click " + ServerPanel + p);
+        // The notify address of the division now chosen, as a new process reads it at its first connect.
+        RushServerInfo.serverInfo.ResetNotify();
         for (int i = 0; i < 40 && Application.loadedLevelName != "track_mainmenu"; i++) Player.Run("wait 0.25");
         Player.Run("wait 2");
     }
@@ -55,9 +58,13 @@ static class GameRun
     public static void Stop()
     {
         foreach (ServerNode node in Enum.GetValues(typeof(ServerNode))) ServerNodeMgr.Instance.Close(node);
+        RushNetworkManager.Inst.RushServer?.NotifyClose();
         Server?.Stop();
         Server = null;
+        // its windows go too, and frames run unpaced again, as before any launch
+        Core.EventSystem.RaiseWindowsDestroyAll();
         Engine.Run(0.5f);
+        Engine.RealTime = false;
     }
 
     /// Runs the commands, one a line, and returns what the screen shows after them.

@@ -11,8 +11,14 @@ public class MailFriendChatJobTests
 
     static string Do(params string[] c) { return GameRun.Do(c); }
     static void Close(string window) { Do("click MessageBox/only_ok", "click " + window + "close", "wait 1"); }
-    static void OpenMail() { Assert.True(Menu.Value); Do("wait 1.5", "click GUIManager/CENTER/main_menu/mailbtn", "wait 2"); }
-    static void OpenFriends() { Assert.True(Menu.Value); Do("wait 1.5", "click GUIManager/CENTER/main_menu/menu_friend_icon", "wait 2"); }
+    static void OpenMail()
+    {
+        Assert.True(Menu.Value);
+        // the menu's buttons stay locked for 5 s after it shows again, until a tutorial step is done
+        Do("wait 4.5", "click GUIManager/CENTER/main_menu/mailbtn", "wait 2");
+        for (int i = 0; i < 10 && !Do().Contains(Mail + "mails1/labelinfo"); i++) Do("wait 0.5");
+    }
+    static void OpenFriends() { Assert.True(Menu.Value); Do("wait 4.5", "click GUIManager/CENTER/main_menu/menu_friend_icon", "wait 2"); }
 
     [Fact]
     public void H2_H3_MailboxTabsPagesAndReadingMarksRead()
@@ -48,7 +54,7 @@ public class MailFriendChatJobTests
     {
         OpenMail();
         Assert.Contains("MessageBox/message  label \"Take the attachment first.\"", Do("click " + Mail + "mails1", "wait 1", "click " + Mail + "delete"));
-        string sys = Do("click MessageBox/only_ok", "click " + Mail + "systab", "click " + Mail + "mails3", "wait 1", "click " + Mail + "delete", "wait 1");
+        string sys = Do("click MessageBox/only_ok", "click " + Mail + "systab", "wait 1.5", "click " + Mail + "mails3", "wait 1", "click " + Mail + "delete", "wait 1");
         Assert.DoesNotContain("labelinfo  label \"Maintenance\"", sys);
         Assert.Contains(2820, GameRun.Server.Received);
         Close(Mail);
@@ -110,8 +116,66 @@ public class MailFriendChatJobTests
     {
         Assert.True(Menu.Value);
         string chat = Do("wait 1.5", "click GUIManager/CENTER/main_menu/talkBtn", "wait 1", "type GUIManager/CENTER/chat_dialog/wordInput Hello!", "click GUIManager/CENTER/chat_dialog/sendBtn", "wait 1");
-        Assert.Contains("chat_dialog/wordChat/10000000/message  label \"Hello!\"", chat);
-        Assert.Contains("chat_dialog/wordChat/10000000/name  label \"Ayla\"", chat);
+        Assert.Matches("chat_dialog/wordChat/\\d+/message  label \"Hello!\"", chat);
+        Assert.Matches("chat_dialog/wordChat/\\d+/name  label \"Ayla\"", chat);
         Do("click GUIManager/CENTER/chat_dialog/closeBtn", "wait 1");
+    }
+
+    [Fact]
+    public void I3_I4_SearchByNameAskRecommendedAndAlreadyFriendsRefused()
+    {
+        OpenFriends();
+        const string Search = Friend + "searchfriendpanel/";
+        string found = Do("click " + Friend + "findFriend", "click MessageBox/only_ok", "type " + Friend + "findFriendInput Gus", "click " + Friend + "findFriend", "wait 2");
+        Assert.Contains(Search + "friends0/name  label \"Gus\"", found);
+        Assert.DoesNotContain(Search + "friends0/name", Do("click " + Search + "friends0", "click " + Friend + "addFriend", "wait 1"));
+        foreach (int id in new[] { 2580, 2562, 2582 }) Assert.Contains(id, GameRun.Server.Received);
+        string bram = Do("click MessageBox/only_ok", "type " + Search + "input Bram", "click " + Search + "searchbtn", "wait 1", "click " + Search + "friends0", "click " + Friend + "addFriend", "wait 1");
+        Assert.Contains("MessageBox/message  label \"The friend request failed.\"", bram);
+        string recommended = Do("click MessageBox/only_ok", "click " + Search + "close", "wait 1", "click " + Friend + "findfourFriend", "wait 1");
+        Assert.Contains(Search + "friends0/name  label \"Hana\"", recommended);
+        Assert.Contains(Friend + "findFriendInput  input \"\"", recommended);
+        Do("click " + Search + "close");
+        Close(Friend);
+    }
+
+    [Fact]
+    public void I11_J1_J2_PrivateChatFromTheListQuickPhraseAndAskFromAChatLine()
+    {
+        const string C = "GUIManager/CENTER/chat_dialog/";
+        OpenFriends();
+        string row = Do().Split('\n').First(l => l.Contains("/name  label \"Dara\"") && l.Contains("friends"));
+        Assert.Contains(C + "targetName  label \"Dara\"", Do("click " + row.Substring(0, row.IndexOf("/name")), "wait 1", "click " + Friend + "talkFriend", "wait 1"));
+        string sent = Do("click " + C + "showQuickMessagePanelBtn", "type " + C + "quickMessageInput0 GoGo!", "click " + C + "quickMessagePanelOkBtn", "click " + C + "quickMessageBtn0", "click " + C + "sendBtn2", "wait 1");
+        Assert.Contains(C + "quickMessageBtn0/Label  label \"GoGo!\"", sent);
+        Assert.Matches(C + "privateChat/\\d+/message  label \"GoGo!\"", sent);
+        var s = GameRun.Server;
+        byte[] name = System.Text.Encoding.UTF8.GetBytes("Gus"), text = System.Text.Encoding.UTF8.GetBytes("Race?");
+        s.Push(s.Settings.Game, new GameServer.Reply(2308) { Body = w => { w.Write(1); w.Write(1); w.Write(1); w.Write(10007); w.Write(name.Length); w.Write(name); w.Write(900); w.Write(text.Length); w.Write(text); w.Write(0L); } }.WriteTo);
+        string line = Do("wait 1").Split('\n').First(l => l.Contains("/name  label \"Gus\"") && l.Contains("wordChat/"));
+        int asks = s.Received.Count(m => m == 2562);
+        Assert.Contains("MessageBox/message  label \"To Gus:\"", Do("click " + line.Substring(0, line.IndexOf("/name")), "click " + C + "addFriendBtn"));
+        Do("click MessageBox/bt_ok", "wait 1", "click MessageBox/only_ok", "click " + C + "closeBtn", "wait 1");
+        Assert.Equal(asks + 1, s.Received.Count(m => m == 2562));
+        Close(Friend);
+    }
+
+    [Fact]
+    public void I9_I10_J3_RoomQuickChatInviteAndAnsweringAnInvite()
+    {
+        const string Room = "GUIManager/CENTER/pvp_start/";
+        OpenFriends();
+        string row = Do().Split('\n').First(l => l.Contains("/name  label \"Dara\"") && l.Contains("friends"));
+        Assert.Contains("MessageBox/message  label \"Drivers ranked B or above can invite.\"", Do("click " + row.Substring(0, row.IndexOf("/name")), "wait 1", "click " + Friend + "inviteFriend"));
+        Close(Friend);
+        Do("wait 1.5", "click GUIManager/CENTER/main_menu/pvpbtn", "wait 1", "click GUIManager/CENTER/pvp_match/friendBtn", "wait 2");
+        Assert.Contains(Room + "player_list0/chatMessage  label \"Good race!\"", Do("click " + Room + "chatBtn", "click " + Room + "chatDialog/quickMessageBtn1", "wait 0.5"));
+        Assert.Contains(Room + "inviteFriend/friends0/name  label \"Finn\"", Do("click " + Room + "player_list1", "wait 1"));
+        Assert.Contains("MessageBox/message  label \"Invitation sent.\"", Do("click " + Room + "inviteFriend/friends0", "click " + Room + "inviteFriend/invite", "wait 1"));
+        var s = GameRun.Server;
+        s.Push(s.Settings.Game, new GameServer.Reply(288) { Body = w => { w.WriteString16("Bram"); w.Write(4242L); w.Write(10002); w.Write(4242L); w.WriteString16("127.0.0.1"); w.Write(s.Settings.Relay); } }.WriteTo);
+        Assert.Contains("MessageBox/message  label \"Bram invites you to race. Join?\"", Do("wait 1"));
+        Do("click MessageBox/bt_ok", "wait 3", "click " + Room + "close_btn", "wait 2");
+        foreach (int id in new[] { 275, 278, 284 }) Assert.Contains(id, s.Received);
     }
 }

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// Missions, achievements, daily sign-in, ranking, activities and coupon (jobs K1-K5, L1-L2, M1, N1)
+/// Missions, achievements, daily sign-in, questionnaire, ranking, activities and coupon (jobs K1-K5, K7, L1-L3, M1, N1)
 /// from the main menu, against the stand-in server's seed and the local config tables.
 public class MissionRankJobTests
 {
@@ -101,5 +101,32 @@ public class MissionRankJobTests
         Assert.Contains("MessageBox/message  label \"Coupon used.\"", after);
         Assert.Equal(Money(before) + 500, Money(after));
         GameRun.Do("click " + C + "setting/close_btn", "wait 1");
+    }
+    [Fact]
+    public void K7_QuestionsArriveOpenTheSurveyWhoseOkWantsBothAnswers()
+    {
+        Assert.True(Menu.Value);
+        // The legacy game connection that brings them is never opened in the tree: they come in at its receive entry.
+        var q = new System.Collections.Generic.List<RushQAGetPacket.Question> {
+            new RushQAGetPacket.Question { idx = 3, quest = "How often do you race?", answer1 = "Daily", answer2 = "Weekly", answer3 = "Monthly", answer4 = "Rarely" },
+            new RushQAGetPacket.Question { idx = 7, quest = "Best mode?", answer1 = "PVE", answer2 = "PVP", answer3 = "Team", answer4 = "Speed" } };
+        RushNetworkManager.Inst.ProcessPacket(new RushQAGetPacket { questions = q }, "");
+        Assert.Contains(C + "question/q2  label \"Best mode?\"", GameRun.Do("wait 1"));
+        string refused = GameRun.Do("click " + C + "question/ok", "wait 1");
+        Assert.Contains("MessageBox/message  label \"" + AssetSysTextManager.Inst.GetText("QA_UNFINISH") + "\"", refused);
+        Assert.Contains(C + "question/q1  label \"How often do you race?\"", refused);
+        GameRun.Do("click MessageBox/only_ok", "wait 1");
+        Core.EventSystem.RaiseWindowVisible(UISTATE.QUESTION, false);
+    }
+
+    [Fact]
+    public void L3_CheckpointDetailShowsTheWorldRecordAndOwnBest()
+    {
+        Open("pvebtn");
+        string detail = GameRun.Do("click " + C + "pve_map/maps0/p0", "wait 2");
+        Assert.Contains("infoPanel/worldnamelb  label \"Bram\"", detail);
+        Assert.Contains("infoPanel/worldtimelb  label \"01:23:456\"", detail);
+        Assert.Contains("infoPanel/mytimelb  label \"01:35:120\"", detail);
+        GameRun.Do("click " + C + "pve_map/back_btn", "wait 1.5");
     }
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
-/// The single-player race (jobs O1-O4, O8): one run from the main menu opens the PVE map, tries the
-/// rewards and the unlock without stars, opens the first checkpoint and starts its race; the jobs
-/// read what the screen showed on the way.
+/// The single-player race (jobs O1-O4, O8-O11): one run from the main menu opens the PVE map, tries the
+/// rewards and the unlock without stars, opens the first checkpoint and starts its race, then pauses,
+/// restarts and drives it to the result; the jobs read what the screen showed on the way.
 public class PveRaceJobTests
 {
     const string Map = "GUIManager/CENTER/pve_map/";
@@ -12,11 +13,32 @@ public class PveRaceJobTests
     static readonly Lazy<int[]> Run = new Lazy<int[]>(() =>
     {
         GameRun.ToMainMenu();
+        // the driving assist on (settings), so the kart follows the track where no key steers it
+        GameRun.Do("wait 3", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_on_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
         map = GameRun.Do("click GUIManager/CENTER/main_menu/pvebtn", "wait 2");
         reward = GameRun.Do("click " + Map + "maps0/progressReward", "wait 1");
         unlock = GameRun.Do("wait 3", "click " + Map + "to_right", "click " + Map + "maps1/unlock", "wait 1");
         detail = GameRun.Do("wait 3", "click " + Map + "to_left", "click " + Map + "maps0/p0", "wait 2");
         race = GameRun.Do("click " + Map + "maps0/infoPanel/start", "wait 6");
+        return GameRun.Server.Received.ToArray();
+    });
+
+    const string Pause = "GUIManager/CENTER/pve_pause/", Hud = "GUIManager/CENTER/ingame_panel/", Result = "GUIManager/CENTER/pve_result/";
+    static string paused, pausedLater, hud, result, back;
+    /// The race started above is paused, resumed and restarted, then driven by keys (steer, drift, the
+    /// bought item of slot 2) and the assist to the finish (frames run unpaced there), and the result
+    /// screen leads back to the map.
+    static readonly Lazy<int[]> Drive = new Lazy<int[]>(() =>
+    {
+        Assert.NotEmpty(Run.Value);
+        paused = GameRun.Do("click " + Pause + "pause_btn", "wait 1");
+        pausedLater = GameRun.Do("wait 1");
+        GameRun.Do("click " + Pause + "resume_btn", "click " + Pause + "restart_btn", "wait 6");
+        hud = GameRun.Do("key LeftArrow down", "wait 0.3", "key LeftArrow up", "key RightShift down", "key RightShift up", "wait 1", "key CapsLock down", "key CapsLock up", "wait 1");
+        Engine.RealTime = false;
+        try { for (int i = 0; i < 90 && !KartManager.Instance.IsRaceEnd; i++) GameRun.Do("wait 1"); } finally { Engine.RealTime = true; }
+        result = GameRun.Do("wait 6");
+        back = GameRun.Do("click " + Result + "m_closebtn", "wait 4");
         return GameRun.Server.Received.ToArray();
     });
 
@@ -51,5 +73,27 @@ public class PveRaceJobTests
         Assert.Contains("infoPanel/infoRuleLabel  label \"Finish first\"", detail);
         Assert.Contains("ingame_panel/gameTip  label \"" + Text("GAME_TIP1") + "\"", race);
         Assert.DoesNotContain(Map, race);
+    }
+
+    [Fact]
+    public void O9_O10_O11_RaceIsPausedRestartedDrivenWithAnItemToTheFinishAndShowsTheResult()
+    {
+        int[] sent = Drive.Value;
+        Assert.DoesNotContain("pvp_result", race);
+        Assert.Contains(Hud + "TopInfo/MaxLap  sprite 3", race);
+        Assert.Contains(Hud + "TopMap/RankPos0/MyRank  label", race);
+        string clock = paused.Split('\n').First(l => l.Contains("TopInfo/GameTime"));
+        Assert.Contains(clock, pausedLater);
+        Assert.Equal(2, sent.Count(id => id == 4356));
+        Assert.Contains(Hud + "TopInfo/CurrentLap  sprite 1", hud);
+        Assert.Contains(Hud + "Item/ItemSprite2  sprite icon0", hud);
+        Assert.Contains(4362, sent);
+        Assert.Equal(1, sent.Count(id => id == 4358));
+        Assert.Contains(Result + "players0/name  label \"" + KartOptions.Instance.DefaultUserName + "\"", result);
+        Assert.Contains(Result + "m_SpriteStar3  sprite Star\n", result);
+        Assert.DoesNotContain(Hud, result);
+        Assert.Contains(Result + "m_LblGoldAdd  label \"+200\"", result);
+        Assert.Contains(Map + "maps0/haved_stars_label  label \"3/18\"", back);
+        Assert.Contains(Map + "maps0/p1/normal  sprite point_102\n", back);
     }
 }

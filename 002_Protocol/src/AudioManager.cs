@@ -45,6 +45,23 @@ public class AudioManager : MonoBehaviour {
     {
         // Keeps this object, and the clips already loaded, alive across scene changes.
         DontDestroyOnLoad(this);
+        RegisterEvents();
+        // The fx clips ship with the client (ResourceLoader.LoaderType.Prefab): loaded at once.
+        Initialize();
+    }
+
+    void OnDestroy()
+    {
+        UnRegisterEvent();
+    }
+
+    // Plays the clip when effects are on (the "SOUND" setting).
+    void Play(Sound sound)
+    {
+        if (SoundController.Instance.effect_on && m_AudioClipDic[sound] != null)
+        {
+            m_AudioSrc.PlayOneShot(m_AudioClipDic[sound]);
+        }
     }
 
     /// <summary>
@@ -140,62 +157,81 @@ public class AudioManager : MonoBehaviour {
 
     void ButtonClickSound()
     {
+        Play(Sound.ui_button);
     }
 
     void PlayerClickSound()
     {
+        Play(Sound.ui_char);
     }
 
     void KartBodyClickSound()
     {
+        Play(Sound.ui_car);
     }
     void KartEngineClickSound()
     {
+        Play(Sound.ui_engine);
     }
     void KartTireClickSound()
     {
+        Play(Sound.ui_tire);
     }
     void ReceiveNewMailSound()
     {
+        Play(Sound.ui_mail);
     }
     void StrengthSucceedSound()
     {
+        Play(Sound.enhancesuccess);
     }
     void PlayerLevelUpSound()
     {
+        Play(Sound.levelup);
     }
     void KartSlideSound()
     {
+        Play(Sound.drifting);
     }
     void UseDoorSound()
     {
+        Play(Sound.item_td);
     }
     void EnterDoorSound()
     {
+        Play(Sound.throughtd);
     }
     void BeginSprintSound()
     {
+        Play(Sound.speedup);
     }
     void SelectMapSound()
     {
+        Play(Sound.ui_switchmap);
     }
     void ShieldUseSucceedSound()
     {
+        Play(Sound.shiled);
     }
     void UsePowerSound()
     {
+        Play(Sound.ui_start);
     }
     void BeAimedSound()
     {
+        Play(Sound.target);
     }
     void RankUpingSound()
     {
+        Play(Sound.updating);
     }
     void RankUpFailedSound()
     {
+        Play(Sound.faild);
     }
     void RankUpSucceedSound()
     {
+        Play(Sound.succes);
     }
     #endregion
 }

@@ -37,5 +37,6 @@ class BroadCastModHandler : IProtocolHandler
     {
         // The packet contents are written through the error logger.
         Log.Logger.Error("{0}", packet.Packet);
+        Core.EventSystem.RaiseBroadCast(packet.Packet);
     }
 }

@@ -183,7 +183,37 @@ public class GUIManager : MonoBehaviour
 				{
 					anchor = mobile.GetAnchor();
 				}
+				// A room window's chat dialog (the in-room quick chat picker) and invite list start hidden, as in its prefab.
+				System.Reflection.FieldInfo chat = panel.GetField("chatDialog"), invite = panel.GetField("inviteFriend");
+				if (chat != null && chat.FieldType == typeof(GameObject))
+				{
+					GameObject dialog = (GameObject)chat.GetValue(window.GetComponent(panel));
+					dialog.GetComponent<QuickChatDialog>();
+					dialog.SetActive(false);
+				}
+				if (invite != null && invite.FieldType == typeof(InviteFriend))
+				{
+					((InviteFriend)invite.GetValue(window.GetComponent(panel))).gameObject.SetActive(false);
+				}
 			}
+		}
+		if (state == UISTATE.FRIEND)
+		{
+			// The friend window's search panel holds its own script, pointed at the window and its name input.
+			FriendController friend = window.GetComponent<FriendController>();
+			SearchFriend search = friend.searchfriendpanel.GetComponent<SearchFriend>();
+			search.parent = window;
+			search.findFriendInput = friend.findFriendInput;
+		}
+		if (state == UISTATE.INGAME_PANEL)
+		{
+			// The race HUD's parts hold their own scripts, as in its prefab: the driving buttons, the item slots, laps and rank, the minimap, the start lights.
+			InGamePanel hud = window.GetComponent<InGamePanel>();
+			hud.Control.GetComponent<ControlUI>();
+			hud.Item.GetComponent<ItemUI>();
+			hud.TopInfo.GetComponent<TopInfoUI>();
+			hud.TopMap.GetComponent<TopMapUI>();
+			hud.StartEffect.GetComponent<UIStartEffect>();
 		}
 		window.transform.parent = Anchor(anchor);
 		window.transform.localPosition = Vector3.zero;

@@ -126,7 +126,7 @@ public class GoCourse
 
     private bool Valid(int kartIndex)
     {
-        return kartIndex >= 0 && kartIndex < sectionInfo_.Length;
+        return kartIndex >= 0 && kartIndex < sectionInfo_.Length && sectionInfo_[kartIndex] != null;
     }
 
     /// <summary>
@@ -280,13 +280,13 @@ public class GoCourse
     }
 
     /// <summary>
-    /// 0 for the leader: karts that are in rank by the order they came in, then by progress.
+    /// 0 for the leader: karts that are in rank by the order they came in, then by progress; -1 for no kart.
     /// </summary>
     public int GetRank(int kartIndex)
     {
         if (!Valid(kartIndex) || !KartManager.Instance.IsValidKart(kartIndex))
         {
-            return 0;
+            return -1;
         }
         SectionInfo me = sectionInfo_[kartIndex];
         float mine = Progress(kartIndex);

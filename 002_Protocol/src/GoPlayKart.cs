@@ -4,8 +4,10 @@ using UnityEngine;
 /// A kart driven on this device, by the player or a bot, with a plain driving model: the pedal
 /// pushes along the kart's facing against air drag, a boost pushes harder, the grip kills the
 /// sideways slip (less while drifting), and the wheel turns the kart through m_KartLAVel, which
-/// KartWalker applies. Nothing drives the kart before the start. With the standard spec the top speed is about 50 and a boost lifts it to
-/// about 75. Boost times are milliseconds, kept per BoostKind.
+/// KartWalker applies. Nothing drives the kart before the start. The spec is in the units of the
+/// kart definitions: forces over mass, air drag growing with the square of the speed, a boost adding
+/// BoostChangeForce to the pedal's force. With the standard spec the top speed is about 50 and a
+/// boost lifts it to about 70. Boost times are milliseconds, kept per BoostKind.
 /// </summary>
 public class GoPlayKart : GoKart
 {
@@ -55,13 +57,14 @@ public class GoPlayKart : GoKart
 	}
 
 	/// <summary>
-	/// Drag per second for each unit of airFriction and dragFactor.
+	/// Drag for each unit of airFriction and dragFactor, times the speed squared.
 	/// </summary>
-	private const float AIR_DRAG = 0.18f;
+	private const float AIR_DRAG = 0.032f;
 	/// <summary>
-	/// Yaw speed at full wheel, before twistForce scales it in KartWalker.
+	/// Yaw at full wheel before twistForce scales it in KartWalker, whose quaternion step turns the
+	/// kart at twice this: 2 radians a second.
 	/// </summary>
-	private const float STEER = 3f;
+	private const float STEER = 1f;
 	private const float GRIP = 8f;
 	private const float DRIFT_GRIP = 2f;
 	private const int NORMAL_BOOSTER_TIME = 2000;
@@ -98,14 +101,14 @@ public class GoPlayKart : GoKart
 	public GoPlayKart()
 	{
 		m_spec.mass = 100f;
-		m_spec.airFriction = 3f;
-		m_spec.dragFactor = 0.74f;
-		m_spec.forwardAccel = 2000f;
-		m_spec.backwardAccel = 800f;
-		m_spec.brakeForce = 3000f;
-		m_spec.twistForce = 0.5f;
+		m_spec.airFriction = 0.5f;
+		m_spec.dragFactor = 0.75f;
+		m_spec.forwardAccel = 3000f;
+		m_spec.backwardAccel = 1500f;
+		m_spec.brakeForce = 2500f;
+		m_spec.twistForce = 2f;
 		m_spec.speedDebuffTime = 1f;
-		m_spec.BoostChangeForce = 2.5f;
+		m_spec.BoostChangeForce = 3200f;
 		DragFactor = m_spec.dragFactor;
 		m_sus.contactN = Vector3.up;
 	}
@@ -249,7 +252,7 @@ public class GoPlayKart : GoKart
 			float force = m_spec.forwardAccel * m_ctrl.getRealAccel();
 			if (isRealBoost() || isZoneBoost())
 			{
-				force = m_spec.forwardAccel * (1f + m_spec.BoostChangeForce * 0.2f);
+				force = m_spec.forwardAccel + m_spec.BoostChangeForce;
 			}
 			else if (m_ctrl.brake > 0f)
 			{
@@ -257,7 +260,7 @@ public class GoPlayKart : GoKart
 			}
 			speed += force / m_spec.mass * dt;
 		}
-		speed -= speed * Mathf.Clamp01(m_spec.airFriction * AIR_DRAG * DragFactor * dt);
+		speed -= speed * Mathf.Clamp01(m_spec.airFriction * AIR_DRAG * DragFactor * Mathf.Abs(speed) * dt);
 		side *= Mathf.Clamp01(1f - (m_isDrift ? DRIFT_GRIP : GRIP) * dt);
 		m_KartWLVel = m_first.front * speed + side;
 		float turn = Mathf.Clamp01(Mathf.Abs(speed) / 10f) * Mathf.Sign(speed);

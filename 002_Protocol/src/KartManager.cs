@@ -308,7 +308,8 @@ public class KartManager : MonoBehaviour
             }
             return;
         }
-        if (Application.loadedLevelName != raceScene_)
+        // another scene, or the race's scene loaded anew (a restart), ends the race
+        if (Application.loadedLevelName != raceScene_ || goPlayKart_ != null && goPlayKart_.m_kart == null)
         {
             EndRace();
             return;
@@ -360,7 +361,30 @@ public class KartManager : MonoBehaviour
             return;
         }
         raceScene_ = def.Asset;
+        LayGround(planes);
         StartRace(new GoCourse(planes, parameter_.maxLap_, MAX_MULTIKART));
+    }
+
+    /// <summary>
+    /// The ground (layer 8) is the track scene's art; where the scene has none under the start line,
+    /// a flat box under the gates stands for it, its top a little above them so the karts sit on it.
+    /// </summary>
+    private static void LayGround(PassPlane[] planes)
+    {
+        Vector3 min = planes[0].centerPos_, max = min;
+        if (Physics.Raycast(min + Vector3.up * 5f, Vector3.down, 10f, 1 << 8))
+        {
+            return;
+        }
+        foreach (PassPlane p in planes)
+        {
+            min = new Vector3(Mathf.Min(min.x, p.centerPos_.x), Mathf.Min(min.y, p.centerPos_.y), Mathf.Min(min.z, p.centerPos_.z));
+            max = new Vector3(Mathf.Max(max.x, p.centerPos_.x), max.y, Mathf.Max(max.z, p.centerPos_.z));
+        }
+        GameObject ground = new GameObject("ground");
+        ground.layer = 8;
+        ground.AddComponent<BoxCollider>().size = new Vector3(max.x - min.x + 200f, 1f, max.z - min.z + 200f);
+        ground.transform.position = new Vector3((min.x + max.x) / 2f, min.y - 0.4f, (min.z + max.z) / 2f);
     }
 
     /// <summary>
@@ -386,6 +410,7 @@ public class KartManager : MonoBehaviour
             KartParameter kart = i < (IsMultiplay ? MAX_MULTIKART : MAX_KART) && i < parameter_.kart_.Length ? parameter_.kart_[i] : null;
             if (kart == null)
             {
+                course.sectionInfo_[i] = null; // an empty slot has no section info (no marker on the top map)
                 continue;
             }
             int grid = parameter_.startPositions_.Contains(i) ? parameter_.startPositions_.IndexOf(i) : i;
@@ -401,6 +426,16 @@ public class KartManager : MonoBehaviour
         DriveStartTime = Time.time + READY_DELAY + START_LIGHTS;
         state_ = RaceState.READY;
         EventSystem.RaiseInGameUICreate();
+        if (parameter_.gameType_ == GameType.PVE)
+        {
+            // A level has its pause menu, and its result screen waiting hidden for the finish.
+            EventSystem.RaiseWindowCreate(UISTATE.PVE_PAUSE);
+            UISTATE result = parameter_.IsFriendPve ? UISTATE.PVE_FRIEND_RESULT : UISTATE.PVE_RESULT;
+            EventSystem.RaiseWindowCreate(result);
+            EventSystem.RaiseWindowVisible(result, false);
+            // the consumables bought for the race come into the HUD's item slots
+            EventSystem.RaiseRefreshPVERandomItem();
+        }
         EventSystem.RaiseGameReadyCount(READY_DELAY);
     }
 
@@ -450,6 +485,11 @@ public class KartManager : MonoBehaviour
             ctrl = go.AddComponent<PveBotController>();
         }
         ctrl.Setup(index, param, kart);
+        // the name tag's expression sprite (the top map and the result rows take its atlas), hidden as NameTag.Start hides it
+        GameObject face = new GameObject("expression");
+        face.transform.parent = body.transform;
+        ctrl.ExpressionSprite = face.AddComponent<UISprite>();
+        face.SetActive(false);
         if (walker)
         {
             go.AddComponent<KartWalker>().SetKart(ctrl);
@@ -529,6 +569,10 @@ public class KartManager : MonoBehaviour
         {
             EventSystem.RaiseSingleGameEnd();
         }
+        else if (netStage_ != null)
+        {
+            KartPacketRequest.RushGameEndRequest();
+        }
         EventSystem.RaiseGameResult();
     }
 
@@ -553,6 +597,7 @@ public class KartManager : MonoBehaviour
         }
         netStage_ = null;
         raceScene_ = null;
+        checkedScene_ = null;
         DriveStartTime = -1f;
         state_ = RaceState.NONE;
     }

@@ -97,14 +97,12 @@ public sealed class KartPacketResponse
 				{
 					continue;
 				}
+				// System parts are also the bag's parts tab and the control/engine upgrade's items.
 				if (item.item_type == (byte)ITEM_TYPE.SystemChips)
 				{
 					KartOptions.Instance.PartsCommon = count.GetItemCount();
 				}
-				else
-				{
-					ChipsManager.Instance.AddItemById(count.GetKey(), count.GetItemCount());
-				}
+				ChipsManager.Instance.AddItemById(count.GetKey(), count.GetItemCount());
 			}
 		}
 		EventSystem.RaiseOnBagItemRefreshed();
@@ -125,6 +123,13 @@ public sealed class KartPacketResponse
 			return Fail(NO_REPLY);
 		}
 		LoginRep rep = req.GetRep();
+		if (rep.GetCode() == (int)RushPacket.Result.Error_NO_ACTIVE_NUMBER)
+		{
+			// A closed test and this account has no activation code yet: the gate asks for one.
+			RushUIManager.Instance.StopLoading("RLogin");
+			EventSystem.RaiseWindowVisible(UISTATE.ACTIVE_NUMBER, true);
+			return false;
+		}
 		if (rep.GetCode() != OK)
 		{
 			RushUIManager.Instance.StopLoading("RLogin");
@@ -252,6 +257,7 @@ public sealed class KartPacketResponse
 		{
 			KartVipConfig.Instance.AddVip(conf);
 		}
+		KartMallConfig.Instance.clearKartMail();
 		foreach (t_conf_mall conf in rep.GetConf_mall_list().Values)
 		{
 			KartMallConfig.Instance.addKartShop(conf);
@@ -998,8 +1004,7 @@ public sealed class KartPacketResponse
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
 		ChallengeEndRep rep = req.GetRep();
 		if (rep.GetCode() != OK) return Fail(rep.GetCode());
-		KartOptions.Instance.Lucci += rep.GetAddLucci();
-		KartOptions.Instance.RushPoint += rep.GetAddExp();
+		// The gold and exp are added by the result screen (PveResultFriend.SetResult).
 		KartOptions.Instance.CurrnetOil += rep.GetAddOil();
 		EventSystem.RaisePveFriendResult(rep);
 		return true;
@@ -1032,6 +1037,12 @@ public sealed class KartPacketResponse
 		ItemRep rep = req.GetRep();
 		if (rep.GetCode() != OK) return Fail(rep.GetCode());
 		Logic_Manager.Instance.showNetLoading(false);
+		// After a mall buy (the shop open) the shop takes the new bag in and stays.
+		if (GUIManager.Instance.is_visible(UISTATE.SHOP))
+		{
+			EventSystem.RaiseRefreshShopToMyBag(rep.GetUserItemDic(), rep.GetUserItemCountDic());
+			return true;
+		}
 		StoreBag(rep.GetUserItemDic(), rep.GetUserItemCountDic());
 		EventSystem.RaiseWindowVisible(UISTATE.BAG, true);
 		EventSystem.RaiseShowMask(true);
@@ -1086,7 +1097,13 @@ public sealed class KartPacketResponse
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
 		ExchangeKartRep rep = req.GetRep();
 		ItemManager.haveNewCar = rep.GetCode() == OK;
-		return GarageChanged(rep.GetCode(), 0, rep.GetUserItemDic(), rep.GetUserItemCountDic());
+		if (!GarageChanged(rep.GetCode(), 0, rep.GetUserItemDic(), rep.GetUserItemCountDic())) return false;
+		// The garage follows the new kart.
+		foreach (UserItem item in rep.GetUserItemDic().Values)
+		{
+			if (item.GetItemIdx() == req.GetItemIdx()) EventSystem.RaiseStrength(item.GetItemIdx(), item.GetKey());
+		}
+		return true;
 	}
 
 	public static bool RushExchangeResponse(RushPacket packet)
@@ -1119,11 +1136,12 @@ public sealed class KartPacketResponse
 		UseItemRep rep = req.GetRep();
 		if (rep.GetCode() != OK) return Fail(rep.GetCode());
 		Logic_Manager.Instance.showNetLoading(false);
-		if (rep.GetKartUserItem() != null)
+		// The reply always carries a kart record; it is the kart's only when it names the kart used on.
+		if (rep.GetKartUserItem().GetKey() == req.GetUserItemIdx())
 		{
 			GarageManager.Instance.myItems[rep.GetKartUserItem().GetKey()] = ToRushItem(rep.GetKartUserItem());
 		}
-		ChipsManager.Instance.RemoveItemById(req.GetItemIdx(), 1);
+		ChipsManager.Instance.RemoveItemById(req.GetItemIdx(), Math.Max(req.GetItemCount(), 1));
 		EventSystem.RaiseOnBagItemUsed();
 		EventSystem.RaiseRefreshGarageDetail();
 		return true;
@@ -1246,13 +1264,9 @@ public sealed class KartPacketResponse
 	{
 		BuyItemCountReq req = packet as BuyItemCountReq;
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
-		BuyItemCountRep rep = req.GetRep();
-		if (rep.GetCode() != OK) return Fail(rep.GetCode());
-		Money(rep.GetLucci(), rep.GetSilver());
-		ChipsManager.Instance.AddItemById(req.GetItemIdx(), req.GetItemNum());
+		// The slot bought from books it: the money and its count, or on a refusal the lack-money box.
 		EventSystem.RaiseBuyItemCount(req);
-		EventSystem.RaiseRefreshPVEMatchItem();
-		return true;
+		return req.GetRep().GetCode() == OK;
 	}
 
 	/// <summary>
@@ -1591,10 +1605,7 @@ public sealed class KartPacketResponse
 				data.items.Add(item);
 			}
 		}
-		KartOptions.Instance.RushPoint = rep.GetRushPoint();
-		KartOptions.Instance.Lucci = rep.GetLucci();
-		KartOptions.Instance.Silver = rep.GetSilver();
-		KartOptions.Instance.CurrnetOil = rep.GetOil();
+		// The balances are stored by the result panel, which counts the gains against the old ones.
 		KartOptions.Instance.ExChangeTicket = rep.GetExchangeTicket();
 		KartOptions.Instance.nextrecoveryoiltime = rep.GetNextRecoveryOilTime();
 		KartOptions.Instance.current_weekly_challengepoint += rep.GetAddPvpPoint();
@@ -2170,6 +2181,8 @@ public sealed class KartPacketResponse
 	{
 		RushQAGetPacket p = packet as RushQAGetPacket;
 		if (p == null || p.result != RushPacket.Result.RES_SUCCESS) return false;
+		// The survey's window opens with its questions (it listens from its Awake on).
+		EventSystem.RaiseWindowVisible(UISTATE.QUESTION, true);
 		EventSystem.RaiseQuestionReceived(p.questions);
 		return true;
 	}

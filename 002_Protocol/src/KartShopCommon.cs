@@ -85,7 +85,7 @@ public class KartShopCommon : shop_moveCommon
 	/// </summary>
 	private void  OnEnable() 
 	{        
-        GameObject shop = GameObject.Find("Shop(Clone)");
+        GameObject shop = GameObject.Find("shop");
         roleAtlas = shop.transform.Find("Child/TempAtlas/Char").GetComponent<UISprite>();
         carAtlas = shop.transform.Find("Child/TempAtlas/Car").GetComponent<UISprite>();
         giftAtlas = shop.transform.Find("Child/TempAtlas/Item").GetComponent<UISprite>();

@@ -8,7 +8,7 @@ using UnityEngine;
 public class KartTreasure : UIMobile
 {
 
-    public static Dictionary<int, t_conf_guide> GuideDic;
+    public static Dictionary<int, t_conf_guide> GuideDic = Read_t_conf_guide_list.instance.result;
 
     public UIButton colorBuyOne;
     public UIButton colorBuyTen;

@@ -66,6 +66,7 @@ public class PersonalDetail : MonoBehaviour
         UIEventListener.Get(ok).onClick -= OnOk;
         UIEventListener.Get(headIcon).onClick -= OnSelectHead;
         UIEventListener.Get(head).onClick -= OnHead;
+        UIEventListener.Get(photo).onClick -= OnPhoto;
         Core.EventSystem.OnChangeChar -= RefreshHead;
         Core.EventSystem.RefreshMyRankInfo -= updateInfo;
     }
@@ -78,6 +79,7 @@ public class PersonalDetail : MonoBehaviour
         UIEventListener.Get(close).onClick += OnClose;
         UIEventListener.Get(ok).onClick += OnOk;
         UIEventListener.Get(head).onClick += OnHead;
+        UIEventListener.Get(photo).onClick += OnPhoto;
         UIEventListener.Get(headIcon).onClick += OnSelectHead;
         head.gameObject.SetActive(false);
         if (KartOptions.Instance.VipLevel > 0)
@@ -135,6 +137,12 @@ public class PersonalDetail : MonoBehaviour
 
     void OnHead(GameObject obj)
     {
+    }
+
+    // The photo opens the head chooser (HeadIcon) that sits on the card as head.
+    void OnPhoto(GameObject obj)
+    {
+        head.GetComponent<HeadIcon>().gameObject.SetActive(true);
     }
 
     void OnOk(GameObject obj)

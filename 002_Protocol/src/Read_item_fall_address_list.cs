@@ -25,6 +25,21 @@ public class Read_item_fall_address_list : XmlAbstractParent
 			_item.SetIdx(_element.getAttribute("idx").ToInt());
 			_item.SetAddress(System.Convert.ToString(_element.getAttribute("address")));
 			result[_element.getAttribute("idx").ToInt()] = _item;
+			// The row's drop places, by item idx, for the "get more" popup and the garage's shortage path.
+			ItemFallAddressDetail detail = new ItemFallAddressDetail();
+			detail.key = _item.GetIdx();
+			detail.fall_desc = System.Convert.ToString(_element.getAttribute("fall_desc"));
+			detail.fall_icon = System.Convert.ToString(_element.getAttribute("fall_icon"));
+			detail.fall_type1 = _element.getAttribute("fall_type1").ToByte();
+			detail.fall_map1 = _element.getAttribute("fall_map1").ToInt();
+			detail.fall_value1 = _element.getAttribute("fall_value1").ToInt();
+			detail.fall_type2 = _element.getAttribute("fall_type2").ToByte();
+			detail.fall_map2 = _element.getAttribute("fall_map2").ToInt();
+			detail.fall_value2 = _element.getAttribute("fall_value2").ToInt();
+			detail.fall_type3 = _element.getAttribute("fall_type3").ToByte();
+			detail.fall_map3 = _element.getAttribute("fall_map3").ToInt();
+			detail.fall_value3 = _element.getAttribute("fall_value3").ToInt();
+			ItemFallAddress.Instance.addItemFallAddress(detail.key, detail);
 		}
 	}
 }

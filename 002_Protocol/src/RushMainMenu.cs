@@ -340,6 +340,7 @@ public class RushMainMenu : MonoBehaviour
         Core.EventSystem.RaiseLoadingOverrideVisible(false);
         this.showActivity();
         Core.EventSystem.RaiseLoadMainMenuUI();
+        Core.EventSystem.RaiseShowMainMenuFromPve();
     }
 
     /// <summary>

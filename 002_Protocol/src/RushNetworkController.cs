@@ -2396,6 +2396,8 @@ public class RushNetworkController : MonoBehaviourEx, RushNetStage
     private void Update()
     {
         ServerNodeMgr.Instance.Update();
+        RushNetworkManager.Inst.RushServer.NotifReConnect(false);
+        RushNetworkManager.Inst.RushServer.ReceiveNotifyPacket();
     }
 
     public IEnumerator WaitAndPrint()

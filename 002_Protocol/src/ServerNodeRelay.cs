@@ -40,6 +40,7 @@ class ServerNodeRelay : AbstrServerNode
     public override void SessionClosed(ISession session)
     {
         Log.Logger.Info("RELAY SESSION CLOSED");
+        Core.EventSystem.RaiseOnRelayClose();
     }
 
     public override void SessionException(ISession session, Exception e)

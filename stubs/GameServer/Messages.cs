@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using SelriRex;
 
 namespace GameServer
@@ -86,7 +87,7 @@ namespace GameServer
                 MethodInfo setRep = p.GetMethod("SetRep");
                 var when = setRep == null ? null : record.When(packet, setRep.GetParameters()[0].ParameterType.Name);
                 // A request the seed refuses (a "when" row with a code) changes nothing.
-                if (when?["code"] == null || when["code"].ToString() == "0") record.Apply(packet);
+                if (when?["code"] == null || when["code"].ToString() == "0") { record.Apply(packet); record.Merge(record.Player, when?["player"] as JsonObject); }
                 if (setRep != null)
                 {
                     object rep = Activator.CreateInstance(setRep.GetParameters()[0].ParameterType);

@@ -146,5 +146,12 @@ namespace GameServer
             Data[reply] = new JsonObject { ["power"] = Player["oil"].DeepClone() };
         }
         static int N(JsonNode n) { return n == null ? 0 : int.Parse(n.ToString()); }
+
+        /// A "when" row's "player" part: what the player holds after the request (lists merge by row).
+        public void Merge(JsonObject into, JsonObject from)
+        {
+            foreach (var kv in from?.ToList() ?? new List<KeyValuePair<string, JsonNode>>())
+                if (kv.Value is JsonObject o && into[kv.Key] is JsonObject i) Merge(i, o); else into[kv.Key] = kv.Value?.DeepClone();
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace GameServer
                 case 2: r.ReadString16(); r.ReadString16(); user = r.ReadString16(); return false;
                 case 262:
                     bool create = r.ReadBoolean(); mode = r.ReadByte(); bool rp = r.ReadBoolean();
-                    number = DateTime.UtcNow.Ticks % 100000; ready = 0;
+                    number = DateTime.UtcNow.Ticks % 100000; ready = 0; track = 0;
                     reply.Body = w =>
                     {
                         w.Write(0); w.Write((short)0); w.Write(mode); w.WriteString16(create ? user : ""); w.Write((short)1);
@@ -45,6 +45,15 @@ namespace GameServer
                     return true;
                 case 267:
                     reply.Body = Start(r.ReadInt16());
+                    return true;
+                case 774: reply.Body = w => w.Write((int)number); return true; // the race's end: its match number, for the result
+                case 278: case 282: reply.Body = w => w.Write(0); return true; // an invite sent on to the friends asked
+                case 275:
+                    // A quick chat line: said to the room, so back to the player's own slot.
+                    string said = r.ReadString16();
+                    Func<string, int> n = k => (int)record.Value(k, typeof(int), "GetInfoRep");
+                    reply.Body = w => w.Write(0);
+                    Push = new Reply(277) { Body = w => { w.Write(n("face")); w.Write(n("userIdx")); w.WriteString16(user); w.WriteString16(p["name"].ToString()); w.Write(n("rushPoint")); w.WriteString16(said); w.Write(DateTimeOffset.UtcNow.ToUnixTimeSeconds()); } };
                     return true;
             }
             return false;

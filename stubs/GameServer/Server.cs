@@ -51,6 +51,10 @@ namespace GameServer
         public readonly Record Record;
         /// Message ids of the game requests received, in order.
         public readonly ConcurrentQueue<int> Received = new ConcurrentQueue<int>();
+        /// Message ids of the relay requests received, in order.
+        public readonly ConcurrentQueue<int> RelayReceived = new ConcurrentQueue<int>();
+        /// The latest client of each port, for what the server sends unasked.
+        readonly ConcurrentDictionary<int, NetworkStream> latest = new ConcurrentDictionary<int, NetworkStream>();
         readonly List<TcpListener> listeners = new List<TcpListener>();
         readonly List<TcpClient> clients = new List<TcpClient>();
         readonly Messages messages = new Messages();
@@ -86,6 +90,7 @@ namespace GameServer
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             lock (listeners) listeners.Add(listener);
+            int bound = ((IPEndPoint)listener.LocalEndpoint).Port;
             new Thread(() =>
             {
                 while (running)
@@ -93,11 +98,23 @@ namespace GameServer
                     TcpClient c;
                     try { c = listener.AcceptTcpClient(); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
                     lock (listeners) clients.Add(c);
+                    latest[bound] = c.GetStream();
                     new Thread(() => { try { using (c) serve(c.GetStream()); } catch (IOException) { } catch (ObjectDisposedException) { } }) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true }.Start();
-            return ((IPEndPoint)listener.LocalEndpoint).Port;
+            return bound;
         }
+
+        /// Sends bytes unasked (a heartbeat, a kick, a notify push) to the latest client of a port
+        /// (Settings.Game, Relay or Notify); the second form frames what write writes, as Frame does.
+        /// False when no client has come to that port.
+        public bool Push(int port, byte[] bytes)
+        {
+            if (!latest.TryGetValue(port, out NetworkStream s)) return false;
+            lock (s) s.Write(bytes, 0, bytes.Length);
+            return true;
+        }
+        public bool Push(int port, Action<DataStreamWriter> write) { return Push(port, Frame(write)); }
 
         // ---- SelriRex framing: an int32 length (not counting itself), then the message ----
         static byte[] ReadExact(Stream s, int n)
@@ -114,7 +131,7 @@ namespace GameServer
                 byte[] body = ReadExact(s, new DataStreamReader(new MemoryStream(len), true).ReadInt32());
                 if (body == null) return;
                 byte[] reply = handle(body);
-                if (reply != null) s.Write(reply, 0, reply.Length);
+                if (reply != null) lock (s) s.Write(reply, 0, reply.Length);
             }
         }
         internal static byte[] Frame(Action<DataStreamWriter> write)
@@ -156,21 +173,23 @@ namespace GameServer
             return Frame(reply.WriteTo).Concat(Frame(push.WriteTo)).ToArray();
         }
 
-        // Relay for one-player rooms: regist, link and heart are answered; dispatches reach no one else.
+        // Relay for one-player rooms: regist and link are answered, in-race events sent back; a heart answers the server's own (Push).
         byte[] Relay(byte[] body)
         {
             var reader = new DataStreamReader(new MemoryStream(body), true);
             reader.ReadByte();
             int id = reader.ReadInt32();
+            RelayReceived.Enqueue(id);
             Action<DataStreamWriter> entity;
             if (id == AbstrRelayProtocol.RELAY_REGIST_REQ) { ulong uid = reader.ReadUInt64(); entity = w => { w.Write(8); w.Write(uid); }; }
             else if (id == AbstrRelayProtocol.RELAY_LINK_REQ) { ulong dest = reader.ReadUInt64(); entity = w => w.Write(dest); }
-            else if (id == AbstrRelayProtocol.RELAY_HEART_REQ) entity = w => { };
+            // An in-race event (payload 1) comes back as the others get it; a kart's own state (payload 2) goes to the others only.
+            else if (id == AbstrRelayProtocol.RELAY_DISPATCH_REQ && reader.ReadInt32() == 1) entity = w => w.Write(body.Skip(5).ToArray());
             else return null;
             return Frame(new RelayReply(id + 1, entity).WriteTo);
         }
 
-        // The legacy notify socket: the connection is held open; nothing is pushed.
+        // The legacy notify socket: the connection is held open; what it pushes goes through Push.
         void Notify(NetworkStream s)
         {
             var buffer = new byte[4096];

@@ -11,18 +11,18 @@ namespace Player
     public class Player
     {
         /// Each scene to the behaviours at its root, by class name (a class not in the build yet is
-        /// left out and said so). The message box sits in every scene; windows (the server choice, the
-        /// main menu's RushMainMenu, the race HUD) come from the window manager; KartManager makes
-        /// itself and lives across scenes.
+        /// left out and said so). The message box sits in every scene, the AudioManager (kept across
+        /// scenes) in the first; windows (the server choice, the main menu's RushMainMenu, the race
+        /// HUD) come from the window manager; KartManager makes itself and lives across scenes.
         public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
         {
-            { "track_init", new[] { "InitScene", "BackgroundWorker", "MessageBox" } },
+            { "track_init", new[] { "InitScene", "BackgroundWorker", "MessageBox", "AudioManager" } },
             { "track_resource_load", new[] { "ResourceLoadScene", "BackgroundWorker", "MessageBox" } },
-            { "track_mainmenu", new[] { "MenuScene", "top_bar", "BackgroundWorker", "MessageBox" } },
+            { "track_mainmenu", new[] { "MenuScene", "top_bar", "BroadCast", "BackgroundWorker", "MessageBox" } },
             { "track_game", new[] { "LevelLoad", "BackgroundWorker", "MessageBox" } },
-            { "track_forest", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
-            { "track_desert", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
-            { "track_town", new[] { "CameraController", "BackgroundWorker", "MessageBox" } },
+            { "track_forest", new[] { "CameraController", "LevelTrace", "BackgroundWorker", "MessageBox" } },
+            { "track_desert", new[] { "CameraController", "LevelTrace", "BackgroundWorker", "MessageBox" } },
+            { "track_town", new[] { "CameraController", "LevelTrace", "BackgroundWorker", "MessageBox" } },
         };
 
         readonly TextWriter output;
@@ -38,7 +38,8 @@ namespace Player
             {
                 var types = scene.Value.Select(n => game.GetType(n)).Where(t => t != null).ToArray();
                 foreach (string n in scene.Value.Where(n => game.GetType(n) == null)) Console.Error.WriteLine(scene.Key + ": " + n + " is not in the build yet");
-                // A track's scene (its art is not here) films the race with its CameraController's camera, the main one.
+                // A track's scene (its art is not here) films the race with its CameraController's camera, the main one;
+                // its LevelTrace keeps the PVE level's statistics and calls the result screen.
                 Engine.RegisterScene(scene.Key, () =>
                 {
                     foreach (Type t in types)
@@ -68,6 +69,14 @@ namespace Player
                 case "quit": Application.Quit(); break;
                 case "click":
                     if (!UICamera.Click(Find(arg))) output.WriteLine("cannot click " + arg);
+                    Engine.Step();
+                    break;
+                case "press":
+                    // A finger held on (down) or lifted from (up) a widget: the pointer button and the widget's press.
+                    int at = arg.LastIndexOf(' ');
+                    bool held = arg.Substring(at + 1) != "up";
+                    Input.SetMouseButton(0, held);
+                    if (!UICamera.Press(Find(arg.Substring(0, at)), held)) output.WriteLine("cannot press " + arg);
                     Engine.Step();
                     break;
                 case "type":

@@ -23,7 +23,8 @@ namespace UnityEngine
     {
         internal AndroidJavaObject() { }
         public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) { return Blank<T>(); }
+        // The activity's exit (onExit) ends the program, as it ends the app.
+        public T Call<T>(string methodName, params object[] args) { if (methodName == "onExit") Application.Quit(); return Blank<T>(); }
         public T GetStatic<T>(string fieldName) { return Blank<T>(); }
         public void Dispose() { }
         static T Blank<T>() { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject() : default(T); }

@@ -84,6 +84,8 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
+            // A placeholder's group (holder) is not in the prefab: its owner answers for what it holds.
+            if (holder && trans.parent != null && trans.parent.gameObject.components.Any(type.IsInstanceOfType)) return trans.parent.gameObject.GetComponent(type);
             return CanAdd(type) ? Placeholders.Add(this, type) : null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }

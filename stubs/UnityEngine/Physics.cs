@@ -71,10 +71,29 @@ namespace UnityEngine
                     if (ra == rb || !Overlap(lo[i], hi[i], lo[j], hi[j])) continue;
                     bool trigger = all[i].isTrigger || all[j].isTrigger;
                     now[Pair(all[i], all[j])] = trigger;
+                    if (!trigger && (ra == null) != (rb == null))
+                        if (ra != null) PushOut(ra, lo[i], hi[i], lo[j], hi[j]); else PushOut(rb, lo[j], hi[j], lo[i], hi[i]);
                 }
             foreach (var p in now) Contact(p.Key, p.Value, touching.ContainsKey(p.Key) ? "Stay" : "Enter");
             foreach (var p in touching) if (!now.ContainsKey(p.Key) && p.Key.Item1 && p.Key.Item2) Contact(p.Key, p.Value, "Exit");
             touching = now;
+        }
+        // A body does not go into a collider without one (the ground, a wall): it is moved out the shortest way
+        // and loses its speed that way.
+        static void PushOut(Rigidbody body, Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1)
+        {
+            int axis = 0;
+            float best = float.MaxValue, sign = 1f;
+            for (int k = 0; k < 3; k++)
+            {
+                float up = b1[k] - a0[k], down = a1[k] - b0[k];
+                if (Math.Min(up, down) < best) { best = Math.Min(up, down); axis = k; sign = up < down ? 1f : -1f; }
+            }
+            Vector3 n = Vector3.zero;
+            n[axis] = sign;
+            body.transform.position = body.transform.position + n * best;
+            float into = Vector3.Dot(body.velocity, n);
+            if (into < 0f) body.velocity = body.velocity - n * into;
         }
         static bool Overlap(Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1)
         {

@@ -12,6 +12,9 @@ namespace UnityEngine
         /// How many elements a null or empty serialized array (or list) of objects gets: enough for
         /// the fixed rows of cells the code indexes up to a constant (six cards a garage page).
         public static int ArrayLength = 6;
+        /// The prefabs' rows that hold more: the head chooser's page of twelve (HeadIcon's STEP), the
+        /// ten-draw reveal of the treasure, the mall's three pages of six (shop_moveCommon's BIGSTEP).
+        static readonly Dictionary<string, int> Rows = new Dictionary<string, int> { { "HeadIcon.heads", 12 }, { "KartTreasureOpen.items", 10 }, { "KartShopCommon.ornamentItems", 18 } };
         const int Depth = 4;
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -45,7 +48,7 @@ namespace UnityEngine
                     {
                         var list = (IList)v;
                         bool objects = typeof(Object).IsAssignableFrom(et);
-                        int n = list == null || list.Count == 0 ? (objects ? ArrayLength : 0) : list.Count;
+                        int n = list == null || list.Count == 0 ? (objects ? (Rows.TryGetValue(t.Name + "." + f.Name, out int rows) ? rows : ArrayLength) : 0) : list.Count;
                         if (ft.IsArray && (list == null || list.Count != n)) list = Array.CreateInstance(et, n);
                         else if (list == null) { list = (IList)Activator.CreateInstance(ft); for (int i = 0; i < n; i++) list.Add(null); }
                         else if (list.Count == 0) for (int i = 0; i < n; i++) list.Add(null);
@@ -74,6 +77,9 @@ namespace UnityEngine
             Type ct = GameObject.ConcreteType(t);
             if (ct.IsAbstract || ct.IsInterface || t == typeof(Object)) return null;
             if (!typeof(Component).IsAssignableFrom(ct)) return (Object)Activator.CreateInstance(ct, true);
+            // A field naming a game behaviour that an object above holds (a page's window) means that one.
+            for (Transform up = owner.transform.parent; up != null && !Cloner.IsStandIn(ct); up = up.parent)
+                foreach (Component c in up.gameObject.components) if (t.IsInstanceOfType(c)) return c;
             Transform child = MakeHeld(owner.transform, name);
             if (ct == typeof(Transform)) return child;
             Component added = child.gameObject.AddComponent(ct);

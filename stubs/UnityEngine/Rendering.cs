@@ -87,8 +87,12 @@ namespace UnityEngine
         public float range { get; set; } = 10f;
     }
     public class AudioClip : Object { }
-    // No sound comes out here.
-    public class AudioSource : Behaviour { }
+    // No sound comes out here: a source keeps the names of the clips it played.
+    public class AudioSource : Behaviour
+    {
+        public readonly List<string> played = new List<string>();
+        public void PlayOneShot(AudioClip clip) { played.Add(clip.name); }
+    }
 
     public static class Screen
     {

@@ -34,6 +34,8 @@ namespace UnityEngine
                 if (file != null) return new TextAsset(File.ReadAllBytes(file)) { name = name };
                 if (type == typeof(TextAsset)) return null;
             }
+            // A sound kept as a blank file of its name: a blank clip.
+            if ((type == typeof(Object) || type == typeof(AudioClip)) && File.Exists(Path.Combine(Folder, path + ".ogg"))) return new AudioClip { name = name };
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 // A prefab whose content is not here: an asset placeholder, filled when instantiated.

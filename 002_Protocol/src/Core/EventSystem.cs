@@ -3299,6 +3299,7 @@ namespace Core
 			RaiseWindowCreate(UISTATE.LEVELUP);
 			RaiseWindowVisible(UISTATE.LEVELUP, false);
 			RaiseWindowCreate(UISTATE.PVP_RESULT);
+			RaiseWindowVisible(UISTATE.PVP_RESULT, false);
 		}
 
 		/// <summary>

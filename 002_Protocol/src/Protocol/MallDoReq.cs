@@ -237,13 +237,13 @@ namespace Protocol
     public override RushPacket Write(BinaryWriter dest)
     {
       dest.Write(userIdx);
-      dest.Write(goodsIdx);
 
       // The length prefix is the UTF-8 byte count, not the character count. A 2-character string
       // of 3-byte characters is written as 6.
       byte[] bt = UTF8Encoding.UTF8.GetBytes(sessionKey);
       dest.Write(bt.Length);
       dest.Write(bt);
+      dest.Write(goodsIdx);
       if (rep != null)
       {
         dest.Write((sbyte)1);
@@ -282,10 +282,10 @@ namespace Protocol
     public override RushPacket Write(DataStreamWriter dest)
     {
       dest.Write(userIdx);
-      dest.Write(goodsIdx);
       byte[] bt = UTF8Encoding.UTF8.GetBytes(sessionKey);
       dest.Write(bt.Length);
       dest.Write(bt);
+      dest.Write(goodsIdx);
       if (rep != null)
       {
         dest.Write((sbyte)1);

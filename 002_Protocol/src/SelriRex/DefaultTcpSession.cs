@@ -96,6 +96,7 @@ namespace SelriRex
                     {
                         GetDecoder().Decode(buffer, len);
                     }
+                    else Close();
                 }
             }
             catch (Exception e)
