@@ -160,6 +160,8 @@ namespace GameServer
             var request = new Reply();
             request.ReadFrom(reader);
             Received.Enqueue(request.MessageId);
+            // the client's heartbeat answers the server's own (Push): nothing follows it
+            if (request.MessageId == ProtocolList.HEART_REQ) return null;
             var reply = new Reply(request.MessageId + 1)
             {
                 SrcServerInstance = request.DestServerInstance, DestServerInstance = request.SrcServerInstance, Reserved1 = request.Reserved1
