@@ -82,9 +82,9 @@ public class DuelPvpJobTests
     [Fact]
     public void Q3_HostChangesTheTrack()
     {
+        Assert.True(Run.Value.Count(id => id == 260) >= 2);
         Assert.Contains(Room + "mapSelection/mapName  label \"Random track\"", friendRoom);
         Assert.Matches("mapSelection/mapName  label \"(?!Random track)[^\"]+\"", trackChanged);
-        Assert.True(Run.Value.Count(id => id == 260) >= 2);
     }
 
     [Fact]
@@ -107,8 +107,8 @@ public class DuelPvpJobTests
     [Fact]
     public void Q10_Q11_RaceEndShowsThePvpResultThenTheMenu()
     {
-        Assert.Contains(RelayDispatchRequest.RELAY_DISPATCH_REQ, relay);
         foreach (int id in new[] { 774, 776 }) Assert.Contains(id, Run.Value);
+        Assert.Contains(RelayDispatchRequest.RELAY_DISPATCH_REQ, relay);
         Assert.Contains("pvp_result/m_LblGoldAdd  label \"+300\"", result);
         Assert.Contains("pvp_result/m_LabelMyWin  label \"1 wins in a row\"", result);
         Assert.DoesNotContain("pvp_result", afterResult);
@@ -127,8 +127,8 @@ public class DuelPvpJobTests
     [Fact]
     public void P1_P2_P3_FriendDuelRacesAndShowsTheDuelResult()
     {
-        Assert.Contains("pve_friend/friend/player_info/playername", duelRoom);
         foreach (int id in new[] { 2818, 2830 }) Assert.Contains(id, Run.Value);
+        Assert.Contains("pve_friend/friend/player_info/playername", duelRoom);
         Assert.Contains("pve_friend_result/m_LabelMyWin  label \"Won\"", duelResult);
         Assert.Contains("pve_friend_result/m_LblGoldAdd  label \"+200\"", duelResult);
     }
