@@ -113,9 +113,7 @@ public class AccountMenuJobTests
     public void C8_AServerBroadcastScrollsAcrossTheMarquee()
     {
         ToMenu();
-        var news = new BroadCastPacket();
-        news.broadCastList.Add(new BroadCastPacket.BroadCast { uId = 7, broadCastType = 1, eventName = "Bram won a gold kart" });
-        GameRun.Server.Push(GameRun.Server.Settings.Game, new Reply(0x1001) { Body = news.WriteTo }.WriteTo);
+        GameRun.Server.Broadcast("Bram won a gold kart");
         Assert.Contains("BroadCast/label  label \"Bram won a gold kart\"", GameRun.Do("wait 1"));
     }
 

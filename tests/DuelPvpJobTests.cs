@@ -16,8 +16,8 @@ public class DuelPvpJobTests
     static readonly Lazy<int[]> Run = new Lazy<int[]>(() =>
     {
         GameRun.ToMainMenu();
-        // the driving assist on (settings): both races below are driven to their finish by it
-        GameRun.Do("wait 3", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_on_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
+        // the driving assist on (settings, once the menu's buttons answer 5 s after it shows): both races below are driven to their finish by it
+        GameRun.Do("wait 5", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_on_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
         notQualified = GameRun.Do("wait 5", "click GUIManager/CENTER/main_menu/pvpbtn", "wait 1", "click GUIManager/CENTER/pvp_match/selfBtn", "wait 0.3");
         friendRoom = GameRun.Do("click GUIManager/CENTER/pvp_match/friendBtn", "wait 2");
         kartChanged = GameRun.Do("click " + Room + "chooseCar/list1", "click " + Room + "chooseCar/okBtn", "wait 1");

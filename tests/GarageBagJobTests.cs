@@ -64,7 +64,6 @@ public class GarageBagJobTests
             Assert.Contains("MessageBox/message  label \"" + refusal.Item2 + "\"", Do("click " + Garage + "strength", "wait 1"));
         }
         Edit(d => d.Remove("UpgradeStarRep"));
-        Kart("2", "itemStarLevel", 2);
         string upgraded = Do("click " + Garage + "strength", "wait 1");
         Assert.Contains(Garage + "stars1  sprite Star", upgraded);
         Assert.Contains(Garage + "skillsText1  label \"Unlocked\"", upgraded);
@@ -77,7 +76,6 @@ public class GarageBagJobTests
     public void D6_ControlUpgradeIsSentThenStoppedByKartLevelThenByGold()
     {
         OpenDetail();
-        Kart("2", "itemControlLevel", 2);
         Assert.Contains(Garage + "controlLevel  label \"LV.2\"", Do("click " + Garage + "controlremake", "wait 1"));
         Assert.True(Got(1542));
         Assert.Contains("MessageBox/message  label \"Kart level 5 needed\"", Do("click " + Garage + "controlremake", "wait 1"));
@@ -110,7 +108,6 @@ public class GarageBagJobTests
     {
         OpenDetail();
         Do("click " + Garage + "detailClose", "click " + Garage + "notOwnedTag", "click " + Garage + "carpair0", "click " + Garage + "showDetail", "wait 1");
-        Edit(d => d["GetInfoRep"]["userItemDic"]["7"] = new JsonObject { ["key"] = 7, ["itemIdx"] = 1004, ["isActive"] = 1, ["itemLevel"] = 1, ["itemStarLevel"] = 1 });
         string built = Do("click " + Garage + "strength", "wait 1");
         Assert.True(Got(1540));
         Assert.Contains(Garage + "carpair0/name  label \"Blaze\"", built);

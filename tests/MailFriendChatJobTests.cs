@@ -150,8 +150,7 @@ public class MailFriendChatJobTests
         Assert.Contains(C + "quickMessageBtn0/Label  label \"GoGo!\"", sent);
         Assert.Matches(C + "privateChat/\\d+/message  label \"GoGo!\"", sent);
         var s = GameRun.Server;
-        byte[] name = System.Text.Encoding.UTF8.GetBytes("Gus"), text = System.Text.Encoding.UTF8.GetBytes("Race?");
-        s.Push(s.Settings.Game, new GameServer.Reply(2308) { Body = w => { w.Write(1); w.Write(1); w.Write(1); w.Write(10007); w.Write(name.Length); w.Write(name); w.Write(900); w.Write(text.Length); w.Write(text); w.Write(0L); } }.WriteTo);
+        s.ChatFrom("Gus", "Race?");
         string line = Do("wait 1").Split('\n').First(l => l.Contains("/name  label \"Gus\"") && l.Contains("wordChat/"));
         int asks = s.Received.Count(m => m == 2562);
         Assert.Contains("MessageBox/message  label \"To Gus:\"", Do("click " + line.Substring(0, line.IndexOf("/name")), "click " + C + "addFriendBtn"));
@@ -173,7 +172,7 @@ public class MailFriendChatJobTests
         Assert.Contains(Room + "inviteFriend/friends0/name  label \"Finn\"", Do("click " + Room + "player_list1", "wait 1"));
         Assert.Contains("MessageBox/message  label \"Invitation sent.\"", Do("click " + Room + "inviteFriend/friends0", "click " + Room + "inviteFriend/invite", "wait 1"));
         var s = GameRun.Server;
-        s.Push(s.Settings.Game, new GameServer.Reply(288) { Body = w => { w.WriteString16("Bram"); w.Write(4242L); w.Write(10002); w.Write(4242L); w.WriteString16("127.0.0.1"); w.Write(s.Settings.Relay); } }.WriteTo);
+        s.InviteFrom("Bram");
         Assert.Contains("MessageBox/message  label \"Bram invites you to race. Join?\"", Do("wait 1"));
         Do("click MessageBox/bt_ok", "wait 3", "click " + Room + "close_btn", "wait 2");
         foreach (int id in new[] { 275, 278, 284 }) Assert.Contains(id, s.Received);

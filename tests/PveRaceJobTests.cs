@@ -13,8 +13,8 @@ public class PveRaceJobTests
     static readonly Lazy<int[]> Run = new Lazy<int[]>(() =>
     {
         GameRun.ToMainMenu();
-        // the driving assist on (settings), so the kart follows the track where no key steers it
-        GameRun.Do("wait 3", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_on_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
+        // the driving assist on (settings, once the menu's buttons answer 5 s after it shows), so the kart follows the track where no key steers it
+        GameRun.Do("wait 5", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_on_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
         map = GameRun.Do("click GUIManager/CENTER/main_menu/pvebtn", "wait 2");
         reward = GameRun.Do("click " + Map + "maps0/progressReward", "wait 1");
         unlock = GameRun.Do("wait 3", "click " + Map + "to_right", "click " + Map + "maps1/unlock", "wait 1");

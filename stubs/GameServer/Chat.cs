@@ -21,19 +21,26 @@ namespace GameServer
             {
                 var r = new DataStreamReader(new MemoryStream(entity), true);
                 int receiver = r.ReadInt32();
-                byte[] text = r.ReadBytes(r.ReadInt32()), name = Encoding.UTF8.GetBytes(record.Player["name"].ToString());
+                string text = Encoding.UTF8.GetString(r.ReadBytes(r.ReadInt32()));
                 Func<string, int> p = k => (int)record.Value(k, typeof(int), "GetInfoRep");
-                Push = new Reply(2308)
-                {
-                    Body = w =>
-                    {
-                        w.Write(1); w.Write(receiver == 0 ? 1 : 2); w.Write(p("face")); w.Write(p("userIdx"));
-                        w.Write(name.Length); w.Write(name); w.Write(p("rushPoint"));
-                        w.Write(text.Length); w.Write(text); w.Write(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
-                    }
-                };
+                Push = Message(receiver == 0 ? 1 : 2, p("face"), p("userIdx"), record.Player["name"].ToString(), p("rushPoint"), text);
             }
             return true;
+        }
+
+        /// A chat message as the server sends it: world (1) or private (2), from the player named.
+        public static Reply Message(int kind, int face, int userIdx, string name, int point, string text)
+        {
+            byte[] n = Encoding.UTF8.GetBytes(name), t = Encoding.UTF8.GetBytes(text);
+            return new Reply(2308)
+            {
+                Body = w =>
+                {
+                    w.Write(1); w.Write(kind); w.Write(face); w.Write(userIdx);
+                    w.Write(n.Length); w.Write(n); w.Write(point);
+                    w.Write(t.Length); w.Write(t); w.Write(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                }
+            };
         }
     }
 }

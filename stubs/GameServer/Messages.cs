@@ -86,8 +86,9 @@ namespace GameServer
                 }
                 MethodInfo setRep = p.GetMethod("SetRep");
                 var when = setRep == null ? null : record.When(packet, setRep.GetParameters()[0].ParameterType.Name);
-                // A request the seed refuses (a "when" row with a code) changes nothing.
-                if (when?["code"] == null || when["code"].ToString() == "0") { record.Apply(packet); record.Merge(record.Player, when?["player"] as JsonObject); }
+                // A request the seed refuses (a "when" row, else its reply's section, with a code) changes nothing.
+                JsonNode code = when?["code"] ?? (setRep == null ? null : (record.Data[setRep.GetParameters()[0].ParameterType.Name] as JsonObject)?["code"]);
+                if (code == null || code.ToString() == "0") { record.Apply(packet); record.Merge(record.Player, when?["player"] as JsonObject); }
                 if (setRep != null)
                 {
                     object rep = Activator.CreateInstance(setRep.GetParameters()[0].ParameterType);

@@ -92,7 +92,7 @@ namespace GameServer
 
         /// What a request changes: UpdateX/ChangeX/FaceX copy their fields into the player's fields
         /// of the same names; DeleteX removes, and ReadX marks read, the row named by its field
-        /// "fooIdx" from the list "fooDic".
+        /// "fooIdx" from the list "fooDic". UpgradeX and ExchangeX are below.
         public void Apply(object request)
         {
             string name = request.GetType().Name;
@@ -106,6 +106,19 @@ namespace GameServer
                     if (key != null && f.Value != null) Player[key] = JsonValue.Create(f.Value.ToString());
                 }
             if (name.StartsWith("Accept")) Accept(fields, name.Substring(0, name.Length - 1) + "p");
+            // UpgradeX raises by one the star, or the control (type 0) or engine level, of the kart "userItemIdx";
+            // ExchangeX adds the kart "itemIdx" as a new row, at level and star 1.
+            var karts = (JsonObject)Player["userItemDic"];
+            if (name.StartsWith("Upgrade") && fields.TryGetValue("UserItemIdx", out object uid) && karts[uid.ToString()] is JsonObject kart)
+            {
+                string level = !fields.ContainsKey("UpgradeType") ? "itemStarLevel" : fields["UpgradeType"].ToString() == "0" ? "itemControlLevel" : "itemPowerLevel";
+                kart[level] = N(kart[level]) + 1;
+            }
+            if (name.StartsWith("Exchange") && fields.TryGetValue("ItemIdx", out object idx))
+            {
+                int key = karts.Select(kv => int.Parse(kv.Key)).DefaultIfEmpty(0).Max() + 1;
+                karts[key.ToString()] = new JsonObject { ["key"] = key, ["itemIdx"] = int.Parse(idx.ToString()), ["isActive"] = 1, ["itemLevel"] = 1, ["itemStarLevel"] = 1 };
+            }
             if (!name.StartsWith("Delete") && !name.StartsWith("Read")) return;
             foreach (var f in fields.Where(f => f.Key.EndsWith("Idx") && f.Key != "UserIdx"))
                 foreach (JsonObject section in Data.Select(kv => kv.Value).OfType<JsonObject>())

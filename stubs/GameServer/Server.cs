@@ -116,6 +116,20 @@ namespace GameServer
         }
         public bool Push(int port, Action<DataStreamWriter> write) { return Push(port, Frame(write)); }
 
+        // What the game server says unasked (the Player's lines broadcast, chat and invite): a news line on the
+        // marquee, a world chat line from another player, another player's invitation to their room on this relay.
+        public bool Broadcast(string text)
+        {
+            var news = new BroadCastPacket();
+            news.broadCastList.Add(new BroadCastPacket.BroadCast { uId = 7, broadCastType = 1, eventName = text });
+            return Push(Settings.Game, new Reply(0x1001) { Body = news.WriteTo }.WriteTo);
+        }
+        public bool ChatFrom(string name, string text) { return Push(Settings.Game, Chat.Message(1, 1, 10007, name, 900, text).WriteTo); }
+        public bool InviteFrom(string name)
+        {
+            return Push(Settings.Game, new Reply(288) { Body = w => { w.WriteString16(name); w.Write(4242L); w.Write(10002); w.Write(4242L); w.WriteString16("127.0.0.1"); w.Write(Settings.Relay); } }.WriteTo);
+        }
+
         // ---- SelriRex framing: an int32 length (not counting itself), then the message ----
         static byte[] ReadExact(Stream s, int n)
         {
