@@ -47,7 +47,7 @@ public class AccountMenuJobTests
         // The win rate is the last rank reply's: the second opening shows it.
         GameRun.Do("click " + Menu + "personDetail", "wait 1", "click GUIManager/CENTER/personal_info/close", "wait 1.2");
         string card = GameRun.Do("click " + Menu + "personDetail", "wait 1");
-        foreach (string shown in new[] { "rank  label \"2\"", "level  label \"LV.1\"", "exp  label \"1500/", "winrate  label \"70%\"", "score  label \"250\"", "scoreLevel  sprite level_3" })
+        foreach (string shown in new[] { "rank  label \"2\"", "level  label \"LV.6\"", "exp  label \"1500/2100\"", "winrate  label \"70%\"", "score  label \"250\"", "scoreLevel  sprite level_3" })
             Assert.Contains("GUIManager/CENTER/personal_info/" + shown, card);
         Assert.DoesNotContain("personal_info/", GameRun.Do("click GUIManager/CENTER/personal_info/close", "wait 1"));
     }

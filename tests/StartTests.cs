@@ -53,7 +53,7 @@ public class StartTests
     public void C3_TopBarShowsTheSeedPlayer()
     {
         Assert.NotEmpty(Run.Value);
-        foreach (string shown in new[] { "name  label \"Ayla\"", "money  label \"12800\"", "diamond  label \"320\"", "oil  label \"42/62\"", "level  label \"LV.1\"" })
+        foreach (string shown in new[] { "name  label \"Ayla\"", "money  label \"12800\"", "diamond  label \"320\"", "oil  label \"42/72\"", "level  label \"LV.6\"" })
             Assert.Contains("top_bar/" + shown, menu);
     }
 
