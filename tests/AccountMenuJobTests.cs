@@ -113,8 +113,12 @@ public class AccountMenuJobTests
     public void C8_AServerBroadcastScrollsAcrossTheMarquee()
     {
         ToMenu();
+        // At this speed (the prefab's to set) a line crosses in about 3 s, then the next one follows.
+        GameObject.Find("BroadCast").GetComponent<BroadCast>().speed = 480;
         GameRun.Server.Broadcast("Bram won a gold kart");
+        GameRun.Server.Broadcast("Dara won a silver kart");
         Assert.Contains("BroadCast/label  label \"Bram won a gold kart\"", GameRun.Do("wait 1"));
+        Assert.Contains("BroadCast/label  label \"Dara won a silver kart\"", GameRun.Do("wait 3"));
     }
 
     [Fact]

@@ -152,10 +152,11 @@ public class MailFriendChatJobTests
         var s = GameRun.Server;
         s.ChatFrom("Gus", "Race?");
         string line = Do("wait 1").Split('\n').First(l => l.Contains("/name  label \"Gus\"") && l.Contains("wordChat/"));
-        int asks = s.Received.Count(m => m == 2562);
+        // The ask (2562), and the friend counts asked again (2568) once the server has sent it on.
+        int[] asks = { s.Received.Count(m => m == 2562), s.Received.Count(m => m == 2568) };
         Assert.Contains("MessageBox/message  label \"To Gus:\"", Do("click " + line.Substring(0, line.IndexOf("/name")), "click " + C + "addFriendBtn"));
         Do("click MessageBox/bt_ok", "wait 1", "click MessageBox/only_ok", "click " + C + "closeBtn", "wait 1");
-        Assert.Equal(asks + 1, s.Received.Count(m => m == 2562));
+        Assert.Equal(new[] { asks[0] + 1, asks[1] + 1 }, new[] { s.Received.Count(m => m == 2562), s.Received.Count(m => m == 2568) });
         Close(Friend);
     }
 
@@ -174,7 +175,8 @@ public class MailFriendChatJobTests
         var s = GameRun.Server;
         s.InviteFrom("Bram");
         Assert.Contains("MessageBox/message  label \"Bram invites you to race. Join?\"", Do("wait 1"));
-        Do("click MessageBox/bt_ok", "wait 3", "click " + Room + "close_btn", "wait 2");
+        Assert.Contains(Room + "startLabel  label \"Ready\"", Do("click MessageBox/bt_ok", "wait 3"));
+        Do("click " + Room + "close_btn", "wait 2");
         foreach (int id in new[] { 275, 278, 284 }) Assert.Contains(id, s.Received);
     }
 }

@@ -117,7 +117,9 @@ public class GUIManager : MonoBehaviour
 		// The loading overlays come up with the windows.
 		LoadingManager.Instance.transform.parent = transform;
 		gameObject.AddComponent<UIRoot>();
+		// The windows' camera: NGUI's events go through its UICamera.
 		Camera2d = new GameObject("Camera2d").AddComponent<Camera>();
+		Camera2d.gameObject.AddComponent<UICamera>();
 		Camera2d.transform.parent = transform;
 		Core.EventSystem.WindowCreateEvent += OnWindowCreate;
 		Core.EventSystem.WindowVisibleEvent += OnWindowVisible;

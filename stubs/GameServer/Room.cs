@@ -47,7 +47,17 @@ namespace GameServer
                     reply.Body = Start(r.ReadInt16());
                     return true;
                 case 774: reply.Body = w => w.Write((int)number); return true; // the race's end: its match number, for the result
-                case 278: case 282: reply.Body = w => w.Write(0); return true; // an invite sent on to the friends asked
+                case 284:
+                    // Joining the room another player invited to (its number and key): the player alone in it.
+                    number = r.ReadInt64(); ready = 0;
+                    reply.Body = w =>
+                    {
+                        w.Write(0); w.Write(track); w.Write(mode); w.Write((short)0); w.WriteString16(""); w.Write((short)1);
+                        Row(w, p); w.Write((int)p["lucci"]); w.Write(0); w.Write((int)p["vipLevel"]);
+                        w.Write((byte)0); w.Write(number); w.Write(number);
+                    };
+                    return true;
+                case 278: case 282: case 2582: reply.Body = w => w.Write(0); return true; // an invite, or a friend request (2582), sent on to the players asked
                 case 275:
                     // A quick chat line: said to the room, so back to the player's own slot.
                     string said = r.ReadString16();
