@@ -90,6 +90,7 @@ public class PveRaceJobTests
         Assert.Contains(4362, sent);
         Assert.Equal(1, sent.Count(id => id == 4358));
         Assert.Contains(Result + "players0/name  label \"" + KartOptions.Instance.DefaultUserName + "\"", result);
+        Assert.Contains(Result + "players1/name  label \"Bram\"", result);
         Assert.Contains(Result + "m_SpriteStar3  sprite Star\n", result);
         Assert.DoesNotContain(Hud, result);
         Assert.Contains(Result + "m_LblGoldAdd  label \"+200\"", result);

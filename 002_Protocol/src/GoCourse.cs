@@ -464,7 +464,9 @@ public class GoCourse
             if (KartManager.Instance.IsValidKart(k))
             {
                 KartParameter kart = KartManager.Instance.parameter_.kart_[k];
-                elems.Add(new RaceResultElem(k, kart != null ? kart.name_ : string.Empty, GetKartFinalLapTime(k)));
+                // A bot goes by its display name, which the PVE result matches to the level's bots.
+                string name = kart == null ? string.Empty : kart.type_ == PlayerType.PVE && kart.bot != null ? kart.bot.DisplayName : kart.name_;
+                elems.Add(new RaceResultElem(k, name, GetKartFinalLapTime(k)));
             }
         }
         return new RaceResult(elems.ToArray());

@@ -46,6 +46,7 @@ namespace GameServer
                 case 267:
                     reply.Body = Start(r.ReadInt16());
                     return true;
+                case 768: reply.Body = w => { w.WriteString16(user); w.Write(entity); }; return true; // a race control report, back as the room gets it
                 case 774: reply.Body = w => w.Write((int)number); return true; // the race's end: its match number, for the result
                 case 284:
                     // Joining the room another player invited to (its number and key): the player alone in it.

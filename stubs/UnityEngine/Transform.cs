@@ -35,7 +35,12 @@ namespace UnityEngine
 
         public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
+        // On a placeholder a missing child is made, as Find makes a missing path.
+        public Transform GetChild(int index)
+        {
+            while (index >= children.Count && gameObject.placeholder && !gameObject.destroyed) Placeholders.MakeChild(this, "child" + children.Count);
+            return children[index];
+        }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         internal IEnumerable<Transform> SelfAndDescendants()
