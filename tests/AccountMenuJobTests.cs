@@ -36,6 +36,7 @@ public class AccountMenuJobTests
         string screen = GameRun.Do("click " + Nick + "sex_female", "type " + Nick + "nick_name Zora", "click " + Nick + "ok_btn", "wait 1.5");
         Assert.Contains("top_bar/name  label \"Zora\"", screen);
         Assert.Contains("top_bar/head  sprite face_2", screen);
+        Assert.DoesNotContain(Nick, screen);
         Assert.Equal("402", GameRun.Server.Record.Player["itemChar"].ToString());
         Assert.Equal(5, GameRun.Server.Received.Count(id => id == 1026));
     }

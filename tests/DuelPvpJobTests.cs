@@ -11,8 +11,9 @@ using Xunit;
 public class DuelPvpJobTests
 {
     const string Room = "GUIManager/CENTER/pvp_start/";
-    static string notQualified, friendRoom, kartChanged, trackChanged, menu, matchRoom, starting, result, afterResult, idleOut, kicked, duelRoom, duelResult;
+    static string notQualified, friendRoom, kartChanged, trackChanged, menu, matchRoom, starting, result, afterResult, teamResult, idleOut, kicked, duelRoom, duelResult;
     static int[] relay;
+    static bool first, teamWon;
     static readonly Lazy<int[]> Run = new Lazy<int[]>(() =>
     {
         GameRun.ToMainMenu();
@@ -33,7 +34,14 @@ public class DuelPvpJobTests
         starting = GameRun.Do("click " + Room + "startButton", "wait 1.5");
         for (int i = 0; i < 40 && !KartManager.Instance.IsRacing; i++) GameRun.Do("wait 0.5");
         result = DriveToFinish("wait 3");
+        first = Player.Player.Find("GUIManager/CENTER/pvp_result/winner_first") != null;
         afterResult = GameRun.Do("wait 12");
+        // A team race, in the rank B kart put on above, to its result.
+        GameRun.Do("click GUIManager/CENTER/main_menu/pvpbtn", "wait 1", "click GUIManager/CENTER/pvp_match/teamBtn", "wait 2", "click GUIManager/CENTER/pvp_team/chooseCar/okBtn", "click GUIManager/CENTER/pvp_team/start");
+        for (int i = 0; i < 40 && !KartManager.Instance.IsRacing; i++) GameRun.Do("wait 0.5");
+        teamResult = DriveToFinish("wait 3");
+        teamWon = Player.Player.Find("GUIManager/CENTER/pvp_result/winner_win") != null;
+        GameRun.Do("wait 12");
         GameRun.Do("click GUIManager/CENTER/main_menu/pvpbtn", "wait 1", "click GUIManager/CENTER/pvp_match/selfBtn", "wait 2");
         s.Push(s.Settings.Relay, w => { new RelayHeartResponse().WriteTo(w); w.Write((byte)0); });
         idleOut = GameRun.Do("wait 21");
@@ -111,8 +119,20 @@ public class DuelPvpJobTests
         Assert.Contains(RelayDispatchRequest.RELAY_DISPATCH_REQ, relay);
         Assert.Contains("pvp_result/m_LblGoldAdd  label \"+300\"", result);
         Assert.Contains("pvp_result/m_LabelMyWin  label \"1 wins in a row\"", result);
+        Assert.Contains("pvp_result/players0/name  label \"Ayla\"", result);
+        Assert.Contains("pvp_result/m_carExpLable  label \"0/0\"", result);
+        Assert.True(first);
         Assert.DoesNotContain("pvp_result", afterResult);
         Assert.Contains("GUIManager/CENTER/main_menu/pvpbtn", afterResult);
+    }
+
+    [Fact]
+    public void Q11_TeamRaceShowsItsResultAndTheTeamsWin()
+    {
+        Assert.Contains(778, Run.Value);
+        Assert.Contains("pvp_result/m_score/NumScore  label \"+25\"", teamResult);
+        Assert.Contains("pvp_result/players0/name  label \"Ayla\"", teamResult);
+        Assert.True(teamWon);
     }
 
     [Fact]

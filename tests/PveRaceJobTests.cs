@@ -42,6 +42,19 @@ public class PveRaceJobTests
         return GameRun.Server.Received.ToArray();
     });
 
+    static bool drifted;
+    /// Back on the map after the result, the checkpoint is raced again with the driving assist off: the
+    /// drift button shows once the kart is up to speed, and a press on it drifts.
+    static readonly Lazy<string> Drift = new Lazy<string>(() =>
+    {
+        Assert.NotEmpty(Drive.Value);
+        GameRun.Do("click " + Map + "back_btn", "wait 5", "click GUIManager/CENTER/main_menu/menu_set_icon", "wait 1", "click GUIManager/CENTER/setting/auto_off_btn", "click GUIManager/CENTER/setting/close_btn", "wait 1");
+        string atSpeed = GameRun.Do("click GUIManager/CENTER/main_menu/pvebtn", "wait 2", "click " + Map + "maps0/p0", "wait 2", "click " + Map + "maps0/infoPanel/start", "wait 5");
+        GameRun.Do("press " + Hud + "Control/DriftButton down", "press " + Hud + "Control/DriftButton up", "wait 0.5");
+        drifted = KartManager.Instance.goPlayKart_.Drifted;
+        return atSpeed;
+    });
+
     static string Text(string key) { return AssetSysTextManager.Inst.GetText(key); }
 
     [Fact]
@@ -94,7 +107,15 @@ public class PveRaceJobTests
         Assert.Contains(Result + "m_SpriteStar3  sprite Star\n", result);
         Assert.DoesNotContain(Hud, result);
         Assert.Contains(Result + "m_LblGoldAdd  label \"+200\"", result);
+        Assert.Contains(Result + "m_carExpLable  label \"0/300\"", result);
         Assert.Contains(Map + "maps0/haved_stars_label  label \"3/18\"", back);
         Assert.Contains(Map + "maps0/p1/normal  sprite point_102\n", back);
+    }
+
+    [Fact]
+    public void R2_DriftButtonShowsAtSpeedWithoutTheAssistAndAPressDrifts()
+    {
+        Assert.Contains(Hud + "Control/DriftButton  button", Drift.Value);
+        Assert.True(drifted);
     }
 }

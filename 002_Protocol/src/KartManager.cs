@@ -58,13 +58,45 @@ public class KartManager : MonoBehaviour
     public Dictionary<int, RobertConfigData> roberts = new Dictionary<int, RobertConfigData>();
     public short selEmoticon;
     public bool bIsHackUser;
-    public bool CanDrift;
-    public bool CanNextDrift;
+    private bool canDrift_;
+    private bool canNextDrift_;
     public bool DriftLeft;
     /// <summary>
     /// Time.time of the start; -1 while no race is under way.
     /// </summary>
     public float DriveStartTime = -1f;
+
+    /// <summary>
+    /// Whether a drift may start now; the race screen's drift button follows each change.
+    /// </summary>
+    public bool CanDrift
+    {
+        get { return canDrift_; }
+        set
+        {
+            if (value != canDrift_)
+            {
+                canDrift_ = value;
+                EventSystem.RaiseDriftChanged(value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Whether a drift zone comes next; the race screen's next-drift signs follow each change.
+    /// </summary>
+    public bool CanNextDrift
+    {
+        get { return canNextDrift_; }
+        set
+        {
+            if (value != canNextDrift_)
+            {
+                canNextDrift_ = value;
+                EventSystem.RaiseNextDriftChanged(value);
+            }
+        }
+    }
 
     private RaceState state_ = RaceState.NONE;
     private string raceScene_;

@@ -705,6 +705,7 @@ public sealed class KartPacketResponse
 		KartOptions.Instance.SaveRegistry();
 		RushMainMenu.isRegister = false;
 		EventSystem.RaiseOnSetNameSuccess(rep);
+		EventSystem.RaiseWindowVisible(UISTATE.CREATE_USER, false);
 		EventSystem.RaiseRefreshTop();
 		return true;
 	}
@@ -1512,12 +1513,14 @@ public sealed class KartPacketResponse
 	}
 
 	/// <summary>
-	/// A chapter's progress award (all points passed) or star award taken.
+	/// A chapter's progress award (all points passed) or star award taken: its flag for the
+	/// difficulty (claimed, by difficulty minus 1) is set, so the map shows it taken.
 	/// </summary>
-	private static bool PveAward(int code, bool res, int lucci, int silver)
+	private static bool PveAward(int code, bool res, int lucci, int silver, bool[] claimed, int difficulty)
 	{
 		Logic_Manager.Instance.showNetLoading(false);
 		if (code != OK || !res) return Fail(code);
+		claimed[difficulty - 1] = true;
 		KartOptions.Instance.Lucci += lucci;
 		KartOptions.Instance.Silver += silver;
 		EventSystem.RaiseRefreshMapReward();
@@ -1530,7 +1533,7 @@ public sealed class KartPacketResponse
 		PveAwardReq req = packet as PveAwardReq;
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
 		PveAwardRep rep = req.GetRep();
-		return PveAward(rep.GetCode(), rep.GetRes(), rep.GetAwardLucci(), rep.GetAwardSilver());
+		return PveAward(rep.GetCode(), rep.GetRes(), rep.GetAwardLucci(), rep.GetAwardSilver(), pve_map_config.Instance.get_map(req.GetPveIdx()).progressAward, req.GetLevelNum());
 	}
 
 	public static bool RushGetStarAwardRep(RushPacket packet)
@@ -1538,7 +1541,7 @@ public sealed class KartPacketResponse
 		PveStarAwardReq req = packet as PveStarAwardReq;
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
 		PveStarAwardRep rep = req.GetRep();
-		return PveAward(rep.GetCode(), rep.GetRes(), rep.GetAwardLucci(), rep.GetAwardSilver());
+		return PveAward(rep.GetCode(), rep.GetRes(), rep.GetAwardLucci(), rep.GetAwardSilver(), pve_map_config.Instance.get_map(req.GetPveIdx()).starAward, req.GetLevelNum());
 	}
 
 	/// <summary>
@@ -1576,24 +1579,60 @@ public sealed class KartPacketResponse
 		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
 		PvpResultRep rep = req.GetRep();
 		if (rep.GetCode() != OK) return Fail(rep.GetCode());
-		PvpResultUIData data = new PvpResultUIData();
-		data.expBefore = KartOptions.Instance.RushPoint;
-		data.expAfter = rep.GetRushPoint();
-		data.expAdd = Math.Max(0, rep.GetRushPoint() - KartOptions.Instance.RushPoint);
-		data.goldAdd = Math.Max(0, rep.GetLucci() - (int)KartOptions.Instance.Lucci);
-		data.addItemExp = rep.GetAddKartExp();
-		data.addPvpPoint = rep.GetAddPvpPoint();
-		data.useritem = rep.GetKartUserItem();
-		data.lucci = rep.GetLucci();
-		data.rushPoint = rep.GetRushPoint();
-		data.silver = rep.GetSilver();
-		data.oil = rep.GetOil();
+		PvpResultUIData data = PvpResultData(rep.GetRushPoint(), rep.GetLucci(), rep.GetSilver(), rep.GetOil(), rep.GetNextRecoveryOilTime(), rep.GetAddKartExp(), rep.GetAddPvpPoint(), rep.GetKartUserItem(),
+			new sbyte[] { rep.GetItemType1(), rep.GetItemType2(), rep.GetItemType3() },
+			new int[] { rep.GetItemNum1(), rep.GetItemNum2(), rep.GetItemNum3() },
+			new int[] { rep.GetItemIdx1(), rep.GetItemIdx2(), rep.GetItemIdx3() });
 		data.winTime = rep.GetStreakCount();
 		data.addquan = rep.GetExchangeTicket() - KartOptions.Instance.ExChangeTicket;
+		KartOptions.Instance.ExChangeTicket = rep.GetExchangeTicket();
+		AddPvpUser(data, rep.GetUserIdx1(), rep.GetUserId1(), rep.GetUserRank1(), rep.GetUserName1(), rep.GetUserRecord1(), rep.GetKartItemIdx1(), rep.GetKartStar1(), rep.GetCharItemIdx1(), 0);
+		AddPvpUser(data, rep.GetUserIdx2(), rep.GetUserId2(), rep.GetUserRank2(), rep.GetUserName2(), rep.GetUserRecord2(), rep.GetKartItemIdx2(), rep.GetKartStar2(), rep.GetCharItemIdx2(), 0);
+		AddPvpUser(data, rep.GetUserIdx3(), rep.GetUserId3(), rep.GetUserRank3(), rep.GetUserName3(), rep.GetUserRecord3(), rep.GetKartItemIdx3(), rep.GetKartStar3(), rep.GetCharItemIdx3(), 0);
+		AddPvpUser(data, rep.GetUserIdx4(), rep.GetUserId4(), rep.GetUserRank4(), rep.GetUserName4(), rep.GetUserRecord4(), rep.GetKartItemIdx4(), rep.GetKartStar4(), rep.GetCharItemIdx4(), 0);
+		EventSystem.RaiseRefreshPvpResult(data);
+		return true;
+	}
+
+	/// <summary>
+	/// A team race's result: the same gains and rows, each row with its team.
+	/// </summary>
+	public static bool RushPvpTeamResult(RushPacket packet)
+	{
+		PvpTeamResultReq req = packet as PvpTeamResultReq;
+		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
+		PvpTeamResultRep rep = req.GetRep();
+		if (rep.GetCode() != OK) return Fail(rep.GetCode());
+		PvpResultUIData data = PvpResultData(rep.GetRushPoint(), rep.GetLucci(), rep.GetSilver(), rep.GetOil(), rep.GetNextRecoveryOilTime(), rep.GetAddKartExp(), rep.GetAddPvpPoint(), rep.GetKartUserItem(),
+			new sbyte[] { rep.GetItemType1(), rep.GetItemType2(), rep.GetItemType3() },
+			new int[] { rep.GetItemNum1(), rep.GetItemNum2(), rep.GetItemNum3() },
+			new int[] { rep.GetItemIdx1(), rep.GetItemIdx2(), rep.GetItemIdx3() });
+		AddPvpUser(data, rep.GetUserIdx1(), string.Empty, rep.GetUserRank1(), rep.GetUserName1(), rep.GetUserRecord1(), rep.GetKartItemIdx1(), rep.GetKartStar1(), rep.GetCharItemIdx1(), rep.GetTeam1());
+		AddPvpUser(data, rep.GetUserIdx2(), string.Empty, rep.GetUserRank2(), rep.GetUserName2(), rep.GetUserRecord2(), rep.GetKartItemIdx2(), rep.GetKartStar2(), rep.GetCharItemIdx2(), rep.GetTeam2());
+		AddPvpUser(data, rep.GetUserIdx3(), string.Empty, rep.GetUserRank3(), rep.GetUserName3(), rep.GetUserRecord3(), rep.GetKartItemIdx3(), rep.GetKartStar3(), rep.GetCharItemIdx3(), rep.GetTeam3());
+		AddPvpUser(data, rep.GetUserIdx4(), string.Empty, rep.GetUserRank4(), rep.GetUserName4(), rep.GetUserRecord4(), rep.GetKartItemIdx4(), rep.GetKartStar4(), rep.GetCharItemIdx4(), rep.GetTeam4());
+		EventSystem.RaiseRefreshPvpResult(data);
+		return true;
+	}
+
+	/// <summary>
+	/// What a PVP race gave, as the result panel reads it; the raced kart's record is booked.
+	/// </summary>
+	private static PvpResultUIData PvpResultData(int rushPoint, int lucci, int silver, int oil, int nextRecoveryOilTime, int addKartExp, int addPvpPoint, UserItem kart, sbyte[] types, int[] nums, int[] idxs)
+	{
+		PvpResultUIData data = new PvpResultUIData();
+		data.expBefore = KartOptions.Instance.RushPoint;
+		data.expAfter = rushPoint;
+		data.expAdd = Math.Max(0, rushPoint - KartOptions.Instance.RushPoint);
+		data.goldAdd = Math.Max(0, lucci - (int)KartOptions.Instance.Lucci);
+		data.addItemExp = addKartExp;
+		data.addPvpPoint = addPvpPoint;
+		data.useritem = kart;
+		data.lucci = lucci;
+		data.rushPoint = rushPoint;
+		data.silver = silver;
+		data.oil = oil;
 		data.levelUpflg = UserLevelManager.Instance.IsLevelUpdate(data.expBefore, data.expAfter);
-		sbyte[] types = { rep.GetItemType1(), rep.GetItemType2(), rep.GetItemType3() };
-		int[] nums = { rep.GetItemNum1(), rep.GetItemNum2(), rep.GetItemNum3() };
-		int[] idxs = { rep.GetItemIdx1(), rep.GetItemIdx2(), rep.GetItemIdx3() };
 		for (int i = 0; i < types.Length; i++)
 		{
 			if (nums[i] > 0)
@@ -1605,27 +1644,32 @@ public sealed class KartPacketResponse
 				data.items.Add(item);
 			}
 		}
-		// The balances are stored by the result panel, which counts the gains against the old ones.
-		KartOptions.Instance.ExChangeTicket = rep.GetExchangeTicket();
-		KartOptions.Instance.nextrecoveryoiltime = rep.GetNextRecoveryOilTime();
-		KartOptions.Instance.current_weekly_challengepoint += rep.GetAddPvpPoint();
-		if (rep.GetKartUserItem() != null)
+		// The balances and the weekly points are stored by the result panel, which counts the gains against the old ones.
+		KartOptions.Instance.nextrecoveryoiltime = nextRecoveryOilTime;
+		if (kart != null)
 		{
-			GarageManager.Instance.myItems[rep.GetKartUserItem().GetKey()] = ToRushItem(rep.GetKartUserItem());
+			GarageManager.Instance.myItems[kart.GetKey()] = ToRushItem(kart);
 		}
-		EventSystem.RaiseRefreshPvpResult(data);
-		return true;
+		return data;
 	}
 
 	/// <summary>
-	/// A team race's result; the team race sends it and reads nothing back.
+	/// A racer's row of a PVP result; a row with no racer (no user index) is left out.
 	/// </summary>
-	public static bool RushPvpTeamResult(RushPacket packet)
+	private static void AddPvpUser(PvpResultUIData data, long userIdx, string userSN, int rank, string name, int record, int kartItemIdx, int kartStar, int charItemIdx, int team)
 	{
-		PvpTeamResultReq req = packet as PvpTeamResultReq;
-		if (req == null || req.GetRep() == null) return Fail(NO_REPLY);
-		EventSystem.RaiseRefreshTop();
-		return true;
+		if (userIdx <= 0) return;
+		PVPUser user = new PVPUser();
+		user.userIdx = userIdx;
+		user.userSN = userSN;
+		user.userRank = rank;
+		user.userName = name;
+		user.userRecord = record;
+		user.kartItemIdx = kartItemIdx;
+		user.kartStar = kartStar;
+		user.charItemIdx = charItemIdx;
+		user.team = team;
+		data.users.Add(user);
 	}
 	#endregion
 

@@ -31,8 +31,14 @@ namespace GameServer
             return n != null ? Convert(n, t) : t == typeof(string) ? "" : t.IsValueType ? Activator.CreateInstance(t) : t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : null;
         }
 
-        /// Calls each SetX(value) of the object with the section's (or the player's) value for X.
-        public void Fill(object o, string section) { Fill(o, Data[section] as JsonObject, true); }
+        /// Calls each SetX(value) of the object with the section's (or the player's) value for X; a race's
+        /// end (an EndRep or ResultRep) carries the raced kart's row, the player's kart worn ("itemKart").
+        public void Fill(object o, string section)
+        {
+            Fill(o, Data[section] as JsonObject, true);
+            if (section.EndsWith("EndRep") || section.EndsWith("ResultRep"))
+                Fill(o, new JsonObject { ["kartUserItem"] = Player["userItemDic"]?[Player["itemKart"]?.ToString() ?? ""]?.DeepClone() });
+        }
         public void Fill(object o, JsonObject data) { Fill(o, data, false); }
 
         /// The section's "when" row ("field=value": reply fields) that the request matches, e.g. a refused name's code.

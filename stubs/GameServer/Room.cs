@@ -14,6 +14,7 @@ namespace GameServer
         string user = "";
         byte mode, ready;
         short track;
+        int finish;
         long number;
         /// A message the server sends after the reply, unasked (the race starts once all are ready).
         public Reply Push;
@@ -28,7 +29,7 @@ namespace GameServer
                 case 2: r.ReadString16(); r.ReadString16(); user = r.ReadString16(); return false;
                 case 262:
                     bool create = r.ReadBoolean(); mode = r.ReadByte(); bool rp = r.ReadBoolean();
-                    number = DateTime.UtcNow.Ticks % 100000; ready = 0; track = 0;
+                    number = DateTime.UtcNow.Ticks % 100000; ready = 0; track = 0; finish = 0;
                     reply.Body = w =>
                     {
                         w.Write(0); w.Write((short)0); w.Write(mode); w.WriteString16(create ? user : ""); w.Write((short)1);
@@ -46,11 +47,28 @@ namespace GameServer
                 case 267:
                     reply.Body = Start(r.ReadInt16());
                     return true;
-                case 768: reply.Body = w => { w.WriteString16(user); w.Write(entity); }; return true; // a race control report, back as the room gets it
+                case 768:
+                    // a race control report, back as the room gets it; a finish report's time (seconds) is the player's record
+                    var report = new RushGameControlPacket();
+                    report.ReadFrom(r);
+                    if (report.control_ == RushGameControlPacket.Control.FINISH_REPORT) finish = (int)(report.time_ * 100f);
+                    reply.Body = w => { w.WriteString16(user); w.Write(entity); };
+                    return true;
+                case 776: case 778:
+                    // The race's result (778: a team race's) lists the room's racers: the player alone, on team 1, with the time reported.
+                    string section = id == 776 ? "PvpResultRep" : "PvpTeamResultRep";
+                    JsonNode kart = p["userItemDic"]?[p["itemKart"]?.ToString() ?? ""];
+                    if (record.Data[section] == null) record.Data[section] = new JsonObject();
+                    record.Merge((JsonObject)record.Data[section], new JsonObject
+                    {
+                        ["userIdx1"] = p["userIdx"].DeepClone(), ["userId1"] = user, ["userRank1"] = 1, ["userName1"] = p["name"].DeepClone(), ["userRecord1"] = finish,
+                        ["charItemIdx1"] = Worn(p, "itemChar"), ["kartItemIdx1"] = Worn(p, "itemKart"), ["kartStar1"] = kart?["itemStarLevel"]?.DeepClone() ?? 0, ["team1"] = 1
+                    });
+                    return false;
                 case 774: reply.Body = w => w.Write((int)number); return true; // the race's end: its match number, for the result
                 case 284:
                     // Joining the room another player invited to (its number and key): the player alone in it.
-                    number = r.ReadInt64(); ready = 0;
+                    number = r.ReadInt64(); ready = 0; finish = 0;
                     reply.Body = w =>
                     {
                         w.Write(0); w.Write(track); w.Write(mode); w.Write((short)0); w.WriteString16(""); w.Write((short)1);

@@ -109,7 +109,7 @@ namespace Player
                 foreach (UIInput i in go.GetComponents<UIInput>()) shows.Add("input \"" + i.value + "\"");
                 foreach (UIButtonColor b in go.GetComponents<UIButtonColor>()) shows.Add(b.isEnabled ? "button" : "button disabled");
                 foreach (UIImageButton b in go.GetComponents<UIImageButton>()) shows.Add(b.isEnabled ? "button" : "button disabled");
-                if (shows.Count == 0 && go.GetComponents<UIEventListener>().Any(e => e.onClick != null)) shows.Add("button");
+                if (shows.Count == 0 && go.GetComponents<UIEventListener>().Any(e => e.onClick != null || e.onPress != null)) shows.Add("button");
                 if (shows.Count > 0 || go.GetComponents<UIWidget>().Length > 0) lines.Add(PathOf(go.transform) + "  " + string.Join("  ", shows));
             }
             lines.Sort(StringComparer.Ordinal);

@@ -15,6 +15,9 @@ namespace UnityEngine
         /// The prefabs' rows that hold more: the head chooser's page of twelve (HeadIcon's STEP), the
         /// ten-draw reveal of the treasure, the mall's three pages of six (shop_moveCommon's BIGSTEP).
         static readonly Dictionary<string, int> Rows = new Dictionary<string, int> { { "HeadIcon.heads", 12 }, { "KartTreasureOpen.items", 10 }, { "KartShopCommon.ornamentItems", 18 } };
+        /// The rows that are prefabs of their own, deeper than Depth reaches (the partner list's cells,
+        /// under the map's checkpoint panel): their fields are filled as a window's are.
+        static readonly HashSet<string> Cells = new HashSet<string> { "ChoosePartner.cells" };
         const int Depth = 4;
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -53,7 +56,7 @@ namespace UnityEngine
                         else if (list == null) { list = (IList)Activator.CreateInstance(ft); for (int i = 0; i < n; i++) list.Add(null); }
                         else if (list.Count == 0) for (int i = 0; i < n; i++) list.Add(null);
                         if (objects)
-                            for (int i = 0; i < n; i++) if ((Object)list[i] == null) list[i] = Make(c, f.Name + i, et, depth);
+                            for (int i = 0; i < n; i++) if ((Object)list[i] == null) list[i] = Make(c, f.Name + i, et, Cells.Contains(t.Name + "." + f.Name) ? Depth : depth);
                         f.SetValue(c, list);
                     }
                     else if (v == null && ft == typeof(string)) f.SetValue(c, "");
