@@ -32,9 +32,14 @@ static class GameRun
         file = version == null ? file : version(file);
         if (file != null) File.WriteAllText(Path.Combine(s.WebRoot, "version.xml"), file);
         Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", s.WebRoot);
-        // A fresh start, as a new process has it: no window of an earlier run, no platform login yet.
+        // A fresh start, as a new process has it: no window of an earlier run, no platform login yet,
         Core.EventSystem.RaiseWindowsDestroyAll();
         InitScene.isCanToNext = false;
+        // nor the PVE map's progress (the next login builds the chapters anew from the config and the seed)
+        // and its way back to the garage
+        pve_map_config.Destoryme();
+        pve_map_data.all_check_points.Clear();
+        info_panel.isBacktoCarport = false;
         Player = new Player.Player(TextWriter.Null);
         Player.Load();
         Player.Run("wait 3");
