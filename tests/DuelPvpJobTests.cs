@@ -120,7 +120,7 @@ public class DuelPvpJobTests
         Assert.Contains("pvp_result/m_LblGoldAdd  label \"+300\"", result);
         Assert.Contains("pvp_result/m_LabelMyWin  label \"1 wins in a row\"", result);
         Assert.Contains("pvp_result/players0/name  label \"Ayla\"", result);
-        Assert.Contains("pvp_result/m_carExpLable  label \"0/0\"", result);
+        Assert.Contains("pvp_result/m_carExpLable  label \"0/100\"", result);
         Assert.True(first);
         Assert.DoesNotContain("pvp_result", afterResult);
         Assert.Contains("GUIManager/CENTER/main_menu/pvpbtn", afterResult);

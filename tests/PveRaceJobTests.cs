@@ -43,8 +43,10 @@ public class PveRaceJobTests
     });
 
     static bool drifted;
+    static string afterDrift;
     /// Back on the map after the result, the checkpoint is raced again with the driving assist off: the
-    /// drift button shows once the kart is up to speed, and a press on it drifts.
+    /// drift button shows once the kart is up to speed, a press on it drifts, and a second ends the
+    /// drift with its gauge part filled.
     static readonly Lazy<string> Drift = new Lazy<string>(() =>
     {
         Assert.NotEmpty(Drive.Value);
@@ -52,6 +54,7 @@ public class PveRaceJobTests
         string atSpeed = GameRun.Do("click GUIManager/CENTER/main_menu/pvebtn", "wait 2", "click " + Map + "maps0/p0", "wait 2", "click " + Map + "maps0/infoPanel/start", "wait 5");
         GameRun.Do("press " + Hud + "Control/DriftButton down", "press " + Hud + "Control/DriftButton up", "wait 0.5");
         drifted = KartManager.Instance.goPlayKart_.Drifted;
+        afterDrift = GameRun.Do("press " + Hud + "Control/DriftButton down", "press " + Hud + "Control/DriftButton up", "wait 0.5");
         return atSpeed;
     });
 
@@ -113,9 +116,10 @@ public class PveRaceJobTests
     }
 
     [Fact]
-    public void R2_DriftButtonShowsAtSpeedWithoutTheAssistAndAPressDrifts()
+    public void R2_DriftButtonShowsAtSpeedWithoutTheAssistAndAPressDriftsAndFillsTheGauge()
     {
         Assert.Contains(Hud + "Control/DriftButton  button", Drift.Value);
         Assert.True(drifted);
+        Assert.Contains(Hud + "Control/drift_slider  slider 0.", afterDrift);
     }
 }

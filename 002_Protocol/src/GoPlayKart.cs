@@ -7,7 +7,8 @@ using UnityEngine;
 /// KartWalker applies. Nothing drives the kart before the start. The spec is in the units of the
 /// kart definitions: forces over mass, air drag growing with the square of the speed, a boost adding
 /// BoostChangeForce to the pedal's force. With the standard spec the top speed is about 50 and a
-/// boost lifts it to about 70. Boost times are milliseconds, kept per BoostKind.
+/// boost lifts it to about 70. Boost times are milliseconds, kept per BoostKind; so is the drift
+/// gauge, whose progress is full after the definition's driftmaxgauge of drifting.
 /// </summary>
 public class GoPlayKart : GoKart
 {
@@ -22,6 +23,7 @@ public class GoPlayKart : GoKart
 		public float twistForce;
 		public float speedDebuffTime;
 		public float BoostChangeForce;
+		public float driftMaxGauge;
 	}
 
 	public struct KartControl
@@ -109,6 +111,7 @@ public class GoPlayKart : GoKart
 		m_spec.twistForce = 2f;
 		m_spec.speedDebuffTime = 1f;
 		m_spec.BoostChangeForce = 3200f;
+		m_spec.driftMaxGauge = 4500f;
 		DragFactor = m_spec.dragFactor;
 		m_sus.contactN = Vector3.up;
 	}
@@ -130,6 +133,7 @@ public class GoPlayKart : GoKart
 		m_spec.forwardAccel = def.Forwardaccelforce;
 		m_spec.twistForce = def.TwistForce;
 		m_spec.BoostChangeForce = def.BoostChangeForce;
+		m_spec.driftMaxGauge = def.Driftmaxgauge;
 		DragFactor = m_spec.dragFactor;
 	}
 
@@ -269,6 +273,14 @@ public class GoPlayKart : GoKart
 		{
 			driftTime += dt;
 			m_driftGauge.gauge += dt;
+			m_driftGauge.progressTime = (m_driftGauge.progressOn ? m_driftGauge.progressTime : 0f) + dt * 1000f;
+			m_driftGauge.progressOn = true;
+			m_driftGauge.progress = Mathf.Clamp01(m_driftGauge.progressTime / m_spec.driftMaxGauge);
+		}
+		if (m_driftGauge.progress != m_driftGauge.lastProgress && this == KartManager.Instance.goPlayKart_)
+		{
+			m_driftGauge.lastProgress = m_driftGauge.progress;
+			Core.EventSystem.RaiseDriftSliderChanged(m_driftGauge.progress);
 		}
 		DragFactor = m_spec.dragFactor;
 	}
@@ -303,6 +315,10 @@ public class GoPlayKart : GoKart
 	public void ResetDriftGauge()
 	{
 		m_driftGauge.Initialize();
+		if (this == KartManager.Instance.goPlayKart_)
+		{
+			Core.EventSystem.RaiseDriftSliderChanged(0f);
+		}
 	}
 
 	/// <summary>
