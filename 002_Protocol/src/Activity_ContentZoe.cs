@@ -21,8 +21,12 @@ public class Activity_ContentZoe : Activity_Content
 				uibuttonMessage = this.btnLook.AddComponent<UIButtonMessage>();
 			}
 			uibuttonMessage.target = base.gameObject;
-			// list[0] is read without a count check on this branch.
-			if (list[0].GetTurn_url_type() == 1)
+			// With no sport entries the button has no target and is hidden.
+			if (list.Count == 0)
+			{
+				this.btnLook.SetActive(false);
+			}
+			else if (list[0].GetTurn_url_type() == 1)
 			{
 				uibuttonMessage.functionName = "ButtonPayOnClick";
 			}
