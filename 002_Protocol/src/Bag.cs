@@ -593,12 +593,17 @@ public class Bag : MonoBehaviour
 		{
 			Item itemById = ItemManager.Instance.GetItemById(item1.iItemId);
 			Item itemById2 = ItemManager.Instance.GetItemById(item2.iItemId);
-			return (itemById.serial_id <= itemById2.serial_id) ? 1 : (-1);
+			if (itemById.serial_id == itemById2.serial_id)
+			{
+				return 0;
+			}
+			return (itemById.serial_id < itemById2.serial_id) ? 1 : (-1);
 		});
 		currentPage = 0;
 		// Rounds up. Example: 33 items give 33 / 16 = 2, plus 1 for the remainder, so 3 pages.
-		maxpage = itemlist.Count / items.Length;
-		if (itemlist.Count % 16 > 0)
+		int entryCount = itemlist.Count + ((currentTab == strengThenTab) ? 1 : 0);
+		maxpage = entryCount / items.Length;
+		if (entryCount % 16 > 0)
 		{
 			maxpage++;
 		}
@@ -658,6 +663,7 @@ public class Bag : MonoBehaviour
 			else
 			{
 				start--;
+				pageCount = Math.Min(items.Length, itemlist.Count - start);
 				items[0].icon.atlas = items[1].icon.atlas;
 			}
 		}
