@@ -18,6 +18,7 @@ public class BananaFall : MonoBehaviour
 	{
 		gameObject.SetActive(true);
 		_onGround = false;
+		_v = 0f;
 	}
 
 	void FixedUpdate()
