@@ -22,6 +22,7 @@ public class BoostOne : MonoBehaviour {
         // Without user or wait-room data, speedup keeps its current value.
         if (userData.Instance != null && userData.Instance.mWaitRoomData != null)
         {
+            speedup = false;
             foreach (var id in userData.Instance.mWaitRoomData.MATCH_ITEM)
             {
                 var item = ItemManager.Instance.GetItemById(id);
