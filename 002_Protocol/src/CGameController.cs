@@ -6,11 +6,11 @@ using SelriRex;
 
 
 /// <summary>
-/// COMPLETED has no explicit value, so it takes 0, the same value as WAITING.
+/// COMPLETED has its own value, distinct from WAITING.
 /// </summary>
 public enum StartableState
 {
-    COMPLETED,
+    COMPLETED = 3,
     FAILED = 2,
     RUNNING = 1,
     WAITING = 0,
