@@ -387,12 +387,17 @@ public class ChatDialog : MonoBehaviour {
                     // init runs on recycled rows too, so every field must be reset there, not only
                     // in a fresh instance.
                     cm.init(c, KartChatConfig.WORLD_CHANNEL, string.Empty);
+                    // Parented anew, so a reused row moves to the end of the grid.
+                    cm.transform.parent = null;
                     cm.transform.parent = wordChat.transform;
                     cm.transform.localScale = Vector3.one;
                     wordInput.GetComponent<UIInput>().enabled = true;
-                    // Clearing the input on any incoming message assumes the echo of our own send;
-                    // a received message also wipes unsent text.
-                    wordInput.value = string.Empty;
+                    // The input is cleared only on the echo of our own send, so unsent text
+                    // survives messages from others.
+                    if (cm.packet.senderName == KartOptions.Instance.DefaultUserName)
+                    {
+                        wordInput.value = string.Empty;
+                    }
                     break;
 
                 case KartChatConfig.PRIVATE_CHANNEL:
@@ -409,10 +414,14 @@ public class ChatDialog : MonoBehaviour {
                     }
                     
                     cm.init(c, KartChatConfig.PRIVATE_CHANNEL, targetName.text);
+                    cm.transform.parent = null;
                     cm.transform.parent = privateChat.transform;
                     cm.transform.localScale = Vector3.one;
                     privateInput.GetComponent<UIInput>().enabled = true;
-                    privateInput.value = string.Empty;
+                    if (cm.packet.senderName == KartOptions.Instance.DefaultUserName)
+                    {
+                        privateInput.value = string.Empty;
+                    }
                     //显示私聊消息源
                     if (!this.gameObject.activeSelf)
                     {
