@@ -49,9 +49,9 @@ public class ChatMessage : MonoBehaviour {
         }
         else if (target == KartChatConfig.PRIVATE_CHANNEL)
         {
-            // Compares the numeric sender id to DefaultUserName as text, marking rows the local
+            // Compares the sender name to DefaultUserName, marking rows the local
             // user sent.
-            if (packet.senderId.ToString() == KartOptions.Instance.DefaultUserName)
+            if (packet.senderName == KartOptions.Instance.DefaultUserName)
             {
                 name.text = string.Format(AssetSysTextManager.Inst.GetText("SEND_MESSAGE_TO"), targetName);
                 lv.text = AssetSysTextManager.Inst.GetText("SEND_MESSAGE_TO2");
