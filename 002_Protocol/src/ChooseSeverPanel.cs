@@ -176,11 +176,11 @@ public class ChooseSeverPanel : MonoBehaviour
 
 	public void OkOnClick(GameObject go)
 	{
-		// 0 and -1 mean nothing was chosen. The last row is then used, but only when there is more
-		// than one row.
+		// 0 and -1 mean nothing was chosen. The last row is then used, when there is at least
+		// one row.
 		if (this.curChooseIdx == 0 || this.curChooseIdx == -1)
 		{
-			if (this.itemList.Count > 1)
+			if (this.itemList.Count > 0)
 			{
 				ChooseSeverItem component = this.itemList[this.itemList.Count - 1].GetComponent<ChooseSeverItem>();
 				this.curChooseIdx = component.myidx;
