@@ -165,7 +165,7 @@ public class FriendController : UIMobile
 		{
 			long num = long.Parse(a.GetLastOnlineTime());
 			long num2 = long.Parse(b.GetLastOnlineTime());
-			return (num >= num2) ? 1 : (-1);
+			return num.CompareTo(num2);
 		}
 		if (!a.GetIsOnline() || !b.GetIsOnline())
 		{
@@ -181,7 +181,7 @@ public class FriendController : UIMobile
 		int hashCode2 = name2.GetHashCode();
 		if (hashCode == hashCode2)
 		{
-			return (name.Length <= name2.Length) ? 1 : (-1);
+			return name2.Length.CompareTo(name.Length);
 		}
 		return (hashCode > hashCode2) ? 1 : (-1);
 	}
@@ -237,6 +237,10 @@ public class FriendController : UIMobile
 			for (int i = 0; i < st.Length; i++)
 			{
 				int num4 = char.ConvertToUtf32(st, i);
+				if (num4 > 0xFFFF)
+				{
+					i++;
+				}
 				if (num4 >= num2 && num4 <= num3)
 				{
 					num += 2;
