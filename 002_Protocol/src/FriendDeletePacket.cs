@@ -43,8 +43,9 @@ public class FriendDeletePacket : RushPacket
 	public override void WriteTo( BinaryWriter writer )
 	{
 		base.WriteTo( writer );
-		writer.Write((Int16)Name.Length);
-		writer.Write(Name);
+		byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(Name);
+		writer.Write((Int16)nameBytes.Length);
+		writer.Write(nameBytes, 0, nameBytes.Length);
 	}
 	#endregion
 }
