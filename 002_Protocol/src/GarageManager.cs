@@ -435,7 +435,7 @@ public class GarageManager
 
     public float GetTotalAttackByRushItem(RushItemInfo info)
     {
-        if (ItemManager.Instance.GetItemById(info.iItemId) == null)
+        if ((info == null) || (ItemManager.Instance.GetItemById(info.iItemId) == null))
         {
             return 0f;
         }
@@ -444,7 +444,7 @@ public class GarageManager
 
     public float GetTotalDefenceByRushItem(RushItemInfo info)
     {
-        if (ItemManager.Instance.GetItemById(info.iItemId) == null)
+        if ((info == null) || (ItemManager.Instance.GetItemById(info.iItemId) == null))
         {
             return 0f;
         }
