@@ -59,10 +59,10 @@ public class GoItemEmp : ItemBasicController
 	void FixedUpdate()
 	{
 		// 사용중에는 카트 위치!
-		if( state_ != State.DESTROY )
+		if( state_ != State.DESTROY && kartBodyTransform_ != null )
 		{
-			// Follows the kart body every physics step until DESTROY. kartBodyTransform_ must be
-			// set.
+			// Follows the kart body every physics step until DESTROY. Skipped while
+			// kartBodyTransform_ is unset.
 			this.transform.position      = kartBodyTransform_.position;
 			this.transform.localRotation = kartBodyTransform_.rotation;
 		}
