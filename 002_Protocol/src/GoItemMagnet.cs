@@ -69,6 +69,7 @@ public class GoItemMagnet : ItemBasicController
 		if (itemMagnetParam == null)
 		{
 			this.state_ = GoItemMagnet.State.DESTROY;
+			base.gameObject.SetActive(false);
 			return;
 		}
 		// Both indices are checked before either one is used to index goKart_ below.
