@@ -452,13 +452,13 @@ public class InitScene : MonoBehaviour
             {
                 // The percentage is capped at 99 so the bar never reads 100 before the bundle list
                 // is finished.
-                float curValue = ((float)iOSUtil.assertLength / iOSUtil.DownloadedAssertlength) * 1000f;
+                float curValue = ((float)iOSUtil.assertLength / iOSUtil.DownloadedAssertlength) * 100f;
                 if (curValue >= 99) {
                     curValue = 99;
                 }
                 labelloading.text = this.loadingString + "  (" + this.curNum + "/" + this.allLoadbagNum + ")";
                 labelloadingInfo.text = iOSUtil.curDownAssetName + "... " + ((int)(curValue)).ToString() + "%";
-                loadingSlider.GetComponent<UISlider>().value = curValue;
+                loadingSlider.GetComponent<UISlider>().value = curValue / 100f;
                 loadingSlider.SetActive(true);
             }
         }
