@@ -269,7 +269,7 @@ public class InviteFriend : MonoBehaviour
     {
         // Single selection resets on every page change, while the multiple selection list is kept.
         lastSelect = null;
-        invite.SetActive(false);
+        invite.SetActive(multiple && currentSelection.Count > 0);
         for (int i= 0; i < STEP ; i++)
         {
             friends[i].Select(false);
