@@ -83,13 +83,13 @@ public class ItemAssetDefinition : AssetDefinition
 		assetName_ = elem.getNodeValue("Asset");
 	
 		// Parse throws on a malformed value instead of returning false. Single.Parse uses the
-		// current culture.
+		// invariant culture.
 		kw = System.Int32.Parse(elem.getNodeValue("Id"));
 		wear_ = elem.getNodeValue("Wear");
-		lucci_ = System.Single.Parse(elem.getNodeValue("Lucci"));
-		rp_ = System.Single.Parse(elem.getNodeValue("Rp"));
-		def_ = System.Single.Parse(elem.getNodeValue("Def"));
-		effect_ = System.Single.Parse(elem.getNodeValue("Effect"));
+		lucci_ = System.Single.Parse(elem.getNodeValue("Lucci"), System.Globalization.CultureInfo.InvariantCulture);
+		rp_ = System.Single.Parse(elem.getNodeValue("Rp"), System.Globalization.CultureInfo.InvariantCulture);
+		def_ = System.Single.Parse(elem.getNodeValue("Def"), System.Globalization.CultureInfo.InvariantCulture);
+		effect_ = System.Single.Parse(elem.getNodeValue("Effect"), System.Globalization.CultureInfo.InvariantCulture);
 		return true;
 	}
 
