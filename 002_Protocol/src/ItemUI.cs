@@ -127,7 +127,7 @@ public class ItemUI : MonoBehaviour
   	           (KartManager.Instance.gameInterface_.random_itemid.Count > 0) &&  			
   	           (KartManager.Instance.gameInterface_.random_itemid[0] != 0))    		
   	           {    			
-  	            	useRandomItem(KartManager.Instance.gameInterface_.random_itemid[0], 0);    			
+  	            	if (useRandomItem(KartManager.Instance.gameInterface_.random_itemid[0], 0))
   	            	EventSystem.RaiseUIItemUsed(1);    		
   	           }
     }
@@ -140,7 +140,7 @@ public class ItemUI : MonoBehaviour
   	           (KartManager.Instance.gameInterface_.random_itemid.Count > 1) &&  			
   	           (KartManager.Instance.gameInterface_.random_itemid[1] != 0))    		
   	           {    			
-  	            	useRandomItem(KartManager.Instance.gameInterface_.random_itemid[1], 1);    			
+  	            	if (useRandomItem(KartManager.Instance.gameInterface_.random_itemid[1], 1))
   	            	EventSystem.RaiseUIItemUsed(2);    		
   	          }
     }
@@ -396,18 +396,22 @@ public class ItemUI : MonoBehaviour
         }
     }
 
-    void useRandomItem(int id, int index)
+    bool useRandomItem(int id, int index)
     {
         // On free levels nothing is sent and no count is taken. Otherwise the id must be listed in
-        // random_itemid before a use request is sent and one chip is taken from the local count.
+        // random_itemid and at least one chip must be owned before a use request is sent and one
+        // chip is taken from the local count; it returns whether the item may be used.
         if (!useItemForFree())
         {
-            if (KartManager.Instance.gameInterface_.random_itemid.Contains(id))
+            if (KartManager.Instance.gameInterface_.random_itemid.Contains(id) && ChipsManager.Instance.getCountById(id) > 0)
             {
                 KartPacketRequest.UseGameItemRequest(id);
                 ChipsManager.Instance.AddItemById(id, -1);
+                return true;
             }
+            return false;
         }
+        return true;
     }
 
 
