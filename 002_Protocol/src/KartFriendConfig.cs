@@ -58,9 +58,13 @@ public class KartFriendConfig
         {
             result = -1;
         }
-        else
+        else if ((b.GetStatus() == 2 && a.GetStatus() != 2) || (b.GetIsOnline() && !a.GetIsOnline()))
         {
             result = 1;
+        }
+        else
+        {
+            result = 0;
         }
         return result;
     }
@@ -79,13 +83,21 @@ public class KartFriendConfig
         {
             result = -1;
         }
+        else if (b.GetIsOnline() && !a.GetIsOnline())
+        {
+            result = 1;
+        }
         else if ((a.GetStatus() == 1 || a.GetStatus() == 4) && b.GetStatus() != 1 && b.GetStatus() != 4)
         {
             result = -1;
         }
-        else
+        else if ((b.GetStatus() == 1 || b.GetStatus() == 4) && a.GetStatus() != 1 && a.GetStatus() != 4)
         {
             result = 1;
+        }
+        else
+        {
+            result = 0;
         }
         return result;
     }
