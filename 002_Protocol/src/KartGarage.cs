@@ -1093,11 +1093,21 @@ public class KartGarage : UIMobile
 		Core.EventSystem.MenuOpenGarage -= Refresh;
 		Core.EventSystem.RefreshGarageDetail -= RefreshDetail;
 		UIEventListener.Get(strength).onClick -= OnStrength;
+		UIEventListener.Get(strength).onPress -= press3;
 		UIEventListener.Get(controlremake).onClick -= OnControlremake;
+		UIEventListener.Get(controlremake).onPress -= press5;
 		UIEventListener.Get(Equip).onClick -= OnEquip;
+		UIEventListener.Get(Equip).onPress -= press1;
 
 		Core.EventSystem.StrengthEvent -= OnStrengthed;
 		UIEventListener.Get(skilldetail).onClick -= OnSkillDetail;
+		UIEventListener.Get(skilldetail).onPress -= press2;
+		for (int i = 0; i < 3; i++)
+		{
+			UIEventListener.Get(controlBtn[i]).onClick -= OnControlDetail;
+			UIEventListener.Get(controlBtn[i]).onPress -= press10;
+			UIEventListener.Get(skills[i].gameObject).onClick -= OnShowTip;
+		}
 		
 		accebar.GetComponent<TweenWidth>().OnWidthUpdateEvent -= OnAcceUpdate;
 		speedbar.GetComponent<TweenWidth>().OnWidthUpdateEvent -= OnSpeedUpdate;
