@@ -71,9 +71,12 @@ public class KartRankPopup : MonoBehaviour
 		if (KartRankConfig.Instance.hasPvp)
 		{
 			Protocol.t_conf_mail dayAward = KartRankAwardConfig.Instance.getDayAward(valuenum);
-			this.popupDetail[0].SetActive(true);
-			string text2 = dayAward.GetSend_value1() + "~" + dayAward.GetSend_value2();
-			this.popupDetail[0].GetComponent<KartRankPopupDetail>().Init(dayAward.GetGem(), dayAward.GetCoin(), dayAward.GetItem_type(), dayAward.GetItem_idx(), text2, dayAward.GetItem_num());
+			if (dayAward != null)
+			{
+				this.popupDetail[0].SetActive(true);
+				string text2 = dayAward.GetSend_value1() + "~" + dayAward.GetSend_value2();
+				this.popupDetail[0].GetComponent<KartRankPopupDetail>().Init(dayAward.GetGem(), dayAward.GetCoin(), dayAward.GetItem_type(), dayAward.GetItem_idx(), text2, dayAward.GetItem_num());
+			}
 		}
 	}
 
