@@ -55,6 +55,10 @@ public class KartRankPopupDetail : MonoBehaviour
 		else if (type == 4)
 		{
 			Item itemById = ItemManager.Instance.GetItemById(itemId);
+			if (itemById == null)
+			{
+				return uIAtlas;
+			}
 			int item_type = itemById.item_type;
 			if (item_type == 3 || item_type == 4)
 			{
@@ -69,6 +73,10 @@ public class KartRankPopupDetail : MonoBehaviour
 		else if (type == 6)
 		{
 			Item itemById = ItemManager.Instance.GetItemById(itemId);
+			if (itemById == null)
+			{
+				return uIAtlas;
+			}
 			switch (itemById.item_type)
 			{
 			case 6:
