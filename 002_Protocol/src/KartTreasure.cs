@@ -680,8 +680,7 @@ public class KartTreasure : UIMobile
             costleft1.SetActive(true);
         }
 
-        // Unlike the coin branch, this one never turns the cost back on when the free count is
-        // zero. OnEnable and the timer branch below are the only places that set it again.
+        // Like the coin branch, this one turns the cost back on when the free count is zero.
         if (KartLottoConfig.Instance.goldLottoTimeLeft <= 0)
         {
             goldfreeTimes.text = KartLottoConfig.Instance.goldLottoCountLeft + "/" + KartLottoConfig.Instance.goldLottoCountConst;
@@ -691,6 +690,11 @@ public class KartTreasure : UIMobile
             {
                 costright.SetActive(false);
                 freeright.gameObject.SetActive(true);
+            }
+            else
+            {
+                costright.SetActive(true);
+                freeright.gameObject.SetActive(false);
             }
 
             // 活动的第二个宝箱的label
@@ -702,6 +706,11 @@ public class KartTreasure : UIMobile
             {
                 costright1.SetActive(false);
                 freeright1.gameObject.SetActive(true);
+            }
+            else
+            {
+                costright1.SetActive(true);
+                freeright1.gameObject.SetActive(false);
             }
         }
         else
