@@ -979,6 +979,7 @@ public class KartWalker : MonoBehaviour
 		
 		if (goPlayKart_.Drifted) {
 			startTime = Time.realtimeSinceStartup;
+			driftTime = (int)(goPlayKart_.driftTime * 1000f);
 			needBoost = true;
 			goPlayKart_.Drifted = false;
 			if (driftleft) {
