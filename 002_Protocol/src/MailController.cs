@@ -556,9 +556,9 @@ public class MailController : UIMobile
     {
 
 		maildetailObj.GetComponent<UIMove>().setMyActive(false);
-		// This branch uses curmailType, the type of the selected row, not curMailType, the open
-		// tab.
-		if(curmailType == 2)
+		// This branch uses curMailType, the open tab, not curmailType, the type of the selected
+		// row.
+		if(curMailType == MailType.MT_SYSTEM)
 		{
 			KartPacketRequest.RushAcceptMail(0, 2);
 		}
