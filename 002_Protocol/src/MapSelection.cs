@@ -78,6 +78,10 @@ public class MapSelection : MonoBehaviour
     IEnumerator DelayToSend()
     {
         yield return new WaitForSeconds(1);
+        if (isActive)
+        {
+            choosingIndex = Mathf.FloorToInt(draggablePanel.clipRange.x / gap);
+        }
         Send();
     }
 
