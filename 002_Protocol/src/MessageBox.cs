@@ -70,7 +70,7 @@ public class MessageBox : UIMobile
         }
         if (bt_cancel != null)
         {
-            EventDelegate.Add(bt_cancel.onClick, bt_close_);
+            EventDelegate.Add(bt_cancel.onClick, def_handle);
         }
         // Registers this instance with the manager. MessageBoxManager.ShowMessage needs this to
         // have happened before it is called.
@@ -291,6 +291,7 @@ public class MessageBox : UIMobile
         gameObject.SetActive(true);
         // NOCONFIRM boxes have no buttons. They close themselves after the given time through
         // removeMsgBox, which runs the ok callback.
+        CancelInvoke("removeMsgBox");
         if (m_type == POPUP_MSG_TYPE.NOCONFIRM)
         {
             Invoke("removeMsgBox", msgBox_time);
@@ -359,6 +360,7 @@ public class MessageBox : UIMobile
         UILabel lb = dynamicTip.GetComponentInChildren<UILabel>();
         UISprite spr = dynamicTip.GetComponentInChildren<UISprite>();
         Transform parent = dynamicTip.transform.parent;
+        active_tickend = false;
         gameObject.SetActive(true);
         float StartY = target.localPosition.y;
         float EndY = target.localPosition.y;
@@ -449,6 +451,7 @@ public class MessageBox : UIMobile
         MessageCallBack cancle, MessageCallBack timetick)
     {
         m_ok_cal = ok;
+        m_cancle_cal = cancle;
         if (time != 0)
         {
             timepanel.SetActive(true);
