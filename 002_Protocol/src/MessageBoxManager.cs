@@ -32,6 +32,10 @@ public class MessageBoxManager
     //添加销毁功能
     static public void Destoryme()
     {
+        if (instance != null)
+        {
+            EventSystem.Message_Box_Event -= instance.ShowMessage;
+        }
         instance = null;
     }
 
