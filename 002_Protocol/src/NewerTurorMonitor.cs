@@ -133,16 +133,19 @@ public class NewerTurorMonitor : MonoBehaviour {
         {
             return false;
         }
-        // Stored before the skip checks, so even a skipped step sets the key that savePoint
+        // Stored before the skip checks; a skipped step restores the previous key that savePoint
         // writes.
         int intKey = int.Parse(key);
+        int prevShowKey = curShowKey;
         curShowKey = intKey;
         if (needStateCheck && !checkState(key) && intKey > 2000)
         {
+            curShowKey = prevShowKey;
             return false;
         }
         if (toSaveState(key))
         {
+            curShowKey = prevShowKey;
             return false;
         }
         curShowState = key;
