@@ -102,6 +102,7 @@ public class P2P : MonoBehaviour
         {
             object[] args = new object[] { str, KartOptions.Instance.DefaultUserName };
             P2P.nView.networkView.RPC("PacketSend", RPCMode.OthersBuffered, args);
+            break;
         }
     }
 
@@ -200,6 +201,7 @@ public class P2P : MonoBehaviour
             buffer[num] = byte.Parse(str);
             num++;
         }
+        Array.Resize(ref buffer, num);
         return buffer;
     }
 
@@ -233,7 +235,11 @@ public class P2P : MonoBehaviour
         {
             if (P2P.inst_ == null)
             {
-                P2P.inst_ = new P2P();
+                P2P.inst_ = (P2P)UnityEngine.Object.FindObjectOfType(typeof(P2P));
+                if (P2P.inst_ == null)
+                {
+                    P2P.inst_ = new GameObject("P2P").AddComponent<P2P>();
+                }
             }
             return P2P.inst_;
         }
