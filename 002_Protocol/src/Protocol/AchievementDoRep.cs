@@ -39,9 +39,9 @@ namespace Protocol
 				this.code = from.code;
 				this.achievementIdx = from.achievementIdx;
 				this.res = from.res;
-				// This assigns the reference, so afterwards both replies share one LottoAwardInfo
-				// and a later Reuse on either one clears it for both.
-				this.achievementAwardInfo = from.achievementAwardInfo;
+				// This copies the award info into this reply's own instance, so the two replies stay
+				// independent.
+				this.achievementAwardInfo.Copy(from.achievementAwardInfo);
 			}
 			return this;
 		}
