@@ -16,7 +16,7 @@ namespace Protocol
 				charact = from.charact;
 				list.Clear();
 				list.AddRange(from.list);
-				this.test = from.test;
+				test.Copy(from.test);
 			}
 			return this;
 		}
