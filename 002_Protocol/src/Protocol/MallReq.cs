@@ -28,7 +28,7 @@ namespace Protocol
     }
 
     /// <summary>
-    /// Skips self and null. A present source reply is copied into the existing rep instance, not
+    /// Skips self and null. A present source reply is copied into rep, allocated when absent, not
     /// assigned by reference.
     /// </summary>
     public MallReq Copy(MallReq from)
@@ -39,6 +39,10 @@ namespace Protocol
         sessionKey = from.sessionKey;
         if (from.rep != null)
         {
+          if (rep == null)
+          {
+            rep = new MallRep();
+          }
           rep.Copy(from.rep);
         }
         else
