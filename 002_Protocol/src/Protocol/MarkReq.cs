@@ -24,7 +24,7 @@ namespace Protocol
     }
 
     /// <summary>
-    /// Self and null are ignored. A present source reply is copied into the existing rep instance.
+    /// Self and null are ignored. A present source reply is copied into rep, allocated when absent.
     /// </summary>
     public MarkReq Copy(MarkReq from)
     {
@@ -34,6 +34,10 @@ namespace Protocol
         sessionKey = from.sessionKey;
         if (from.rep != null)
         {
+          if (rep == null)
+          {
+            rep = new MarkRep();
+          }
           rep.Copy(from.rep);
         }
         else
