@@ -27,8 +27,8 @@ namespace Protocol
     }
 
     /// <summary>
-    /// missionAwardInfo is assigned by reference, so both packets share the same award object
-    /// afterwards.
+    /// missionAwardInfo is copied into this packet's own award object, so the two packets do not
+    /// share it afterwards.
     /// </summary>
     public MissionDoRep Copy(MissionDoRep from)
     {
@@ -37,7 +37,7 @@ namespace Protocol
         code = from.code;
         missionIdx = from.missionIdx;
         res = from.res;
-        missionAwardInfo = from.missionAwardInfo;
+        missionAwardInfo.Copy(from.missionAwardInfo);
       }
       return this;
     }
