@@ -439,9 +439,9 @@ namespace Protocol
                 oil = from.oil;
                 nextRecoveryOilTime = from.nextRecoveryOilTime;
                 addItemExp = from.addItemExp;
-                // Only the reference is copied, so both messages share one UserItem. Reuse or Read
-                // on either one then changes the other's kart data too.
-                kartUserItem = from.kartUserItem;
+                // The kart item is copied into this message's own UserItem, so each message keeps a
+                // separate one.
+                kartUserItem.Copy(from.kartUserItem);
                 // The stage list is refilled element by element, so the two messages keep separate
                 // lists.
                 nextPveIdx.Clear();
