@@ -21,9 +21,8 @@ namespace Protocol {
     if (this != from && from != null) {
     code = from.code;
     addKartExp = from.addKartExp;
-    // The reference is shared, not copied. Later Read or Reuse calls on either reply change the
-    // other's kart item.
-    kartUserItem = from.kartUserItem;
+    // The kart item is copied into this reply's own kart item, so the two replies do not share it.
+    kartUserItem.Copy(from.kartUserItem);
     userItemIdx = from.userItemIdx;
     }
     return this;
