@@ -184,8 +184,8 @@ public class PveManager
     }
 
     /// <summary>
-    /// AI confs load first because level confs look bot ids up in bots; an exception is swallowed,
-    /// which can leave the tables partly filled.
+    /// AI confs load first because level confs look bot ids up in bots; an exception is logged and
+    /// not rethrown, which can leave the tables partly filled.
     /// </summary>
     public void InitConfs(Dictionary<int, t_conf_pve_ai> dict, List<t_conf_pve_point> list)
     {
@@ -194,8 +194,9 @@ public class PveManager
             InitAIConfs(dict);
             InitLevelConfs(list);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            Logger.Error("InitConfs failed\n{0}", ex);
         }
     }
 
@@ -223,11 +224,11 @@ public class PveManager
                 else
                 {
                     string[] ids = conf.GetAi_idx().Split(',');
-                    dataLevel.bots = new DataBot[ids.Length];
+                    List<DataBot> found = new List<DataBot>(ids.Length);
                     for (int i = 0; i < ids.Length; i++)
                     {
-                        // An id that fails to parse stays -1; any id not in bots leaves its slot
-                        // null.
+                        // An id that fails to parse stays -1; any id not in bots is logged and
+                        // skipped.
                         int id = -1;
                         try
                         {
@@ -238,9 +239,14 @@ public class PveManager
                         }
                         if (bots.ContainsKey(id))
                         {
-                            dataLevel.bots[i] = bots[id];
+                            found.Add(bots[id]);
+                        }
+                        else
+                        {
+                            Logger.Error("Unknown bot id: {0} --- {1}", ids[i], conf.ToString());
                         }
                     }
+                    dataLevel.bots = found.ToArray();
                 }
                 dataLevel.DropItemPlanes = new int[0];
                 dataLevel.trackDefinitionId = conf.GetTrack_idx();
