@@ -65,6 +65,10 @@ public class PveResultFriend : MonoBehaviour {
 
     
     private void BackToMainMenu(GameObject obj) {
+        if (backIsClick) {
+            return;
+        }
+        backIsClick = true;
         // Stops the ten-second auto return by its string name, so a click and the timeout cannot
         // both start a scene change.
         StopCoroutine("WaitingReturn");
