@@ -421,6 +421,7 @@ public class RankUpSucceed : MonoBehaviour
                     back.SetActive(true);
                     //acquire item info
                     Item item = ItemManager.Instance.GetItemById(item_id);
+                    if (item == null) break;
                     // The item types handled are 19, 20, 18 and 6. Any other type only hides gold
                     // and stone and shows the back, and the other bubbles keep their earlier
                     // state.
@@ -455,12 +456,11 @@ public class RankUpSucceed : MonoBehaviour
                         mSpecialChips.SetActive(true);
                         mDisposableCard.SetActive(false);
                         int productId = ChipsManager.Instance.GetProductIdById(item_id);
-                        // The product id must also resolve to an item. The Kart sprite is set only
-                        // when that product is a kart (type 1), and the Kart child is left as it
-                        // was otherwise.
+                        // The Kart sprite is set only when the product id resolves to a kart item
+                        // (type 1), and the Kart child is left as it was otherwise.
                         Item itemtemp = ItemManager.Instance.GetItemById(productId);
                         mSpecialChips.transform.FindChild("Char").gameObject.SetActive(false);
-                        if (itemtemp.item_type == 1)//kart
+                        if (itemtemp != null && itemtemp.item_type == 1)//kart
                         {
                             mSpecialChips.transform.FindChild("Kart").gameObject.SetActive(true);
                             UISprite sprite = mSpecialChips.transform.FindChild("Kart").GetComponent<UISprite>();
