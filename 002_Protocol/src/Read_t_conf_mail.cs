@@ -43,6 +43,7 @@ public class Read_t_conf_mail :XmlAbstractParent
 			_item.SetItem_type3(_element.getAttribute(indexList[16]).ToByte());
 			_item.SetItem_num3(_element.getAttribute(indexList[17]).ToInt());
 			_item.SetItem_idx3(_element.getAttribute(indexList[18]).ToInt());
+			_item.SetMail_desc(_element.getAttribute(indexList[19]).ToString());
 			// Running this twice on one instance makes Add throw on key 0, because keys restart at
 			// 0. LoadXML logs the exception and the first load's rows remain.
 			result.Add(i, _item);
