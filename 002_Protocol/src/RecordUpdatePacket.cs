@@ -42,13 +42,11 @@ public class RecordUpdatePacket : RushPacket
     public override void WriteTo(BinaryWriter writer)
     {
         base.WriteTo(writer);
-        // The length prefix is the untrimmed character count, while the bytes come from the
-        // trimmed string in the default encoding.
-        writer.Write((short) this.UserID.Length);
+        // The length prefix is the byte count of the trimmed string in the default encoding.
         byte[] bytes = Encoding.Default.GetBytes(this.UserID.Trim());
-        // The byte count written equals the character count, so it only lines up when each
-        // character is one byte and nothing was trimmed.
-        writer.Write(bytes, 0, this.UserID.Length);
+        writer.Write((short) bytes.Length);
+        // The byte count written equals the length prefix.
+        writer.Write(bytes, 0, bytes.Length);
         writer.Write(this.Track);
         writer.Write(this.GameMode);
         writer.Write(this.Record);
