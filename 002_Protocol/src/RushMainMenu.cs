@@ -236,7 +236,7 @@ public class RushMainMenu : MonoBehaviour
                 break;
 
             case PvpGameType.PVP_FRIEND:
-                this.request_pvp_friend_match();
+                this.request_pvp_friend_match(null);
                 break;
 
             case PvpGameType.PVP_SPEED:
@@ -901,9 +901,9 @@ public class RushMainMenu : MonoBehaviour
     /// OK on the prompt opens the oil tab of the money shop. This path creates the room, with
     /// isCreate true, and is never an RP match.
     /// </summary>
-    private void request_pvp_friend_match()
+    private void request_pvp_friend_match(GameObject obj)
     {
-        if (!this.cantClick(0))
+        if (obj == null || !this.cantClick(0))
         {
             if ((int)KartOptions.Instance.CurrnetOil < GameParamManager.Instance.GetParam(CONFIG_PARAM.FRIEND_BATTLE_POWER))
             {
@@ -1017,7 +1017,7 @@ public class RushMainMenu : MonoBehaviour
     /// </summary>
     private void request_pvp_team_match(GameObject obj)
     {
-        if (!cantClick(0))
+        if (obj == null || !cantClick(0))
         {
             if ((int)KartOptions.Instance.CurrnetOil < GameParamManager.Instance.GetParam(CONFIG_PARAM.TEAM_ITEM_RACE_POWER))
             {
