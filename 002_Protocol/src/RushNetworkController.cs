@@ -505,7 +505,7 @@ public class RushNetworkController : MonoBehaviourEx, RushNetStage
         if (packet.GetType() == typeof(AIGameEndPacket))
             return RushGameAIEndResponse(packet);
         if (packet.GetType() == typeof(GSingleStartPacket))
-            return RushSingleCompensationResponse(packet);
+            return RushSigngleStartResponse(packet);
         if (packet.GetType() == typeof(RushRHeartBeatPacket))
             return RushRHeartBeatResponse(packet);
         if (packet.GetType() == typeof(RushNHeartBeatPacket))
@@ -1539,6 +1539,7 @@ public class RushNetworkController : MonoBehaviourEx, RushNetStage
                     KartOptions.Instance.TotalClearedMission = target;
             }
 
+            p.MissionCleared = (Statistics.Instance.IsMissionSuccessful()) ? (byte)0 : (byte)1;
             if (p.MissionCleared == 0)
                 p.Track = (short)(KartOptions.Instance.SelectMissionTrack + 1);
             else
@@ -2090,6 +2091,11 @@ public class RushNetworkController : MonoBehaviourEx, RushNetStage
             req.Mode = (byte)KartManager.Instance.parameter_.gameMode_;
         }
         RushNetworkManager.Inst.SendPacket(RushServerType.TYPE_GAME, req, RushSendDataMode.UNRELIABLE, RushSendDataType.UNINGAME);
+    }
+
+    private bool RushSigngleStartResponse(RushPacket packet)
+    {
+        return true;
     }
 
     private void RushSingleCompensationRequest()
