@@ -213,9 +213,17 @@ public class RushNetworkManager : RushPacketHandler
                 break;
         }
 
-        // Only a relay connection sets the state to available; any other server type leaves the
-        // flag false and marks the relay as not available.
-        NetworkProcess = !flag ? NetProcType.NET_PROC_NOT_AVAILABLE : NetProcType.NET_PROC_AVAILABLE;
+        // Each server type updates only its own connection state.
+        if (_server_type == RushServerType.TYPE_RELAY)
+        {
+            NetworkProcess = !flag ? NetProcType.NET_PROC_NOT_AVAILABLE : NetProcType.NET_PROC_AVAILABLE;
+        }
+        else if (_server_type == RushServerType.TYPE_NOTIFY)
+        {
+            NetworkProcessNotify = !flag2
+                ? NetProcType.NET_PROC_NOT_AVAILABLE_NOTIFY
+                : NetProcType.NET_PROC_AVAILABLE_NOTIFY;
+        }
         if (sender == "GLoginPacket" || sender == "GReLoginPacket" || sender == "LLoginPacket" ||
             sender == "RushActivePacket" || sender == "RLoginPacket" || sender == "ConfigPacket")
         {
