@@ -345,7 +345,7 @@ public class RushServer
                 }
             }
         }
-        catch (Exception) { }
+        catch (Exception) { notify_bufferSize = 0; }
         return;
     }
 
@@ -421,7 +421,7 @@ public class RushServer
                 }
             }
         }
-        catch (Exception) { }
+        catch (Exception) { relay_bufferSize = 0; }
         return;
     }
 
@@ -442,6 +442,11 @@ public class RushServer
                 if (i > 0)
                 {
                     ProcessNotifyPacket(buffer, Id, i);
+                }
+                else
+                {
+                    NotifyClose();
+                    RushNetworkManager.Inst.RushServer.NotifReConnect(true);
                 }
             }
         }
@@ -468,6 +473,10 @@ public class RushServer
                 if (i > 0)
                 {
                     ProcessRelayPacket(buffer, Id, i);
+                }
+                else
+                {
+                    RelayClose();
                 }
             }
         }
