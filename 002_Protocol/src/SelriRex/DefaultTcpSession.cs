@@ -84,11 +84,11 @@ namespace SelriRex
                 return;
             }
 
-            ProcessWritingQueue();                    
             Array.Clear(buffer, 0, BUFFER_SIZE);
 
             try
             {
+                ProcessWritingQueue();
                 if (socket != null && socket.Connected && socket.Poll(timeout, SelectMode.SelectRead))
                 {
                     int len = socket.Receive(buffer);
