@@ -57,7 +57,7 @@ class ServerNodeRelay : AbstrServerNode
         return session;
     }
 
-    public override ServerNode Type() { return ServerNode.CONN; }
+    public override ServerNode Type() { return ServerNode.RELAY; }
     public static ServerNodeRelay Instance
     {
         get
