@@ -111,9 +111,9 @@ public class ShopItemInfoPanel : UIMobile
         {
             case MenuScene.REFRESH_CONTENT.TOP_MOMEY:
             case MenuScene.REFRESH_CONTENT.TOP_SILVER:
-                // Only redraw for an owned item while the panel is visible, because a gold change
-                // can move its strengthen limit.
-                if (m_CurRushItem != null && this.m_InfoPanelObj.activeSelf == true)
+                // Only redraw for a shown item while the panel is visible, because a currency change
+                // can move its buy or strengthen limit.
+                if ((m_CurRushItem != null || m_CurShopItem != null) && this.m_InfoPanelObj.activeSelf == true)
                 {
                     // Redraw without replaying the open animation.
                     this.m_bPlayPanelAni = false;
