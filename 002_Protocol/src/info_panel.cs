@@ -134,11 +134,15 @@ public class info_panel : MonoBehaviour
             }
         }
         // The loading indicator is switched off in start_game. If send_start_game_req returns
-        // false, no request goes out and no reply arrives to clear it.
+        // false, no request goes out, so it is switched off here instead.
         EventSystem.RaiseNetLoadingHandle(true);
         if (send_start_game_req())
         {
             showStartAnimation(startAnimation);
+        }
+        else
+        {
+            EventSystem.RaiseNetLoadingHandle(false);
         }
 
     }
