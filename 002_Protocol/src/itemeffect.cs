@@ -35,18 +35,29 @@ public class itemeffect : MonoBehaviour
 
    
     public string itName = string.Empty;
+
+    private bool lightPending = false;
+
     void OnAniFinished()
     {
         treasurelight.gameObject.SetActive(false);
 
-        // Lowers the shared lottery counter when the light finishes. OnDisable lowers it as well.
-        KartLottoConfig.Instance.canLotto--;
+        // Lowers the shared lottery counter when the light finishes. OnDisable lowers it instead if the light is cut short.
+        if (lightPending)
+        {
+            lightPending = false;
+            KartLottoConfig.Instance.canLotto--;
+        }
     }
 
     void OnDisable()
     {
         treasurelight.gameObject.SetActive(false);
-        KartLottoConfig.Instance.canLotto--;
+        if (lightPending)
+        {
+            lightPending = false;
+            KartLottoConfig.Instance.canLotto--;
+        }
     }
     void OnFrameAniFinished()
     {
@@ -127,6 +138,8 @@ public class itemeffect : MonoBehaviour
         treasurelight.SetActiveFrame(3);
 
         itName = AssetSysTextManager.Inst.GetText("ENOUGH_TICKET");
+
+        lightPending = true;
 
         Core.EventSystem.RaiseSoundPlayed(SoundController.FxType.BOXDOWN,true);
     }
@@ -227,6 +240,8 @@ public class itemeffect : MonoBehaviour
 
         treasurelight.SetActiveFrame(3);
 
+
+        lightPending = true;
 
         Core.EventSystem.RaiseSoundPlayed(SoundController.FxType.BOXDOWN, true);
     }
