@@ -21,6 +21,7 @@ public class map_list : MonoBehaviour
     public void hidden_selected()
     {
         selected.gameObject.SetActive(false);
+        is_selected = false;
     }
 
     /// <param name="index">章节序号</param>
