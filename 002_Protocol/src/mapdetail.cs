@@ -11,10 +11,12 @@ public class mapdetail : MonoBehaviour
         // and hides the sprite.
         if (i == 0)
         {
+            this.map_sprite.enabled = true;
             this.map_texture.enabled = false;
         }
         else
         {
+            this.map_texture.enabled = true;
             this.map_sprite.enabled = false;            
         }        
     }
