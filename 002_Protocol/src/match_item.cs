@@ -51,8 +51,15 @@ public class match_item : MonoBehaviour
     private void ShowMatchItems()
     {
         List<ShopItem> shopItemsByType = ShopItemManager.Instance.GetShopItemsByType(ITEM_TYPE.MATCH_ITEM);
-        // Entries are appended each time the object is enabled and never cleared, so repeated
-        // enables add duplicates to the grid and to the list.
+        // Entries from a previous enable are removed before the current ones are built.
+        for (int i = 0; i < this.m_MatchItemList.Count; i++)
+        {
+            if (null != this.m_MatchItemList[i])
+            {
+                UnityEngine.Object.Destroy(this.m_MatchItemList[i].gameObject);
+            }
+        }
+        this.m_MatchItemList.Clear();
         if (shopItemsByType.Count > 0)
         {
             int itemIndex = 0;
