@@ -88,7 +88,7 @@ public class pve_map : MonoBehaviour
     {
         if (id == map_data.map_id && chapterLock != null)
         {
-            pve_map_config.Instance.current_map.unlocked = true;
+            map_data.unlocked = true;
             foreach (GameObject go in unlockAnims)
             {
                 TweenPosition tp = go.GetComponent<TweenPosition>();
