@@ -101,7 +101,7 @@ public class pve_result_ul : MonoBehaviour {
     private void send_start_game_req()
     {
         pve_map_data current_map = pve_map_config.Instance.current_map;
-        check_point current_point = current_map.normal_points[current_map.current_check_point];
+        check_point current_point = current_map.current_points[current_map.current_check_point];
         PVEBeginPacket send = new PVEBeginPacket(current_point.id);
         RushNetworkManager.Inst.SendPacket(RushServerType.TYPE_GAME, send, RushSendDataMode.RELIABLE, RushSendDataType.UNINGAME);
     }
