@@ -115,9 +115,8 @@ public class pvpFriend : MonoBehaviour
 				return_back(null);
 			}
 		}
-		// A non-RP host that just called OnStart calls it again here, so the start path can run
-		// twice.
-		if (RushNetworkManager.Inst.RushServer.Mode == RushSessionMode.HOST)
+		// In RP rooms there is no wait, so the host starts here at once.
+		else if (RushNetworkManager.Inst.RushServer.Mode == RushSessionMode.HOST)
 		{
 			OnStart(null);
 		}
