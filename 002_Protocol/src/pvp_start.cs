@@ -437,7 +437,7 @@ public class pvp_start : MonoBehaviour {
                 return_back(null);
             }
         }
-        if (RushNetworkManager.Inst.RushServer.Mode == RushSessionMode.HOST)
+        else if (RushNetworkManager.Inst.RushServer.Mode == RushSessionMode.HOST)
         {
             OnStart(null);
         }
