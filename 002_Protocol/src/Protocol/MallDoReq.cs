@@ -32,8 +32,8 @@ namespace Protocol
 
     /// <summary>
     /// Copies field values from another request. Copying from itself or from null does nothing. The
-    /// reply is copied into this request's own rep instance, so that instance is reused rather than
-    /// replaced.
+    /// reply is copied into this request's own rep instance, allocated when absent, so that instance
+    /// is reused rather than replaced.
     /// </summary>
     public MallDoReq Copy(MallDoReq from)
     {
@@ -44,6 +44,10 @@ namespace Protocol
         goodsIdx = from.goodsIdx;
         if (from.rep != null)
         {
+          if (rep == null)
+          {
+            rep = new MallDoRep();
+          }
           rep.Copy(from.rep);
         }
         else
