@@ -22,8 +22,8 @@ namespace Protocol
 
 
 		/// <summary>
-		/// challengeData is assigned by reference. After a Copy, both instances hold the same
-		/// record object, and a change through either one shows in both.
+		/// challengeData is copied into this instance's own record, so the two instances do not share
+		/// it.
 		/// </summary>
 		public ChallengeRep Copy(ChallengeRep from)
 		{
@@ -31,7 +31,7 @@ namespace Protocol
 			{
 				code = from.code;
 				oil = from.oil;
-				challengeData = from.challengeData;
+				challengeData.Copy(from.challengeData);
 			}
 			
 			return this;

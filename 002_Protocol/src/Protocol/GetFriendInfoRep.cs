@@ -21,15 +21,15 @@ namespace Protocol
         }
 
         /// <summary>
-        /// The friend record is copied by reference, so the copy and the source share one object. A
-        /// change made through either one shows in both.
+        /// The friend record is copied into this reply's own object, so the copy and the source do
+        /// not share it.
         /// </summary>
         public GetFriendInfoRep Copy(GetFriendInfoRep from)
         {
             if (this != from && from != null)
             {
                 code = from.code;
-                friendData = from.friendData;
+                friendData.Copy(from.friendData);
 
             }
             return this;

@@ -34,15 +34,15 @@ namespace Protocol
     }
 
     /// <summary>
-    /// markAwardInfo is assigned by reference, so both packets then share one award object. The VIP
-    /// list is rebuilt, but it shares its element objects with the source.
+    /// markAwardInfo is copied into this packet's own award object. The VIP list is rebuilt, but it
+    /// shares its element objects with the source.
     /// </summary>
     public MarkRep Copy(MarkRep from)
     {
       if (this != from && from != null)
       {
         code = from.code;
-        markAwardInfo = from.markAwardInfo;
+        markAwardInfo.Copy(from.markAwardInfo);
         vipMarkAwardInfo.Clear();
         vipMarkAwardInfo.AddRange(from.vipMarkAwardInfo);
         monthMarkCount = from.monthMarkCount;

@@ -132,9 +132,8 @@ public sealed class PvpResultRep : RushPacket {
 			kartItemIdx4 = from.kartItemIdx4;
 			kartStar4 = from.kartStar4;
 			addKartExp = from.addKartExp;
-			// This assigns the reference, not a copy of the item. Both packets then point at one
-			// UserItem object.
-			kartUserItem = from.kartUserItem;
+			// The item is copied into this packet's own UserItem, so the packets do not share it.
+			kartUserItem.Copy(from.kartUserItem);
 			addPvpPoint = from.addPvpPoint;
 			streakCount = from.streakCount;
 			lucciAddRate = from.lucciAddRate;

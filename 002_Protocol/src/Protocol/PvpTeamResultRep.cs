@@ -145,10 +145,9 @@ namespace Protocol {
                 this.kartStar4 = from.kartStar4;
                 this.team4 = from.team4;
                 this.addKartExp = from.addKartExp;
-                // The nested item is shared by reference and not duplicated. After a copy, both
-                // messages point to one object, so a later Reuse or Read on either one changes
-                // what the other sees.
-                this.kartUserItem = from.kartUserItem;
+                // The nested item is copied into this message's own object, so a later Reuse or
+                // Read on either message does not change what the other sees.
+                this.kartUserItem.Copy(from.kartUserItem);
                 this.addPvpPoint = from.addPvpPoint;
             }
             return this;
