@@ -83,6 +83,10 @@ public class DayAwardMain : UIMobile {
         else if (type == 6)
         {
             Item item = ItemManager.Instance.GetItemById(itemId);
+            if (item == null)
+            {
+                return matlas;
+            }
             switch (item.item_type)
             {
                 case 6: matlas = itemAtlas.atlas; break;
@@ -103,6 +107,10 @@ public class DayAwardMain : UIMobile {
         else if(type == 4)
         {
             Item item = ItemManager.Instance.GetItemById(itemId);
+            if (item == null)
+            {
+                return matlas;
+            }
             switch (item.item_type)
             {
                 case 1: matlas = carAtlas.atlas;

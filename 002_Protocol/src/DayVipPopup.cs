@@ -64,6 +64,10 @@ public class DayVipPopup : MonoBehaviour {
             if (type == 4)
             {
                 Item item = ItemManager.Instance.GetItemById(itemId);
+                if (item == null)
+                {
+                    return matlas;
+                }
                 switch (item.item_type)
                 {
                     case 3:
@@ -75,6 +79,10 @@ public class DayVipPopup : MonoBehaviour {
             else if (type == 6)
             {
                 Item item = ItemManager.Instance.GetItemById(itemId);
+                if (item == null)
+                {
+                    return matlas;
+                }
                 switch (item.item_type)
                 {
                     case 6: matlas = itemAtlas.atlas; break;

@@ -100,6 +100,10 @@ public class VipDetail : UIMobile
         else if (type == 4)
         {
             Item item_tmp1 = ItemManager.Instance.GetItemById(itemId);
+            if (item_tmp1 == null)
+            {
+                return ret;
+            }
             switch (item_tmp1.item_type)
             {
                 case 3:
@@ -122,6 +126,10 @@ public class VipDetail : UIMobile
         {
            
             Item item_tmp = ItemManager.Instance.GetItemById(itemId);
+            if (item_tmp == null)
+            {
+                return ret;
+            }
             switch (item_tmp.item_type)
             {
                 case 6:
