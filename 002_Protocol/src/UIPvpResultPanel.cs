@@ -513,7 +513,7 @@ public class PvpResultPanel : MonoBehaviour
     private void restart(GameObject obj)
     {
         pve_map_data map_data = pve_map_config.Instance.current_map;
-        check_point cur_cp = map_data.normal_points[map_data.current_check_point];
+        check_point cur_cp = map_data.current_points[map_data.current_check_point];
         
         // The analytics label is the track name followed by the difficulty digit in brackets, e.g.
         // "name(2)".
