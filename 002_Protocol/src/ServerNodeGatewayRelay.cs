@@ -120,7 +120,7 @@ internal class ServerNodeGatewayRelay : AbstrServerNode
 
 
 	public override ServerNode Type() {
-		return ServerNode.GATEWAY;
+		return ServerNode.GATEWAY_RELAY;
 	}
 
 	public static ServerNodeGatewayRelay Instance {
