@@ -71,14 +71,14 @@ public static class Extensions {
 		return Convert.ToInt64(obj);
 	}
 	/// <summary>
-	/// float.Parse and Convert.ToSingle follow the current culture, so the decimal separator in the
-	/// files must match the device's culture.
+	/// float.Parse and Convert.ToSingle use the invariant culture, so the files' decimal point reads
+	/// the same on every device.
 	/// </summary>
 	public static float ToFloat (this string str) {
-		return float.Parse(str);
+		return float.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 	}
 	public static float ToFloat (this object obj) { 
-		return Convert.ToSingle(obj);
+		return Convert.ToSingle(obj, System.Globalization.CultureInfo.InvariantCulture);
 	}
 	/// <summary>
 	/// Throws OverflowException for values below 0 or above 255 rather than wrapping.
@@ -418,7 +418,7 @@ public class Read_conf_composition_list :XmlAbstractParent{
 } 
 
 /// <summary>
-/// Speed-force table in file order. Convert.ToSingle on text uses the current culture.
+/// Speed-force table in file order. Convert.ToSingle on text uses the invariant culture.
 /// </summary>
 public class Read_conf_speed_force_list :XmlAbstractParent{
 	string path = iOSUtil.GetStreamingAssetsFile("Config/conf_speed_force_list.xml");
@@ -436,7 +436,7 @@ public class Read_conf_speed_force_list :XmlAbstractParent{
 		for (int i = 0; i < _len; i++){
 			XMLElement _element = (_list.getChildren()[i] as XMLElement); 
 			Protocol.t_conf_speed_force _item = new Protocol.t_conf_speed_force();
-			_item.SetSpeed(Convert.ToSingle(_element.getAttribute("speed")));
+			_item.SetSpeed(Convert.ToSingle(_element.getAttribute("speed"), System.Globalization.CultureInfo.InvariantCulture));
 			_item.SetForce(Convert.ToInt32(_element.getAttribute("force")));
 			conf_speed_force_list.Add(_item);
 		} 

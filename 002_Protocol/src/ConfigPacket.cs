@@ -323,7 +323,7 @@ public class ConfigPacket : RushPacket
                         skill.precent = byte.Parse(columnElement.getContent());
                         break;
                     case "duration":
-                        skill.duration = float.Parse(columnElement.getContent());
+                        skill.duration = float.Parse(columnElement.getContent(), System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case "situation":
                         skill.situation = byte.Parse(columnElement.getContent());
