@@ -43,7 +43,8 @@ public class MailFriendChatJobTests
         OpenMail();
         string one = Do("click " + Mail + "systab", "click " + Mail + "mails0", "wait 1", "click " + Mail + "accept", "wait 1");
         Assert.Contains("top_bar/diamond  label \"330\"", one);
-        string all = Do("click " + Mail + "allaccept", "wait 1");
+        // Accept all takes the open tab's mails, whatever the row selected last (here a friend's).
+        string all = Do("click " + Mail + "powtab", "click " + Mail + "mails1", "wait 1", "click " + Mail + "systab", "click " + Mail + "allaccept", "wait 1");
         Assert.Contains("top_bar/money  label \"13300\"", all);
         Assert.Contains("top_bar/diamond  label \"350\"", all);
         Close(Mail);
@@ -118,6 +119,10 @@ public class MailFriendChatJobTests
         string chat = Do("wait 1.5", "click GUIManager/CENTER/main_menu/talkBtn", "wait 1", "type GUIManager/CENTER/chat_dialog/wordInput Hello!", "click GUIManager/CENTER/chat_dialog/sendBtn", "wait 1");
         Assert.Matches("chat_dialog/wordChat/\\d+/message  label \"Hello!\"", chat);
         Assert.Matches("chat_dialog/wordChat/\\d+/name  label \"Ayla\"", chat);
+        // Another player's line leaves the text being typed in place.
+        Do("type GUIManager/CENTER/chat_dialog/wordInput GG");
+        GameRun.Server.ChatFrom("Gus", "Race?");
+        Assert.Contains("chat_dialog/wordInput  input \"GG\"", Do("wait 1"));
         Do("click GUIManager/CENTER/chat_dialog/closeBtn", "wait 1");
     }
 
@@ -149,6 +154,7 @@ public class MailFriendChatJobTests
         string sent = Do("click " + C + "showQuickMessagePanelBtn", "type " + C + "quickMessageInput0 GoGo!", "click " + C + "quickMessagePanelOkBtn", "click " + C + "quickMessageBtn0", "click " + C + "sendBtn2", "wait 1");
         Assert.Contains(C + "quickMessageBtn0/Label  label \"GoGo!\"", sent);
         Assert.Matches(C + "privateChat/\\d+/message  label \"GoGo!\"", sent);
+        Assert.Matches(C + "privateChat/\\d+/name  label \"To Dara:\"", sent);
         var s = GameRun.Server;
         s.ChatFrom("Gus", "Race?");
         string line = Do("wait 1").Split('\n').First(l => l.Contains("/name  label \"Gus\"") && l.Contains("wordChat/"));

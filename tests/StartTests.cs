@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,17 @@ public class StartTests
         Assert.Contains("severItemObj(Clone)[1]/namelabel  label \"Local 2\"", GameRun.Do("click " + GameRun.ServerPanel + "Notice_okbtn"));
         Assert.NotNull(Player.Player.Find(GameRun.ServerPanel + "itemparent/severItemObj(Clone)[1]/lastUseObj"));
         Assert.Null(Player.Player.Find(GameRun.ServerPanel + "itemparent/severItemObj(Clone)[0]/lastUseObj"));
+    }
+
+    [Fact]
+    public void A3_TheOnlyServerRowIsTakenWhenNoneWasChosen()
+    {
+        Assert.NotEmpty(Run.Value);
+        PlayerPrefs.DeleteKey("userDivisionIdx");
+        // A version file that lists one server.
+        GameRun.Launch(v => string.Join("\n", v.Split('\n').Where(l => !l.Contains("<division idx=\"2\""))));
+        GameRun.Do("click " + GameRun.ServerPanel + "Notice_okbtn", "click " + GameRun.ServerPanel + "okbtn", "click " + GameRun.ServerPanel + "loginInGameObj");
+        Assert.Equal(1, PlayerPrefs.GetInt("userDivisionIdx"));
     }
 
     [Fact]
