@@ -4,7 +4,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-/// Account, main menu navigation, top bar and settings (issue 9), through the Player against the stand-in servers.
+/// Account, main menu navigation, top bar and settings, through the Player against the stand-in servers.
 public class AccountMenuJobTests
 {
     const string Menu = "GUIManager/CENTER/main_menu/", Set = "GUIManager/CENTER/setting/", Nick = "GUIManager/CENTER/create_user/";
