@@ -201,26 +201,26 @@ public class RushNetworkManager : RushPacketHandler
             packetQueue_ = new Queue<RushPacketWrapper>();
         }
 
-        var flag = false;
-        var flag2 = false;
+        var relayConnected = false;
+        var notifyConnected = false;
         switch (_server_type)
         {
             case RushServerType.TYPE_RELAY:
-                flag = global::RushServer.Inst.IsRelayConn();
+                relayConnected = global::RushServer.Inst.IsRelayConn();
                 break;
             case RushServerType.TYPE_NOTIFY:
-                flag2 = global::RushServer.Inst.IsNotifyConn();
+                notifyConnected = global::RushServer.Inst.IsNotifyConn();
                 break;
         }
 
         // Each server type updates only its own connection state.
         if (_server_type == RushServerType.TYPE_RELAY)
         {
-            NetworkProcess = !flag ? NetProcType.NET_PROC_NOT_AVAILABLE : NetProcType.NET_PROC_AVAILABLE;
+            NetworkProcess = !relayConnected ? NetProcType.NET_PROC_NOT_AVAILABLE : NetProcType.NET_PROC_AVAILABLE;
         }
         else if (_server_type == RushServerType.TYPE_NOTIFY)
         {
-            NetworkProcessNotify = !flag2
+            NetworkProcessNotify = !notifyConnected
                 ? NetProcType.NET_PROC_NOT_AVAILABLE_NOTIFY
                 : NetProcType.NET_PROC_AVAILABLE_NOTIFY;
         }
