@@ -163,9 +163,9 @@ public class FriendController : UIMobile
 		}
 		if (!a.GetIsOnline() && !b.GetIsOnline())
 		{
-			long num = long.Parse(a.GetLastOnlineTime());
-			long num2 = long.Parse(b.GetLastOnlineTime());
-			return num.CompareTo(num2);
+			long lastOnlineA = long.Parse(a.GetLastOnlineTime());
+			long lastOnlineB = long.Parse(b.GetLastOnlineTime());
+			return lastOnlineA.CompareTo(lastOnlineB);
 		}
 		if (!a.GetIsOnline() || !b.GetIsOnline())
 		{
@@ -229,29 +229,29 @@ public class FriendController : UIMobile
 
 	public int getStringLength(string st)
 	{
-		int num = 0;
+		int length = 0;
 		if (st != null)
 		{
-			int num2 = Convert.ToInt32("4e00", 16);
-			int num3 = Convert.ToInt32("9fff", 16);
+			int cjkFirst = Convert.ToInt32("4e00", 16);
+			int cjkLast = Convert.ToInt32("9fff", 16);
 			for (int i = 0; i < st.Length; i++)
 			{
-				int num4 = char.ConvertToUtf32(st, i);
-				if (num4 > 0xFFFF)
+				int codePoint = char.ConvertToUtf32(st, i);
+				if (codePoint > 0xFFFF)
 				{
 					i++;
 				}
-				if (num4 >= num2 && num4 <= num3)
+				if (codePoint >= cjkFirst && codePoint <= cjkLast)
 				{
-					num += 2;
+					length += 2;
 				}
 				else
 				{
-					num++;
+					length++;
 				}
 			}
 		}
-		return num;
+		return length;
 	}
 
 	private void HideStar(int maxStar)
