@@ -60,30 +60,29 @@ public class ChooseSeverPanel : MonoBehaviour
 	private void init()
 	{
 		this.curChooseIdx = 0;
-		int num = VersionService.getDivisionCount();
-		for (int i = 0; i < num; i++)
+		int divisionCount = VersionService.getDivisionCount();
+		for (int i = 0; i < divisionCount; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.severItemObj) as GameObject;
-			gameObject.SetActive(true);
-			gameObject.transform.parent = this.itemparent;
-			gameObject.transform.localPosition = new Vector3(0f, (float)(-80 * i), 0f);
-			gameObject.transform.localScale = Vector3.one;
+			GameObject row = UnityEngine.Object.Instantiate(this.severItemObj) as GameObject;
+			row.SetActive(true);
+			row.transform.parent = this.itemparent;
+			row.transform.localPosition = new Vector3(0f, -80 * i, 0f);
+			row.transform.localScale = Vector3.one;
 			Dictionary<string, string> divisionDic = VersionService.getDivisionDic(i + 1);
-			UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.itemOnClick);
-			int @int = PlayerPrefs.GetInt("userDivisionIdx", -1);
-			int num2 = int.Parse(divisionDic["idx"]);
+			UIEventListener.Get(row).onClick = new UIEventListener.VoidDelegate(this.itemOnClick);
+			int savedIdx = PlayerPrefs.GetInt("userDivisionIdx", -1);
+			int divisionIdx = int.Parse(divisionDic["idx"]);
 			bool lasetUseflg = false;
-			if (num2 == @int)
+			if (divisionIdx == savedIdx)
 			{
 				lasetUseflg = true;
 			}
-			int num3 = i + 1;
-			gameObject.GetComponent<ChooseSeverItem>().initme(divisionDic["idx"], divisionDic["type"], divisionDic["name"], num3.ToString(), lasetUseflg);
-			this.itemList.Add(gameObject);
+			row.GetComponent<ChooseSeverItem>().initme(divisionDic["idx"], divisionDic["type"], divisionDic["name"], (i + 1).ToString(), lasetUseflg);
+			this.itemList.Add(row);
 			if (lasetUseflg)
 			{
-				this.curChooseIdx = num2;
-				this.itemOnClick(gameObject);
+				this.curChooseIdx = divisionIdx;
+				this.itemOnClick(row);
 			}
 		}
 		if (this.curChooseIdx == -1 && this.itemList.Count > 1)
