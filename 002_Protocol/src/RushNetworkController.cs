@@ -1556,7 +1556,6 @@ public class RushNetworkController : MonoBehaviourEx, RushNetStage
             int milli = (int)((time - (int)time) * 100);
             string record = string.Format("{0}{1:00}{2:00}{3:00}", min, sec, milli, "00");
             p.Record = Convert.ToInt32(record);
-            p.MissionCleared = (Statistics.Instance.IsMissionSuccessful()) ? (byte)0 : (byte)1;
 
             p.ItemCount = 0;
             short[] itemArray = new short[] { (short)KartOptions.Instance.ItemHand, (short)KartOptions.Instance.ItemHead, (short)KartOptions.Instance.ItemKart, (short)KartOptions.Instance.ItemFace };
