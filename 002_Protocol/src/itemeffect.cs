@@ -42,7 +42,8 @@ public class itemeffect : MonoBehaviour
     {
         treasurelight.gameObject.SetActive(false);
 
-        // Lowers the shared lottery counter when the light finishes. OnDisable lowers it instead if the light is cut short.
+        // Lowers the shared lottery counter when the light finishes. OnDisable lowers it instead
+        // if the light is cut short.
         if (lightPending)
         {
             lightPending = false;
