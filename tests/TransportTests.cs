@@ -158,6 +158,20 @@ public class TransportTests
     }
 
     [Fact]
+    public void ItemRequestInTheBinaryFormIsReadBackAndCopiedWhole()
+    {
+        ItemReq sent = new ItemReq().SetUserIdx(7).SetSessionKey("key").SetRep(new ItemRep().SetCode(0));
+        MemoryStream buf = new MemoryStream();
+        sent.Write(new BinaryWriter(buf));
+        MemoryStream bytes = new MemoryStream(buf.ToArray());
+        ItemReq back = (ItemReq)new ItemReq().Read(new BinaryReader(bytes));
+        Assert.Equal(bytes.Length, bytes.Position);
+        Assert.Equal("key", back.GetSessionKey());
+        Assert.Equal(0, back.GetRep().GetCode());
+        Assert.Equal("key", new ItemReq().Copy(sent).GetSessionKey());
+    }
+
+    [Fact]
     public void LegacyPacketIsWrittenAndReadBack()
     {
         RushTeleportPacket packet = new RushTeleportPacket(3, new Vector3(1f, 2f, 3f), new Vector3(0f, 0f, 1f));

@@ -11,6 +11,7 @@ namespace Protocol
 		{
 			if (this != from && from != null) {
 				userIdx = from.userIdx;
+				sessionKey = from.sessionKey;
 				if (from.rep != null) {
 					if (rep == null) {
 						rep = new ItemRep();
@@ -31,6 +32,7 @@ namespace Protocol
 		public override RushPacket Read(BinaryReader from_)
 		{
 			userIdx = from_.ReadInt32();
+			sessionKey = System.Text.Encoding.UTF8.GetString(from_.ReadBytes(from_.ReadInt32()));
 			if (from_.ReadSByte() == 1) {
 				if (rep == null) {
 					rep = new ItemRep();
