@@ -96,7 +96,8 @@ public class pve_result_player : MonoBehaviour
 
         winning.SetActive(false);
         // Finds this user's kart slot by matching user serial, skipping empty slots, so
-        // expressions raised for that slot reach this row.
+        // expressions raised for that slot reach this row; -1 when no slot matches.
+        kartIndex = -1;
         for (int i = 0; i < KartManager.MAX_KART; i++)
         {
             if (KartManager.Instance.goKart_[i] == null
@@ -107,8 +108,7 @@ public class pve_result_player : MonoBehaviour
                 break;
             }
         }
-        // kartIndex keeps its previous value, 0 at first, when no slot matches, so this check
-        // always passes and slot 0's atlas may be used.
+        // A user with no kart slot (one who left) keeps the row's own atlas.
         if (expression != null && kartIndex >= 0)
         {
             expression.atlas = KartManager.Instance.goKart_[kartIndex].controller_.ExpressionSprite.atlas;
