@@ -320,7 +320,7 @@ public class RushNetworkManager : RushPacketHandler
     /// <summary>
     /// Sends or reconnects for at most one packet per call, and the pending login packet always
     /// goes before the queue head. Relay and notify states are checked separately against that one
-    /// packet's server type.
+    /// packet's server type; a game server packet is sent as it comes.
     /// </summary>
     public void ProcessPacketQueue()
     {
@@ -347,6 +347,10 @@ public class RushNetworkManager : RushPacketHandler
                          rushPacketWrapper.server_type_ == RushServerType.TYPE_RELAY)
                 {
                     TreateConnect();
+                }
+                else if (rushPacketWrapper.server_type_ == RushServerType.TYPE_GAME)
+                {
+                    TreatePacket();
                 }
 
                 if (_NetworkProcessingNotify == NetProcType.NET_PROC_AVAILABLE_NOTIFY &&
