@@ -85,9 +85,10 @@ namespace Utils
 			{
 				var tmp_out = index_out & (this.capacity - 1);
 				var tmp = buffer[tmp_out];
-				index_out++;
-				// Clears the slot so the queue does not keep a reference to a removed item.
+				// Clears the slot so the queue does not keep a reference to a removed item, before
+				// the slot is freed for a putter.
 				buffer[tmp_out] = default(T);
+				index_out++;
 				return tmp;
 			}
 			return default(T);
