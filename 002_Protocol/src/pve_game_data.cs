@@ -90,8 +90,8 @@ public class pve_game_data {
     }
 
     /// <summary>
-    /// Refreshes every entry from current fields each call. USE_SPEED_UP_TIMES gets the raw count,
-    /// not the halved property. A type not listed here throws KeyNotFoundException.
+    /// Refreshes every entry from current fields each call. USE_SPEED_UP_TIMES gets the halved
+    /// property, one a boost. A type not listed here throws KeyNotFoundException.
     /// </summary>
     public int get_result(CONDITION_TYPE type)
     {
@@ -100,7 +100,7 @@ public class pve_game_data {
         dic[CONDITION_TYPE.KEEP_FIRST_TIME] = keep_first_time;
         dic[CONDITION_TYPE.COST_TIME_TO_FIRST] = cost_time_to_first;
         dic[CONDITION_TYPE.GET_ITEM_TIMES] = get_item_times;
-        dic[CONDITION_TYPE.USE_SPEED_UP_TIMES] = use_speed_up_times_;
+        dic[CONDITION_TYPE.USE_SPEED_UP_TIMES] = use_speed_up_times;
         dic[CONDITION_TYPE.THROUGH_TELEPORT_TIMES] = through_teleport_times;
         dic[CONDITION_TYPE.USE_DRIFT_TIMES] = use_drift_times;
         dic[CONDITION_TYPE.COLLIDE_WALL_OR_AI_TIMES] = collide_wall_or_ai_times_ ;
