@@ -17,16 +17,14 @@ public class PveBotItemApply : MonoBehaviour {
 
     public void OnApplyItem(int sender, int target, GameItem item, float senderAttack)
     {
-        // attackIndex is written before the filters, so it records the sender of every item event,
-        // even ones aimed at other karts.
-        ctrl.attackIndex = sender;
-
         if ( item == GameItem.NONE ) {
             return;
         }
         if ( target != ctrl.kartIndex_ ) {
             return;
         }
+        // attackIndex records the sender of an item that hit this bot.
+        ctrl.attackIndex = sender;
 
 
         // A skill that handles the hit consumes it, and none of the default reactions below run.
