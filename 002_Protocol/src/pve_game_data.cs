@@ -91,7 +91,7 @@ public class pve_game_data {
 
     /// <summary>
     /// Refreshes every entry from current fields each call. USE_SPEED_UP_TIMES gets the halved
-    /// property, one a boost. A type not listed here throws KeyNotFoundException.
+    /// property, one for each boost. A type not listed here throws KeyNotFoundException.
     /// </summary>
     public int get_result(CONDITION_TYPE type)
     {
